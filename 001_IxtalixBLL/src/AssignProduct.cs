@@ -1,0 +1,164 @@
+using System.Data;
+using System.Collections.Generic;
+using Ixtalix.Model;
+namespace Ixtalix.BLL
+{
+	/// <summary>
+	/// AssignProduct
+	/// </summary>
+	public class AssignProduct
+	{
+		/// <summary>
+		/// Each instance builds its own data-layer object; members pass through to it.
+		/// </summary>
+		private readonly Ixtalix.DAL.AssignProduct dal=new Ixtalix.DAL.AssignProduct();
+		public AssignProduct()
+		{}
+		#region  BasicMethod
+
+		/// <summary>
+		/// 得到最大ID
+		/// </summary>
+		public int GetMaxId()
+		{
+		return dal.GetMaxId();
+		}
+
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public bool Exists(int TP_Code)
+		{
+			return dal.Exists(TP_Code);
+		}
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public int Add(Ixtalix.Model.AssignProduct model)
+		{
+			// Returns the data layer's int result unchanged.
+			return dal.Add(model);
+		}
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public bool Update(Ixtalix.Model.AssignProduct model)
+		{
+			return dal.Update(model);
+		}
+
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+		public bool Delete(int TP_Code)
+		{
+			
+			return dal.Delete(TP_Code);
+		}
+		/// <summary>
+		/// 批量删除数据
+		/// </summary>
+		public bool DeleteList(string TP_Codelist )
+		{
+			return dal.DeleteList(TP_Codelist );
+		}
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public Ixtalix.Model.AssignProduct GetModel(int TP_Code)
+		{
+			
+			return dal.GetModel(TP_Code);
+		}
+
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetList(string strWhere)
+		{
+			return dal.GetList(strWhere);
+		}
+		/// <summary>
+		/// 获得前几行数据
+		/// </summary>
+		public DataSet GetList(int Top,string strWhere,string filedOrder)
+		{
+			return dal.GetList(Top,strWhere,filedOrder);
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public List<Ixtalix.Model.AssignProduct> GetModelList(string strWhere)
+		{
+			DataSet ds = dal.GetList(strWhere);
+			// Only the first table of the returned set is converted to records.
+			return DataTableToList(ds.Tables[0]);
+		}
+		/// <summary>
+		/// 从DataTable中获得实体列表
+		/// </summary>
+		public List<Ixtalix.Model.AssignProduct> DataTableToList(DataTable dt)
+		{
+    	List<Ixtalix.Model.AssignProduct> modelList = new List<Ixtalix.Model.AssignProduct>();
+        	// An empty table gives an empty list, never null.
+        	int rowsCount =dt.Rows.Count;
+    
+		if(rowsCount>0)
+    		{
+        		Ixtalix.Model.AssignProduct model;
+        		for(int n=0;n<rowsCount;n++)
+        		{
+        			model = new Ixtalix.Model.AssignProduct();
+                		
+                		// A DBNull cell turns into an empty string, so a null column leaves the
+                		// property at its default. A column missing from the table throws.
+                		if(dt.Rows[n]["TP_Code"]!=null && dt.Rows[n]["TP_Code"].ToString()!="")
+                		{
+                			model.TP_Code=int.Parse(dt.Rows[n]["TP_Code"].ToString());
+                		}
+                		if(dt.Rows[n]["TP_Calendar"]!=null && dt.Rows[n]["TP_Calendar"].ToString()!="")
+                		{
+                			// int.Parse throws on non-numeric or out-of-range text, so one bad row
+                			// stops the whole list.
+                			model.TP_Calendar=int.Parse(dt.Rows[n]["TP_Calendar"].ToString());
+                		}
+                		if(dt.Rows[n]["TP_Product"]!=null && dt.Rows[n]["TP_Product"].ToString()!="")
+                		{
+                			model.TP_Product=int.Parse(dt.Rows[n]["TP_Product"].ToString());
+                		}
+                		
+			modelList.Add(model);
+       		 }
+    	}
+    	return modelList;
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetAllList()
+		{
+			// An empty filter is passed on unchanged to the data layer.
+			return GetList("");
+		}
+	
+		/// <summary>
+		/// 获得记录总数
+		/// </summary>
+		public int GetRecordCount(string strWhere)
+		{
+			return dal.GetRecordCount(strWhere);
+		}
+		/// <summary>
+		/// 分页获取数据列表
+		/// </summary>
+		public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
+		{
+			// The index bounds are passed through unchecked.
+			return dal.GetListByPage(strWhere,  orderby,  startIndex,  endIndex);
+		}
+		#endregion  BasicMethod
+  
+	}
+}

@@ -1,0 +1,28 @@
+namespace Ixtalix.Web.View.Office.DailyAttend
+{
+    public partial class MyDailyAttendance
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm MainForm;
+        protected global::Ext.Net.ResourceManager MainResourceMgr;
+        protected global::Ext.Net.Hidden ExcelGridData;
+        protected global::Ext.Net.Store DailyAttendance_MainStore;
+        protected global::Ext.Net.Viewport MainViewPort;
+        protected global::Ext.Net.FitLayout FitLayout1;
+        protected global::Ext.Net.GridPanel DailyAttendance_Grid;
+        protected global::Ext.Net.Toolbar MainToolBar;
+        protected global::Ext.Net.Button BtnView;
+        protected global::Ext.Net.Button BtnToExcel;
+        protected global::Ext.Net.GridFilters DailyAttendance_Filter;
+        protected global::Ext.Net.PagingToolbar PagingToolBar;
+        protected global::Ext.Net.Window DailyAttend_Win;
+        protected global::Ext.Net.Hidden Hid;
+        protected global::Ext.Net.Hidden HVal;
+        protected global::Ext.Net.FormPanel DailyAttend_MainForm;
+        protected global::Ext.Net.Panel Panel1;
+        protected global::Ext.Net.NumberField numQryYear;
+        protected global::Ext.Net.NumberField numQryMonth;
+        protected global::Ext.Net.Button BtnFind;
+        protected global::Ext.Net.Button BtnCancel;
+    }
+}
