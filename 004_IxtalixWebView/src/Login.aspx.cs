@@ -38,16 +38,16 @@ namespace Ixtalix.Web.View
                 switch (Request.Cookies["theme"].Value)
                 {
                     case "gray":
-                        HttpContext.Current.Session["Ext.net.Theme"] = Theme.Gray;
+                        HttpContext.Current.Session["Ext.net.Theme"] = Ext.Net.Theme.Gray;
                         break;
                     case "access":
-                        HttpContext.Current.Session["Ext.net.Theme"] = Theme.Access;
+                        HttpContext.Current.Session["Ext.net.Theme"] = Ext.Net.Theme.Access;
                         break;
                     case "slate":
-                        HttpContext.Current.Session["Ext.net.Theme"] = Theme.Slate;
+                        HttpContext.Current.Session["Ext.net.Theme"] = Ext.Net.Theme.Slate;
                         break;
                     default:
-                        HttpContext.Current.Session["Ext.net.Theme"] = Theme.Default;
+                        HttpContext.Current.Session["Ext.net.Theme"] = Ext.Net.Theme.Default;
                         break;
                 }
             }

@@ -1,35 +1,87 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 
 namespace Ixtalix.Tests {
-    // Starts the SQL Server stand-in on a fresh copy of the seeded database, once per run.
+    // Starts the SQL Server stand-in on a fresh copy of the seeded database, and on first use the
+    // web host (fastcgi-mono-server4 behind nginx) on a web root whose web.config points at it; once per run.
     public class DatabaseFixture : IDisposable {
-        public const int Port = 14331;
+        public const int Port = 14331, FastCgiPort = 9031, WebPort = 8031;
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+        readonly string dir = Path.Combine(Path.GetTempPath(), "ixtalix-test-" + Guid.NewGuid().ToString("N"));
         readonly Process server;
+        Process fastcgi;
+        bool siteStarted;
 
         public DatabaseFixture() {
-            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
-            string dir = Path.Combine(Path.GetTempPath(), "ixtalix-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --db \"{2}\"",
-                Path.Combine(root, "stubs/SqlServer/bin/Debug/net48/SqlServer.exe"), Port, Path.Combine(dir, "test.db")));
+            server = Start("mono", string.Format("\"{0}\" --port {1} --db \"{2}\"",
+                Path.Combine(Root, "stubs/SqlServer/bin/Debug/net48/SqlServer.exe"), Port, Path.Combine(dir, "test.db")));
+            WaitForPort(Port);
+        }
+
+        public string SiteUrl {
+            get {
+                lock (this) {
+                    if (!siteStarted) StartSite();
+                    siteStarted = true;
+                }
+                return "http://127.0.0.1:" + WebPort;
+            }
+        }
+
+        void StartSite() {
+            string web = Path.Combine(dir, "web");
+            Directory.CreateDirectory(Path.Combine(web, "UploadFile"));
+            string source = Path.Combine(Root, "004_IxtalixWebView");
+            foreach (string name in new[] { "bin", "View", "FileUpload.ashx" }) {
+                Process.Start("ln", string.Format("-s \"{0}\" \"{1}\"", Path.Combine(source, name), Path.Combine(web, name))).WaitForExit();
+            }
+            File.WriteAllText(Path.Combine(web, "web.config"), File.ReadAllText(Path.Combine(source, "web.config")).Replace("127.0.0.1,14330", "127.0.0.1," + Port));
+            string conf = File.ReadAllText(Path.Combine(Root, "host/nginx.conf")).Replace("@RUN@", dir).Replace("@WEBROOT@", web)
+                .Replace("@WEB_PORT@", WebPort.ToString()).Replace("@FCGI_PORT@", FastCgiPort.ToString());
+            File.WriteAllText(Path.Combine(dir, "nginx.conf"), conf);
+            fastcgi = Start("fastcgi-mono-server4", string.Format("/applications=/:\"{0}\" /socket=tcp:127.0.0.1:{1}", web, FastCgiPort));
+            Start("nginx", "-c \"" + Path.Combine(dir, "nginx.conf") + "\"").WaitForExit();
+            WaitForPort(FastCgiPort);
+            for (int i = 0; i < 600; i++) {
+                try {
+                    using (WebClient c = new WebClient()) c.DownloadString("http://127.0.0.1:" + WebPort + "/View/Login.aspx");
+                    return;
+                } catch (WebException) {
+                    Thread.Sleep(200);
+                }
+            }
+            throw new InvalidOperationException("web host did not start");
+        }
+
+        static Process Start(string file, string args) {
+            ProcessStartInfo psi = new ProcessStartInfo(file, args);
             psi.UseShellExecute = false;
-            server = Process.Start(psi);
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(psi);
+        }
+
+        static void WaitForPort(int port) {
             for (int i = 0; i < 300; i++) {
                 try {
-                    using (TcpClient c = new TcpClient("127.0.0.1", Port)) return;
+                    using (TcpClient c = new TcpClient("127.0.0.1", port)) return;
                 } catch (SocketException) {
                     Thread.Sleep(100);
                 }
             }
-            throw new InvalidOperationException("SQL Server stand-in did not start");
+            throw new InvalidOperationException("nothing listens on " + port);
         }
 
         public void Dispose() {
+            if (siteStarted) {
+                Start("nginx", "-c \"" + Path.Combine(dir, "nginx.conf") + "\" -s stop").WaitForExit();
+                if (!fastcgi.HasExited) fastcgi.Kill();
+            }
             if (!server.HasExited) server.Kill();
         }
     }

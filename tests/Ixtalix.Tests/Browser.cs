@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web.Script.Serialization;
+
+namespace Ixtalix.Tests {
+    // Drives the running site as a browser does: GET a page, keep its form, post DirectEvents and DirectMethods.
+    public class Browser {
+        readonly string site;
+        readonly CookieContainer cookies = new CookieContainer();
+        readonly Dictionary<string, string> form = new Dictionary<string, string>();
+        string eventTarget;
+        public string Url { get; private set; }
+        public string Html { get; private set; }
+
+        public Browser(string site) { this.site = site; }
+
+        public string Get(string path) {
+            HttpWebResponse r = Send("GET", path, null, false);
+            Html = Read(r);
+            Url = r.ResponseUri.AbsolutePath;
+            form.Clear();
+            foreach (Match m in Regex.Matches(Html, "<input [^>]*>")) {
+                string name = Attr(m.Value, "name");
+                if (name == null) continue;
+                string type = Attr(m.Value, "type") ?? "text";
+                if (type == "checkbox" && !m.Value.Contains(" checked")) continue;
+                form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" ? "on" : ""));
+            }
+            foreach (Match m in Regex.Matches(Html, "<select [^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline)) {
+                Match sel = Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\" selected");
+                form[m.Groups[1].Value] = sel.Success ? WebUtility.HtmlDecode(sel.Groups[1].Value) : "";
+            }
+            foreach (Match m in Regex.Matches(Html, "<textarea [^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline)) {
+                form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            }
+            Match target = Regex.Match(Html, "Ext.net.eventTarget=\"([^\"]+)\"");
+            eventTarget = target.Success ? target.Groups[1].Value : null;
+            return Html;
+        }
+
+        static string Attr(string tag, string name) {
+            Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
+            return m.Success ? m.Groups[1].Value : null;
+        }
+
+        public void Set(string name, string value) { form[name] = value; }
+        public void Check(string name, bool on) { if (on) form[name] = "on"; else form.Remove(name); }
+        public string Field(string name) { string v; return form.TryGetValue(name, out v) ? v : null; }
+
+        public Answer DirectEvent(string target, string eventName = "Click", Dictionary<string, object> extraParams = null) {
+            return Post(new Dictionary<string, object> { { "target", target }, { "event", eventName }, { "params", extraParams ?? new Dictionary<string, object>() } });
+        }
+
+        public Answer DirectMethod(string method, params object[] args) {
+            return Post(new Dictionary<string, object> { { "method", method }, { "args", args } });
+        }
+
+        Answer Post(Dictionary<string, object> argument) {
+            Dictionary<string, string> data = new Dictionary<string, string>(form);
+            data["__EVENTTARGET"] = eventTarget;
+            data["__EVENTARGUMENT"] = new JavaScriptSerializer().Serialize(argument);
+            string body = string.Join("&", data.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value ?? "")));
+            HttpWebResponse r = Send("POST", Url, body, true);
+            string text = Read(r);
+            if (r.StatusCode == HttpStatusCode.Redirect || r.StatusCode == HttpStatusCode.Found) {
+                return new Answer { Redirect = r.Headers["Location"] };
+            }
+            if (r.StatusCode != HttpStatusCode.OK) throw new InvalidOperationException(r.StatusCode + ": " + text);
+            Answer a = new Answer(new JavaScriptSerializer { MaxJsonLength = int.MaxValue }.DeserializeObject(text) as Dictionary<string, object>);
+            foreach (KeyValuePair<string, object> h in a.Hidden) form[h.Key] = (string)h.Value;
+            foreach (KeyValuePair<string, Dictionary<string, object>> c in a.Controls) {
+                object v;
+                if (c.Value.TryGetValue("value", out v) && form.ContainsKey(c.Key)) form[c.Key] = Convert.ToString(v);
+            }
+            return a;
+        }
+
+        HttpWebResponse Send(string method, string path, string body, bool ajax) {
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(path.StartsWith("http") ? path : site + path);
+            req.Method = method;
+            req.CookieContainer = cookies;
+            req.AllowAutoRedirect = !ajax;
+            req.Timeout = 300000;
+            if (ajax) req.Headers["X-Ext-Net"] = "delta";
+            if (body != null) {
+                req.ContentType = "application/x-www-form-urlencoded; charset=utf-8";
+                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                using (Stream s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
+            }
+            try {
+                return (HttpWebResponse)req.GetResponse();
+            } catch (WebException e) when (e.Response != null) {
+                return (HttpWebResponse)e.Response;
+            }
+        }
+
+        static string Read(HttpWebResponse r) {
+            using (StreamReader sr = new StreamReader(r.GetResponseStream(), Encoding.UTF8)) return sr.ReadToEnd();
+        }
+    }
+
+    public class Answer {
+        public string Redirect;
+        public Dictionary<string, object> Hidden = new Dictionary<string, object>();
+        public Dictionary<string, Dictionary<string, object>> Controls = new Dictionary<string, Dictionary<string, object>>();
+        public List<Dictionary<string, object>> Commands = new List<Dictionary<string, object>>();
+
+        public Answer() { }
+        public Answer(Dictionary<string, object> json) {
+            Hidden = (Dictionary<string, object>)json["hidden"];
+            Dictionary<string, object> delta = (Dictionary<string, object>)json["delta"];
+            foreach (KeyValuePair<string, object> c in (Dictionary<string, object>)delta["controls"]) Controls[c.Key] = (Dictionary<string, object>)c.Value;
+            foreach (object c in (object[])delta["commands"]) Commands.Add((Dictionary<string, object>)c);
+        }
+
+        // The texts of the messages, notifications and errors shown.
+        public string Messages { get { return string.Join("\n", Commands.Where(c => c.ContainsKey("msg")).Select(c => c["msg"])); } }
+
+        public object State(string control, string property) {
+            Dictionary<string, object> c;
+            object v;
+            return Controls.TryGetValue(control, out c) && c.TryGetValue(property, out v) ? v : null;
+        }
+    }
+}
