@@ -116,6 +116,11 @@ Ext.net = Ext.net || {};
             return N.post({ method: name, args: args }, opts.success);
         };
     };
+    document.addEventListener('click', function (ev) {
+        Array.prototype.forEach.call(document.querySelectorAll('.x-button > .x-menu'), function (m) {
+            if (!m.parentNode.contains(ev.target) || (ev.target.closest && ev.target.closest('.x-menuitem'))) m.style.display = 'none';
+        });
+    });
     Ext.getCmp = function (id) {
         return {
             id: id,
