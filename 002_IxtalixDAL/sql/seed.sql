@@ -361,3 +361,15 @@ set identity_insert TB_SysBaseDetail off;
 -- constraint PK_... primary key (id)); SqlBulkCopy fills c1..c5 and rn, id numbers itself.
 insert into TB_TemplateImportExcelCol (TIEC_ID, TIEC_SQL) values (N'SaleQuan', N'id int not null identity(1,1), c1 nvarchar(100) null, c2 nvarchar(100) null, c3 nvarchar(100) null, c4 nvarchar(100) null, c5 nvarchar(100) null, rn int null');
 insert into TB_TemplateImportExcelCol (TIEC_ID, TIEC_SQL) values (N'SaleTarget', N'id int not null identity(1,1), c1 nvarchar(100) null, c2 nvarchar(100) null, c3 nvarchar(100) null, c4 nvarchar(100) null, c5 nvarchar(100) null, rn int null');
+
+-- Administrative areas (行政地区): AI_Code = AI_NationCode; provinces and municipalities
+-- have AI_ParentCode 0 and AI_Layer 1, cities point at their province with AI_Layer 2.
+-- Every searched column is non-null, since the search page filters with like '%...%'.
+insert into TB_AreaInfo (AI_Code, AI_Name, AI_ParentCode, AI_Zip, AI_TP, AI_NationCode, AI_Layer, AI_LayerDesc) values (N'110000', N'北京市', N'0', N'100000', N'010', N'110000', N'1', N'直辖市');
+insert into TB_AreaInfo (AI_Code, AI_Name, AI_ParentCode, AI_Zip, AI_TP, AI_NationCode, AI_Layer, AI_LayerDesc) values (N'310000', N'上海市', N'0', N'200000', N'021', N'310000', N'1', N'直辖市');
+insert into TB_AreaInfo (AI_Code, AI_Name, AI_ParentCode, AI_Zip, AI_TP, AI_NationCode, AI_Layer, AI_LayerDesc) values (N'440000', N'广东省', N'0', N'510000', N'020', N'440000', N'1', N'省');
+insert into TB_AreaInfo (AI_Code, AI_Name, AI_ParentCode, AI_Zip, AI_TP, AI_NationCode, AI_Layer, AI_LayerDesc) values (N'440100', N'广州市', N'440000', N'510000', N'020', N'440100', N'2', N'地级市');
+insert into TB_AreaInfo (AI_Code, AI_Name, AI_ParentCode, AI_Zip, AI_TP, AI_NationCode, AI_Layer, AI_LayerDesc) values (N'440300', N'深圳市', N'440000', N'518000', N'0755', N'440300', N'2', N'地级市');
+insert into TB_AreaInfo (AI_Code, AI_Name, AI_ParentCode, AI_Zip, AI_TP, AI_NationCode, AI_Layer, AI_LayerDesc) values (N'320000', N'江苏省', N'0', N'210000', N'025', N'320000', N'1', N'省');
+insert into TB_AreaInfo (AI_Code, AI_Name, AI_ParentCode, AI_Zip, AI_TP, AI_NationCode, AI_Layer, AI_LayerDesc) values (N'320100', N'南京市', N'320000', N'210000', N'025', N'320100', N'2', N'地级市');
+insert into TB_AreaInfo (AI_Code, AI_Name, AI_ParentCode, AI_Zip, AI_TP, AI_NationCode, AI_Layer, AI_LayerDesc) values (N'320500', N'苏州市', N'320000', N'215000', N'0512', N'320500', N'2', N'地级市');

@@ -112,7 +112,24 @@
                                         </Menu>
                                     </ext:Button>
                                     <ext:ToolbarSeparator ID="ToolbarSeparator4" runat="server" />
-                                    <ext:Button ID="btnEmpBook" runat="server" Text="通讯录" />
+                                    <ext:Button ID="btnEmpBook" runat="server" Text="通讯录">
+                                        <Menu>
+                                            <ext:Menu runat="server">
+                                                <Items>
+                                                    <ext:MenuItem runat="server" Text="我的通讯录">
+                                                        <Listeners>
+                                                            <Click Handler="Ext.net.addTab('CenterPanel','tab_MyAddressBook','我的通讯录','MySystem/MyAddressBook.aspx');" />
+                                                        </Listeners>
+                                                    </ext:MenuItem>
+                                                    <ext:MenuItem runat="server" Text="客户通讯录">
+                                                        <Listeners>
+                                                            <Click Handler="Ext.net.addTab('CenterPanel','tab_CustomerAddressBook','客户通讯录','MySystem/CustomerAddressBook.aspx');" />
+                                                        </Listeners>
+                                                    </ext:MenuItem>
+                                                </Items>
+                                            </ext:Menu>
+                                        </Menu>
+                                    </ext:Button>
                                     <ext:ToolbarSeparator ID="ToolbarSeparator1" runat="server" />
                                     <ext:Button ID="btnMyAccount" runat="server" Text="我的帐户">
                                         <Menu>
@@ -121,6 +138,11 @@
                                     <ext:MenuItem ID="MenuItem4" runat="server" Text="修改密码">
                                         <Listeners>
                                             <Click Handler="#{ChangePwdWin}.show();" />
+                                        </Listeners>
+                                    </ext:MenuItem>
+                                    <ext:MenuItem runat="server" Text="我的信息">
+                                        <Listeners>
+                                            <Click Handler="Ext.net.addTab('CenterPanel','tab_UserCenter','我的信息','MySystem/UserCenter.aspx');" />
                                         </Listeners>
                                     </ext:MenuItem>
                                     <ext:MenuItem ID="MenuItem5" runat="server" Text="我的设置">
@@ -139,7 +161,12 @@
                                                 <Items>
                                     <ext:MenuItem ID="MenuItem1" runat="server" Text="帮助">
                                         <Listeners>
-                                            <Click Handler="Ext.net.addTab('CenterPanel','tab_MenuItem1','帮助','Help/Help.aspx');" />
+                                            <Click Handler="Ext.net.addTab('CenterPanel','tab_MenuItem1','帮助','Help/FAQ.aspx');" />
+                                        </Listeners>
+                                    </ext:MenuItem>
+                                    <ext:MenuItem runat="server" Text="意见反馈">
+                                        <Listeners>
+                                            <Click Handler="Ext.net.addTab('CenterPanel','tab_Feedback','意见反馈','Help/Feedback.aspx');" />
                                         </Listeners>
                                     </ext:MenuItem>
                                     <ext:MenuItem ID="MenuItem3" runat="server" Text="关于">
@@ -399,7 +426,12 @@
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_miRole','角色授权','Permission/RoleAdmin.aspx');" />
                                             </Listeners>
                                         </ext:MenuItem>
-                                        <ext:MenuItem ID="miSales" runat="server" Text="销售管理" Visible="false" />
+                                        <ext:MenuItem ID="miSales" runat="server" Text="销售管理" />
+                                        <ext:MenuItem runat="server" Text="行政地区">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_AreaInfo','行政地区','SystemAdmin/AreaInfo.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
                                         <ext:MenuItem ID="miLoginHistory" runat="server" Text="登录历史" Visible="false">
                                             <Listeners>
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_miLoginHistory','登录历史','Safe/LoginHistory.aspx');" />
@@ -410,7 +442,11 @@
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_miActionLog','操作日志','Safe/OperateLog.aspx');" />
                                             </Listeners>
                                         </ext:MenuItem>
-                                        <ext:MenuItem ID="miSysVersionInfo" runat="server" Text="系统版本信息" Visible="false" />
+                                        <ext:MenuItem ID="miSysVersionInfo" runat="server" Text="系统版本信息">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_miSysVersionInfo','系统版本信息','SystemAdmin/SysVersionInfo.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
                                     </Items>
                                 </Menu>
                             </ext:MenuPanel>

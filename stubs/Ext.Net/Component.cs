@@ -46,8 +46,9 @@ namespace Ext.Net {
         [PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public DirectEvents DirectEvents { get { return directEvents ?? (directEvents = new DirectEvents()); } }
 
-        public void Show() { Hidden = false; }
-        public void Hide() { Hidden = true; }
+        // Show and Hide act on the client whatever it shows now (a listener may have opened it).
+        public void Show() { Hidden = false; ResourceManager.Command("show", "id", ClientID); }
+        public void Hide() { Hidden = true; ResourceManager.Command("hide", "id", ClientID); }
 
         protected override void OnInit(EventArgs e) {
             base.OnInit(e);

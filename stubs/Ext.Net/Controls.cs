@@ -177,8 +177,12 @@ namespace Ext.Net {
         protected override void RenderContents(HtmlTextWriter w) { w.Write(Text); }
     }
 
-    public class Button : Component {
+    public class Button : Component, IPostBackEventHandler {
         ItemsCollection<Component> menu;
+        // A server Click (OnClick in markup) is an ordinary postback.
+        public event EventHandler Click;
+        public bool AutoPostBack { get; set; }
+        public void RaisePostBackEvent(string eventArgument) { if (Click != null) Click(this, EventArgs.Empty); }
         public string Text { get { return Get<string>("Text", null); } set { Put("Text", value); } }
         public string Href { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty)]
@@ -192,6 +196,7 @@ namespace Ext.Net {
             string click = EventScript("Click");
             if (!string.IsNullOrEmpty(Href)) click += "location.href=" + Js(ResolveUrl(Href)) + ";";
             if (menu != null && menu.Count > 0) click += "Ext.net.toggleMenu('" + menu[0].ClientID + "');";
+            if (Click != null) click += "Ext.net.postBack(" + Js(UniqueID) + ");";
             w.Write("<button type=\"button\" id=\"" + ClientID + "_btn\" onclick=\"" + System.Web.HttpUtility.HtmlAttributeEncode(click) + "return false;\"" + (Disabled ? " disabled" : "") + ">");
             w.Write("<span class=\"x-text\">" + Text + "</span></button>");
             if (menu != null) foreach (Component c in menu) c.RenderControl(w);

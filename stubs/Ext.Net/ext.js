@@ -63,6 +63,10 @@ Ext.net = Ext.net || {};
             else if (c.type === 'script') (new Function(c.script))();
             else if (c.type === 'redirect') window.location.href = c.url;
             else if (c.type === 'result' && result) result.value = c.value;
+            else if (c.type === 'store') N.loadStore(c.id, c.rows, c.total, c.start);
+            else if (c.type === 'show') N.show(c.id);
+            else if (c.type === 'hide') N.hide(c.id);
+            else if (c.type === 'reload') N.reload(c.grid);
         });
     };
     N.applyState = function (id, s) {
@@ -78,8 +82,15 @@ Ext.net = Ext.net || {};
         if ('readOnly' in s && input(id) !== e) input(id).readOnly = s.readOnly;
         if ('text' in s) { var t = e.querySelector('.x-text'); if (t) t.innerHTML = s.text || ''; else e.textContent = s.text || ''; }
     };
+    N.queue = Promise.resolve();
     N.post = function (arg, done) {
+        N.queue = N.queue.then(function () { return N.send(arg, done); });
+        return N.queue;
+    };
+    N.send = function (arg, done) {
         var form = document.forms[0], data = new FormData(form);
+        arg.selections = {};
+        Object.keys(N.grids).forEach(function (g) { arg.selections[N.grids[g].uniqueId] = N.selected(g); });
         data.set('__EVENTTARGET', N.eventTarget);
         data.set('__EVENTARGUMENT', JSON.stringify(arg));
         N.busy = (N.busy || 0) + 1;
@@ -116,6 +127,105 @@ Ext.net = Ext.net || {};
             return N.post({ method: name, args: args }, opts.success);
         };
     };
+    // Stores and grids: rows come from the server, pages are asked for with start/limit.
+    N.stores = {}; N.grids = {};
+    N.store = function (cfg, params) {
+        cfg.params = params || {}; cfg.rows = cfg.rows || []; cfg.total = cfg.total || cfg.rows.length; cfg.start = 0;
+        N.stores[cfg.id] = cfg;
+        if (cfg.autoLoad) N.onReady(function () { N.refresh(cfg.id, 0); });
+    };
+    N.grid = function (cfg, dblclick) {
+        cfg.dblclick = dblclick;
+        N.grids[cfg.id] = cfg;
+        N.onReady(function () { N.renderGrid(cfg.id); });
+    };
+    N.limitOf = function (storeId) {
+        var size = 0;
+        Object.keys(N.grids).forEach(function (g) { if (N.grids[g].store === storeId && N.grids[g].pageSize) size = N.grids[g].pageSize; });
+        return size || 1000000;
+    };
+    N.refresh = function (storeId, start) {
+        var st = N.stores[storeId], params = {};
+        Object.keys(st.params).forEach(function (k) { params[k] = st.params[k](); });
+        return N.post({ store: st.uniqueId, start: start, limit: N.limitOf(storeId), params: params });
+    };
+    N.reload = function (gridId) { var g = N.grids[gridId]; if (g && g.store) N.refresh(g.store, N.stores[g.store].start || 0); };
+    N.loadStore = function (storeId, rows, total, start) {
+        var st = N.stores[storeId];
+        if (!st) return;
+        st.rows = rows; st.total = total; st.start = start || 0;
+        Object.keys(N.grids).forEach(function (g) { if (N.grids[g].store === storeId) N.renderGrid(g); });
+    };
+    function cellText(col, v, i, st) {
+        if (col.kind === 'rownumber') return String((st.start || 0) + i + 1);
+        if (v === null || v === undefined) return '';
+        if (col.kind === 'check') return v === true || v === 1 || v === 'true' || v === '1' ? '✔' : '';
+        if (col.kind === 'date') return String(v).replace('T', ' ').replace(' 00:00:00', '');
+        return String(v).replace(/^(\d{4}-\d\d-\d\d)T(\d\d:\d\d:\d\d)$/, '$1 $2');
+    }
+    N.renderGrid = function (gridId) {
+        var g = N.grids[gridId], st = N.stores[g.store] || { rows: [], total: 0 }, head = el(gridId + '_head'), body = el(gridId + '_rows');
+        if (!head) return;
+        var h = g.checkbox ? '<th><input type="checkbox" onclick="Ext.net.selectAll(\'' + gridId + '\',this.checked)"></th>' : '';
+        g.columns.forEach(function (c) { if (!c.hidden) h += '<th>' + (c.header || '') + '</th>'; });
+        head.innerHTML = h;
+        body.innerHTML = '';
+        st.rows.forEach(function (r, i) {
+            var tr = document.createElement('tr'), id = st.idProperty ? r[st.idProperty] : i;
+            tr.setAttribute('data-id', id === null || id === undefined ? '' : id);
+            tr.setAttribute('data-index', i);
+            var cells = g.checkbox ? '<td><input type="checkbox" class="x-row-check"></td>' : '';
+            g.columns.forEach(function (c) { if (!c.hidden) { var td = document.createElement('td'); td.textContent = cellText(c, r[c.dataIndex], i, st); cells += td.outerHTML; } });
+            tr.innerHTML = cells;
+            tr.onclick = function (ev) {
+                if (g.checkbox && ev.target.className === 'x-row-check') { tr.classList.toggle('x-selected', ev.target.checked); return; }
+                if (g.single || !g.checkbox) Array.prototype.forEach.call(body.children, function (o) { if (o !== tr) { o.classList.remove('x-selected'); var c = o.querySelector('.x-row-check'); if (c) c.checked = false; } });
+                tr.classList.toggle('x-selected', !g.checkbox || !tr.classList.contains('x-selected'));
+                var cb = tr.querySelector('.x-row-check'); if (cb) cb.checked = tr.classList.contains('x-selected');
+            };
+            tr.ondblclick = function () {
+                Array.prototype.forEach.call(body.children, function (o) { o.classList.toggle('x-selected', o === tr); });
+                if (g.dblclick) g.dblclick.call(Ext.getCmp(gridId), { id: id, data: r });
+            };
+            body.appendChild(tr);
+        });
+        if (g.paging && el(g.paging)) {
+            var pages = Math.max(1, Math.ceil(st.total / g.pageSize)), page = Math.floor((st.start || 0) / g.pageSize) + 1, p = el(g.paging);
+            p.innerHTML = '';
+            [['首页', 1], ['上一页', page - 1], ['下一页', page + 1], ['末页', pages]].forEach(function (b, k) {
+                var a = document.createElement('button');
+                a.type = 'button'; a.textContent = b[0]; a.disabled = b[1] < 1 || b[1] > pages || b[1] === page;
+                a.onclick = function () { N.refresh(g.store, (b[1] - 1) * g.pageSize); };
+                p.appendChild(a);
+                if (k === 1) { var s = document.createElement('span'); s.className = 'x-page-info'; s.textContent = ' 第 ' + page + ' / ' + pages + ' 页 '; p.appendChild(s); }
+            });
+            var info = document.createElement('span');
+            info.className = 'x-paging-total';
+            info.textContent = st.total ? ' 显示 ' + ((st.start || 0) + 1) + ' - ' + ((st.start || 0) + st.rows.length) + '，共 ' + st.total + ' 条' : ' 没有数据';
+            p.appendChild(info);
+        }
+    };
+    N.selected = function (gridId) {
+        var out = [], body = el(gridId + '_rows');
+        if (body) Array.prototype.forEach.call(body.children, function (tr) { if (tr.classList.contains('x-selected')) out.push([tr.getAttribute('data-id'), +tr.getAttribute('data-index')]); });
+        return out;
+    };
+    N.selectAll = function (gridId, on) {
+        Array.prototype.forEach.call(el(gridId + '_rows').children, function (tr) { tr.classList.toggle('x-selected', on); var c = tr.querySelector('.x-row-check'); if (c) c.checked = on; });
+    };
+    // An ordinary postback (a server Click), as __doPostBack does.
+    N.postBack = function (target, argument) {
+        var form = document.forms[0];
+        ['__EVENTTARGET', '__EVENTARGUMENT'].forEach(function (n, i) {
+            var f = form.elements[n];
+            if (!f) { f = document.createElement('input'); f.type = 'hidden'; f.name = n; form.appendChild(f); }
+            f.value = i === 0 ? target : (argument || '');
+        });
+        form.submit();
+        form.elements['__EVENTTARGET'].value = '';
+    };
+    Ext.encode = function (o) { return JSON.stringify(o); };
+    Ext.decode = function (s) { return JSON.parse(s); };
     document.addEventListener('click', function (ev) {
         Array.prototype.forEach.call(document.querySelectorAll('.x-button > .x-menu'), function (m) {
             if (!m.parentNode.contains(ev.target) || (ev.target.closest && ev.target.closest('.x-menuitem'))) m.style.display = 'none';
@@ -132,6 +242,10 @@ Ext.net = Ext.net || {};
             setText: function (t) { N.applyState(id, { text: t }); },
             update: function (h) { N.applyState(id, { html: h }); },
             fireEvent: function (name) { var b = el(id + '_btn') || el(id); if (b) b.click(); },
+            reload: function () { if (N.grids[id]) N.reload(id); else if (N.stores[id]) N.refresh(id, N.stores[id].start || 0); },
+            getStore: function () { return Ext.getCmp(N.grids[id].store); },
+            getRowsValues: function () { var g = N.grids[id], st = N.stores[g ? g.store : id]; return st ? st.rows.map(function (r) { var o = {}; st.fields.forEach(function (f) { o[f] = r[f]; }); return o; }) : []; },
+            getSelectionModel: function () { return { getSelections: function () { return N.selected(id).map(function (p) { return { id: p[0] }; }); }, hasSelection: function () { return N.selected(id).length > 0; } }; },
             el: el(id)
         };
     };

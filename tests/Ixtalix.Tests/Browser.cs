@@ -56,6 +56,24 @@ namespace Ixtalix.Tests {
             return Post(new Dictionary<string, object> { { "target", target }, { "event", eventName }, { "params", extraParams ?? new Dictionary<string, object>() } });
         }
 
+        public Answer Refresh(string store, int start = 0, int limit = 20) {
+            return Post(new Dictionary<string, object> { { "store", store }, { "start", start }, { "limit", limit }, { "params", new Dictionary<string, object>() } });
+        }
+
+        // An ordinary postback, as a server Click does; returns the body (an export's file).
+        public byte[] PostBack(string target, out string contentType) {
+            Dictionary<string, string> data = new Dictionary<string, string>(form);
+            data["__EVENTTARGET"] = target;
+            data["__EVENTARGUMENT"] = "";
+            string body = string.Join("&", data.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value ?? "")));
+            HttpWebResponse r = Send("POST", Url, body, false);
+            contentType = r.ContentType;
+            using (MemoryStream ms = new MemoryStream()) {
+                r.GetResponseStream().CopyTo(ms);
+                return ms.ToArray();
+            }
+        }
+
         public Answer DirectMethod(string method, params object[] args) {
             return Post(new Dictionary<string, object> { { "method", method }, { "args", args } });
         }
@@ -120,6 +138,15 @@ namespace Ixtalix.Tests {
 
         // The texts of the messages, notifications and errors shown.
         public string Messages { get { return string.Join("\n", Commands.Where(c => c.ContainsKey("msg")).Select(c => c["msg"])); } }
+
+        // The rows and total a store was given.
+        public List<Dictionary<string, object>> Rows(string store, out int total) {
+            Dictionary<string, object> c = Commands.Last(x => (string)x["type"] == "store" && (string)x["id"] == store);
+            total = Convert.ToInt32(c["total"]);
+            return ((object[])c["rows"]).Cast<Dictionary<string, object>>().ToList();
+        }
+
+        public bool Has(string type) { return Commands.Any(c => (string)c["type"] == type); }
 
         public object State(string control, string property) {
             Dictionary<string, object> c;

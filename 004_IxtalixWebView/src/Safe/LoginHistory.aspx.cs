@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using Ext.Net;
 using Ixtalix.Model;
 using Ixtalix.BLL;
-using Ixtalix.BLL.Common;
 
 namespace Ixtalix.Web.View.Safe
 {

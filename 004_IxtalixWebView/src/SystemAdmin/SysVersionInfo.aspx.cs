@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Data.SqlClient;
-using LumiSoft.Net.SMTP.Client;
 using System.Net.Mail;
 
 

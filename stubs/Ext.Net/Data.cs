@@ -1,0 +1,413 @@
+// Stand-in for Ext.NET 1.x: stores, grids, paging, selection, filters and the date/time fields.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
+using System.Xml;
+
+namespace Ext.Net {
+    public enum RecordFieldType { Auto, String, Int, Float, Boolean, Date }
+
+    public class RecordField {
+        public RecordField() { }
+        public RecordField(string name) { Name = name; }
+        public string Name { get; set; }
+        public string Mapping { get; set; }
+        public RecordFieldType Type { get; set; }
+        public string DateFormat { get; set; }
+    }
+
+    [ParseChildren(true), PersistChildren(false)]
+    public class JsonReader {
+        readonly Collection<RecordField> fields = new Collection<RecordField>();
+        public string IDProperty { get; set; }
+        public string Root { get; set; }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public Collection<RecordField> Fields { get { return fields; } }
+    }
+    public class ArrayReader : JsonReader { }
+
+    public class StoreRefreshDataEventArgs : EventArgs {
+        readonly Dictionary<string, string> parameters;
+        public StoreRefreshDataEventArgs(int start, int limit, Dictionary<string, string> parameters) {
+            Start = start;
+            Limit = limit;
+            Total = -1;
+            this.parameters = parameters;
+        }
+        public int Start { get; private set; }
+        public int Limit { get; private set; }
+        public int Total { get; set; }
+        public string Sort { get; set; }
+        public string Dir { get; set; }
+        public ParameterValues Parameters { get { return new ParameterValues(parameters); } }
+    }
+
+    public class ParameterValues {
+        readonly Dictionary<string, string> values;
+        internal ParameterValues(Dictionary<string, string> values) { this.values = values; }
+        public string this[string name] { get { string v; return name != null && values.TryGetValue(name, out v) ? v : null; } }
+    }
+
+    public delegate void StoreRefreshDataEventHandler(object sender, StoreRefreshDataEventArgs e);
+
+    // Grid rows posted as JSON, turned into <records><record><Field>value</Field>...</record></records>.
+    public class StoreSubmitDataEventArgs : EventArgs {
+        readonly string json;
+        public StoreSubmitDataEventArgs(string json, XmlNode parameters) { this.json = json; }
+        public string Json { get { return json; } }
+        public XmlNode Xml {
+            get {
+                XmlDocument doc = new XmlDocument();
+                XmlElement root = doc.CreateElement("records");
+                doc.AppendChild(root);
+                object[] rows = string.IsNullOrEmpty(json) ? new object[0] : JSON.Deserialize(json) as object[] ?? new object[0];
+                foreach (object r in rows) {
+                    Dictionary<string, object> row = r as Dictionary<string, object>;
+                    if (row == null) continue;
+                    XmlElement record = doc.CreateElement("record");
+                    foreach (KeyValuePair<string, object> f in row) {
+                        XmlElement el = doc.CreateElement(XmlConvert.EncodeLocalName(f.Key));
+                        el.InnerText = f.Value == null ? "" : Convert.ToString(f.Value, CultureInfo.InvariantCulture);
+                        record.AppendChild(el);
+                    }
+                    root.AppendChild(record);
+                }
+                return root;
+            }
+        }
+    }
+
+    [ParseChildren(true), PersistChildren(false)]
+    public class Store : Component {
+        readonly Collection<JsonReader> reader = new Collection<JsonReader>();
+        readonly ParameterCollection baseParams = new ParameterCollection();
+        List<Dictionary<string, object>> rows;
+        int total = -1;
+
+        public Store() { AutoLoad = true; }
+        public event StoreRefreshDataEventHandler RefreshData;
+        public object DataSource { get; set; }
+        public bool AutoLoad { get; set; }
+        public bool RemoteSort { get; set; }
+        public bool RemotePaging { get; set; }
+        public string GroupField { get; set; }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public Collection<JsonReader> Reader { get { return reader; } }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public ParameterCollection BaseParams { get { return baseParams; } }
+
+        internal JsonReader Primary { get { return reader.Count > 0 ? reader[0] : new JsonReader(); } }
+        internal List<string> FieldNames { get { return Primary.Fields.Select(f => f.Name).ToList(); } }
+        internal bool Bound { get { return rows != null; } }
+
+        internal void RaiseRefresh(int start, int limit, Dictionary<string, string> parameters) {
+            StoreRefreshDataEventArgs e = new StoreRefreshDataEventArgs(start, limit, parameters);
+            if (RefreshData != null) RefreshData(this, e);
+            total = e.Total;
+            if (rows == null) rows = new List<Dictionary<string, object>>();
+            ResourceManager.Command("store", "id", ClientID, "rows", rows, "total", total >= 0 ? total : rows.Count, "start", start);
+        }
+
+        public override void DataBind() {
+            OnDataBinding(EventArgs.Empty);
+            rows = ToRows(DataSource);
+            if (ResourceManager.IsAjax && !ResourceManager.InRefresh(this)) {
+                ResourceManager.Command("store", "id", ClientID, "rows", rows, "total", rows.Count, "start", 0);
+            }
+        }
+
+        List<Dictionary<string, object>> ToRows(object source) {
+            List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
+            List<RecordField> fields = Primary.Fields.ToList();
+            DataTable table = source as DataTable ?? (source is DataView ? ((DataView)source).ToTable() : null);
+            if (source is DataSet && ((DataSet)source).Tables.Count > 0) table = ((DataSet)source).Tables[0];
+            if (table != null) {
+                if (fields.Count == 0) fields = table.Columns.Cast<DataColumn>().Select(c => new RecordField(c.ColumnName)).ToList();
+                foreach (DataRow r in table.Rows) {
+                    Dictionary<string, object> row = new Dictionary<string, object>();
+                    foreach (RecordField f in fields) {
+                        string col = f.Mapping ?? f.Name;
+                        row[f.Name] = table.Columns.Contains(col) ? Plain(r[col]) : null;
+                    }
+                    list.Add(row);
+                }
+            } else if (source is IEnumerable) {
+                foreach (object item in (IEnumerable)source) {
+                    Dictionary<string, object> row = new Dictionary<string, object>();
+                    object[] array = item as object[];
+                    for (int i = 0; i < fields.Count; i++) {
+                        if (array != null) {
+                            row[fields[i].Name] = i < array.Length ? Plain(array[i]) : null;
+                        } else {
+                            PropertyInfo p = item.GetType().GetProperty(fields[i].Mapping ?? fields[i].Name);
+                            row[fields[i].Name] = p == null ? null : Plain(p.GetValue(item, null));
+                        }
+                    }
+                    list.Add(row);
+                }
+            }
+            return list;
+        }
+
+        internal static object Plain(object v) {
+            if (v == null || v is DBNull) return null;
+            if (v is DateTime) return ((DateTime)v).ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
+            if (v is decimal || v is double || v is float || v is int || v is long || v is short || v is byte || v is bool || v is string) return v;
+            return Convert.ToString(v, CultureInfo.InvariantCulture);
+        }
+
+        internal override void ClientState(IDictionary<string, object> state) { }
+
+        protected override void Render(HtmlTextWriter w) {
+            Dictionary<string, object> cfg = new Dictionary<string, object>();
+            cfg["id"] = ClientID;
+            cfg["uniqueId"] = UniqueID;
+            cfg["idProperty"] = Primary.IDProperty;
+            cfg["fields"] = FieldNames;
+            cfg["autoLoad"] = AutoLoad && RefreshData != null && rows == null;
+            if (rows != null) { cfg["rows"] = rows; cfg["total"] = rows.Count; }
+            List<string> ps = new List<string>();
+            foreach (Parameter p in baseParams) {
+                ps.Add(Js(p.Name) + ":function(){return " + (p.Mode == ParameterMode.Raw ? ResourceManager.Resolve(p.Value, this) : Js(p.Value)) + ";}");
+            }
+            w.Write("<script>Ext.net.store(" + JSON.Serialize(cfg).Replace("</", "<\\/") + ",{" + string.Join(",", ps) + "});</script>");
+        }
+    }
+
+    public class ColumnBase {
+        public string ColumnID { get; set; }
+        public string DataIndex { get; set; }
+        public string Header { get; set; }
+        public int Width { get; set; }
+        public bool Hidden { get; set; }
+        public bool Sortable { get; set; }
+        public string Align { get; set; }
+        internal virtual string Kind { get { return "text"; } }
+    }
+    public class Column : ColumnBase { }
+    public class DateColumn : ColumnBase {
+        public string Format { get; set; }
+        internal override string Kind { get { return "date"; } }
+    }
+    public class NumberColumn : ColumnBase {
+        public string Format { get; set; }
+    }
+    public class CheckColumn : ColumnBase {
+        internal override string Kind { get { return "check"; } }
+    }
+    public class RowNumbererColumn : ColumnBase {
+        internal override string Kind { get { return "rownumber"; } }
+    }
+    public class BooleanColumn : CheckColumn { }
+
+    [ParseChildren(true), PersistChildren(false)]
+    public class ColumnModel {
+        readonly Collection<ColumnBase> columns = new Collection<ColumnBase>();
+        public bool DefaultSortable { get; set; }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public Collection<ColumnBase> Columns { get { return columns; } }
+    }
+
+    public class SelectedRow {
+        public SelectedRow() { }
+        public SelectedRow(string recordId, int rowIndex) { RecordID = recordId; RowIndex = rowIndex; }
+        public string RecordID { get; set; }
+        public int RowIndex { get; set; }
+    }
+
+    public class SelectedRowCollection : List<SelectedRow> { }
+
+    public abstract class AbstractSelectionModel : Component {
+        internal override void ClientState(IDictionary<string, object> state) { }
+        protected override void Render(HtmlTextWriter writer) { }
+    }
+    public class RowSelectionModel : AbstractSelectionModel {
+        readonly SelectedRowCollection selectedRows = new SelectedRowCollection();
+        public bool SingleSelect { get; set; }
+        public SelectedRowCollection SelectedRows { get { return selectedRows; } }
+    }
+    public class CheckboxSelectionModel : RowSelectionModel { }
+    public class CellSelectionModel : AbstractSelectionModel { }
+    public class DefaultSelectionModel : RowSelectionModel { }
+
+    public class SelectionModelCollection : ItemsCollection<Component> {
+        public SelectionModelCollection(Control owner) : base(owner) { }
+        public Component Primary { get { return Count > 0 ? this[0] : null; } }
+    }
+
+    public class PagingToolbar : ContainerBase {
+        public PagingToolbar() { PageSize = 20; }
+        public int PageSize { get; set; }
+        public bool DisplayInfo { get; set; }
+        public string DisplayMsg { get; set; }
+        public string EmptyMsg { get; set; }
+        internal GridPanel Grid;
+        protected override void RenderContents(HtmlTextWriter w) {
+            w.Write("<span class=\"x-paging\" id=\"" + ClientID + "_paging\"></span>");
+        }
+    }
+
+    public abstract class GridFilter {
+        public string DataIndex { get; set; }
+    }
+    public class StringFilter : GridFilter { }
+    public class DateFilter : GridFilter { }
+    public class NumericFilter : GridFilter { }
+    public class BooleanFilter : GridFilter { }
+    public class ListFilter : GridFilter {
+        public string Options { get; set; }
+    }
+
+    // Column filters of the grid header; this stand-in posts none of them.
+    public class GridFilters : Component {
+        readonly Collection<GridFilter> filters = new Collection<GridFilter>();
+        public GridFilters() { ParamPrefix = "gridfilters"; }
+        public string ParamPrefix { get; set; }
+        public bool Local { get; set; }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public Collection<GridFilter> Filters { get { return filters; } }
+        internal override void ClientState(IDictionary<string, object> state) { }
+        protected override void Render(HtmlTextWriter writer) { }
+    }
+
+    public enum FilterType { String, Date, Numeric, Boolean, List }
+
+    public class FilterCondition {
+        public string Name { get; set; }
+        public FilterType FilterType { get; set; }
+        public string Value { get; set; }
+        public string Comparison { get; set; }
+    }
+
+    public class FilterConditions {
+        readonly List<FilterCondition> conditions = new List<FilterCondition>();
+        public FilterConditions(string json) {
+            object[] items = string.IsNullOrEmpty(json) ? new object[0] : JSON.Deserialize(json) as object[] ?? new object[0];
+            foreach (object o in items) {
+                Dictionary<string, object> item = o as Dictionary<string, object>;
+                if (item == null) continue;
+                Dictionary<string, object> data = item.ContainsKey("data") ? item["data"] as Dictionary<string, object> : item;
+                FilterCondition c = new FilterCondition { Name = Convert.ToString(item.ContainsKey("field") ? item["field"] : null) };
+                FilterType t;
+                if (data != null && data.ContainsKey("type") && Enum.TryParse(Convert.ToString(data["type"]), true, out t)) c.FilterType = t;
+                if (data != null && data.ContainsKey("value")) c.Value = Convert.ToString(data["value"], CultureInfo.InvariantCulture);
+                if (data != null && data.ContainsKey("comparison")) c.Comparison = Convert.ToString(data["comparison"]);
+                conditions.Add(c);
+            }
+        }
+        public List<FilterCondition> Conditions { get { return conditions; } }
+    }
+
+    public class GridPanel : Panel {
+        readonly ColumnModel columnModel = new ColumnModel();
+        SelectionModelCollection selectionModel;
+        ItemsCollection<Component> plugins;
+
+        public string StoreID { get; set; }
+        public bool StripeRows { get; set; }
+        public string AutoExpandColumn { get; set; }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public ColumnModel ColumnModel { get { return columnModel; } }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public SelectionModelCollection SelectionModel { get { return selectionModel ?? (selectionModel = new SelectionModelCollection(this)); } }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public ItemsCollection<Component> Plugins { get { return plugins ?? (plugins = new ItemsCollection<Component>(this)); } }
+
+        internal Store Store { get { return StoreID == null ? null : ResourceManagerFind(StoreID) as Store; } }
+        Control ResourceManagerFind(string id) {
+            for (Control c = this; c != null; c = c.NamingContainer) {
+                Control f = c.FindControl(id);
+                if (f != null) return f;
+                if (c is Page) break;
+            }
+            return null;
+        }
+
+        internal RowSelectionModel Rows { get { return SelectionModel.Primary as RowSelectionModel; } }
+
+        public void Reload() { ResourceManager.Command("reload", "grid", ClientID); }
+
+        protected override void RenderBody(HtmlTextWriter w) {
+            w.Write("<table class=\"x-grid\"><thead><tr id=\"" + ClientID + "_head\"></tr></thead><tbody id=\"" + ClientID + "_rows\"></tbody></table>");
+            base.RenderBody(w);
+        }
+
+        protected override void RenderContents(HtmlTextWriter w) {
+            base.RenderContents(w);
+            PagingToolbar paging = BottomBar.OfType<PagingToolbar>().FirstOrDefault();
+            Dictionary<string, object> cfg = new Dictionary<string, object>();
+            cfg["id"] = ClientID;
+            cfg["uniqueId"] = UniqueID;
+            Store store = Store;
+            cfg["store"] = store == null ? null : store.ClientID;
+            cfg["checkbox"] = SelectionModel.Primary is CheckboxSelectionModel;
+            cfg["single"] = Rows != null && Rows.SingleSelect;
+            cfg["pageSize"] = paging == null ? 0 : paging.PageSize;
+            cfg["paging"] = paging == null ? null : paging.ClientID + "_paging";
+            cfg["columns"] = columnModel.Columns.Select(c => new Dictionary<string, object> {
+                { "dataIndex", c.DataIndex }, { "header", c.Header }, { "hidden", c.Hidden }, { "kind", c.Kind }, { "width", c.Width } }).ToList();
+            string dbl = EventScript("RowDblClick") + EventScript("DblClick");
+            w.Write("<script>Ext.net.grid(" + JSON.Serialize(cfg).Replace("</", "<\\/") + (dbl.Length > 0 ? ",function(record){" + dbl + "}" : "") + ");</script>");
+        }
+    }
+
+    public class DateField : Field {
+        public string Format { get; set; }
+        public override object Value {
+            get { return Get<object>("Value", null); }
+            set {
+                object v = value;
+                if (v is string) {
+                    DateTime d;
+                    v = DateTime.TryParse((string)v, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) || DateTime.TryParse((string)v, CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? (object)d : null;
+                }
+                Put("Value", v);
+            }
+        }
+        public DateTime SelectedDate {
+            get { object v = Value; return v is DateTime ? (DateTime)v : DateTime.MinValue; }
+            set { Value = value; }
+        }
+        public override string Text {
+            get { object v = Value; return v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : ""; }
+            set { Value = value; }
+        }
+        protected override string InputTypeHtml { get { return "date"; } }
+    }
+
+    public class TimeField : Field {
+        public string Format { get; set; }
+        public int Increment { get; set; }
+        public override object Value {
+            get { return Get<object>("Value", null); }
+            set {
+                object v = value;
+                if (v is DateTime) v = ((DateTime)v).TimeOfDay;
+                if (v is string) {
+                    DateTime d;
+                    TimeSpan t;
+                    if (TimeSpan.TryParse((string)v, CultureInfo.InvariantCulture, out t)) v = t;
+                    else v = DateTime.TryParse((string)v, out d) ? (object)d.TimeOfDay : null;
+                }
+                Put("Value", v);
+            }
+        }
+        public TimeSpan SelectedTime {
+            get { object v = Value; return v is TimeSpan ? (TimeSpan)v : TimeSpan.Zero; }
+            set { Value = value; }
+        }
+        public override string Text {
+            get { object v = Value; return v is TimeSpan ? ((TimeSpan)v).ToString("hh\\:mm") : ""; }
+            set { Value = value; }
+        }
+        protected override string InputTypeHtml { get { return "time"; } }
+    }
+}
