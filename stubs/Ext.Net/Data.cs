@@ -58,6 +58,13 @@ namespace Ext.Net {
 
     public delegate void StoreRefreshDataEventHandler(object sender, StoreRefreshDataEventArgs e);
 
+    public class AfterRecordUpdatedEventArgs : EventArgs {
+        public AfterRecordUpdatedEventArgs(Dictionary<string, object> newValues) { NewValues = newValues; }
+        public Dictionary<string, object> NewValues { get; private set; }
+    }
+
+    public delegate void AfterRecordUpdatedEventHandler(object sender, AfterRecordUpdatedEventArgs e);
+
     // Grid rows posted as JSON, turned into <records><record><Field>value</Field>...</record></records>.
     public class StoreSubmitDataEventArgs : EventArgs {
         readonly string json;
@@ -94,6 +101,19 @@ namespace Ext.Net {
 
         public Store() { AutoLoad = true; }
         public event StoreRefreshDataEventHandler RefreshData;
+        public event AfterRecordUpdatedEventHandler AfterRecordUpdated;
+
+        // Edited records saved from the client (store.save()), each raised with its new values.
+        internal void RaiseUpdated(IEnumerable<Dictionary<string, object>> records) {
+            foreach (Dictionary<string, object> r in records) {
+                Dictionary<string, object> values = new Dictionary<string, object>();
+                foreach (KeyValuePair<string, object> f in r) values[f.Key] = f.Value is bool ? ((bool)f.Value ? "true" : "false") : f.Value;
+                if (AfterRecordUpdated != null) AfterRecordUpdated(this, new AfterRecordUpdatedEventArgs(values));
+            }
+        }
+
+        public void ClearMeta() { }
+        public void Set(string name, object value) { }
         public object DataSource { get; set; }
         public bool AutoLoad { get; set; }
         public bool RemoteSort { get; set; }
@@ -201,7 +221,8 @@ namespace Ext.Net {
         public string Format { get; set; }
     }
     public class CheckColumn : ColumnBase {
-        internal override string Kind { get { return "check"; } }
+        public bool Editable { get; set; }
+        internal override string Kind { get { return Editable ? "editcheck" : "check"; } }
     }
     public class RowNumbererColumn : ColumnBase {
         internal override string Kind { get { return "rownumber"; } }
@@ -335,6 +356,18 @@ namespace Ext.Net {
 
         public void Reload() { ResourceManager.Command("reload", "grid", ClientID); }
 
+        // The columns or the store changed on the server: the client grid takes the new configuration.
+        public void Reconfigure() { ResourceManager.Command("grid", "config", Config()); }
+        public void Reconfigure(string storeId, ColumnModel model) {
+            StoreID = storeId;
+            if (model != columnModel) {
+                columnModel.Columns.Clear();
+                foreach (ColumnBase c in model.Columns) columnModel.Columns.Add(c);
+            }
+            Reconfigure();
+        }
+        public void Render() { Reconfigure(); }
+
         protected override void RenderBody(HtmlTextWriter w) {
             w.Write("<table class=\"x-grid\"><thead><tr id=\"" + ClientID + "_head\"></tr></thead><tbody id=\"" + ClientID + "_rows\"></tbody></table>");
             base.RenderBody(w);
@@ -342,6 +375,11 @@ namespace Ext.Net {
 
         protected override void RenderContents(HtmlTextWriter w) {
             base.RenderContents(w);
+            string dbl = EventScript("RowDblClick") + EventScript("DblClick");
+            w.Write("<script>Ext.net.grid(" + JSON.Serialize(Config()).Replace("</", "<\\/") + (dbl.Length > 0 ? ",function(record){" + dbl + "}" : "") + ");</script>");
+        }
+
+        Dictionary<string, object> Config() {
             PagingToolbar paging = BottomBar.OfType<PagingToolbar>().FirstOrDefault();
             Dictionary<string, object> cfg = new Dictionary<string, object>();
             cfg["id"] = ClientID;
@@ -354,8 +392,7 @@ namespace Ext.Net {
             cfg["paging"] = paging == null ? null : paging.ClientID + "_paging";
             cfg["columns"] = columnModel.Columns.Select(c => new Dictionary<string, object> {
                 { "dataIndex", c.DataIndex }, { "header", c.Header }, { "hidden", c.Hidden }, { "kind", c.Kind }, { "width", c.Width } }).ToList();
-            string dbl = EventScript("RowDblClick") + EventScript("DblClick");
-            w.Write("<script>Ext.net.grid(" + JSON.Serialize(cfg).Replace("</", "<\\/") + (dbl.Length > 0 ? ",function(record){" + dbl + "}" : "") + ");</script>");
+            return cfg;
         }
     }
 

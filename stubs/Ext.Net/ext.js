@@ -65,8 +65,10 @@ Ext.net = Ext.net || {};
             else if (c.type === 'result' && result) result.value = c.value;
             else if (c.type === 'store') N.loadStore(c.id, c.rows, c.total, c.start);
             else if (c.type === 'show') N.show(c.id);
+            else if (c.type === 'tree') N.onReady(function () { N.treeOp(c); });
             else if (c.type === 'hide') N.hide(c.id);
             else if (c.type === 'reload') N.reload(c.grid);
+            else if (c.type === 'grid') { N.grid(c.config); N.renderGrid(c.config.id); }
         });
     };
     N.applyState = function (id, s) {
@@ -134,8 +136,11 @@ Ext.net = Ext.net || {};
         N.stores[cfg.id] = cfg;
         if (cfg.autoLoad) N.onReady(function () { N.refresh(cfg.id, 0); });
     };
+    N.globals = function (ids) {
+        N.onReady(function () { ids.forEach(function (id) { if (!(id in window)) window[id] = Ext.getCmp(id); }); });
+    };
     N.grid = function (cfg, dblclick) {
-        cfg.dblclick = dblclick;
+        cfg.dblclick = dblclick || (N.grids[cfg.id] || {}).dblclick;
         N.grids[cfg.id] = cfg;
         N.onReady(function () { N.renderGrid(cfg.id); });
     };
@@ -159,6 +164,7 @@ Ext.net = Ext.net || {};
     function cellText(col, v, i, st) {
         if (col.kind === 'rownumber') return String((st.start || 0) + i + 1);
         if (v === null || v === undefined) return '';
+        if (col.kind === 'editcheck') return '';
         if (col.kind === 'check') return v === true || v === 1 || v === 'true' || v === '1' ? '✔' : '';
         if (col.kind === 'date') return String(v).replace('T', ' ').replace(' 00:00:00', '');
         return String(v).replace(/^(\d{4}-\d\d-\d\d)T(\d\d:\d\d:\d\d)$/, '$1 $2');
@@ -175,8 +181,14 @@ Ext.net = Ext.net || {};
             tr.setAttribute('data-id', id === null || id === undefined ? '' : id);
             tr.setAttribute('data-index', i);
             var cells = g.checkbox ? '<td><input type="checkbox" class="x-row-check"></td>' : '';
-            g.columns.forEach(function (c) { if (!c.hidden) { var td = document.createElement('td'); td.textContent = cellText(c, r[c.dataIndex], i, st); cells += td.outerHTML; } });
+            g.columns.forEach(function (c) { if (!c.hidden) { var td = document.createElement('td'); td.textContent = cellText(c, r[c.dataIndex], i, st); if (c.kind === 'editcheck') td.setAttribute('data-edit', c.dataIndex); cells += td.outerHTML; } });
             tr.innerHTML = cells;
+            Array.prototype.forEach.call(tr.querySelectorAll('td[data-edit]'), function (td) {
+                var f = td.getAttribute('data-edit'), box = document.createElement('input'), v = r[f];
+                box.type = 'checkbox'; box.checked = v === true || v === 1 || v === '1' || v === 'true';
+                box.onchange = function () { r[f] = box.checked; st.dirty = st.dirty || []; if (st.dirty.indexOf(r) < 0) st.dirty.push(r); };
+                td.appendChild(box);
+            });
             tr.onclick = function (ev) {
                 if (g.checkbox && ev.target.className === 'x-row-check') { tr.classList.toggle('x-selected', ev.target.checked); return; }
                 if (g.single || !g.checkbox) Array.prototype.forEach.call(body.children, function (o) { if (o !== tr) { o.classList.remove('x-selected'); var c = o.querySelector('.x-row-check'); if (c) c.checked = false; } });
@@ -224,6 +236,56 @@ Ext.net = Ext.net || {};
         form.submit();
         form.elements['__EVENTTARGET'].value = '';
     };
+    // Trees: static nodes from the page, children of async nodes from the loader URL (?node=id).
+    N.trees = {};
+    N.tree = function (cfg, click) {
+        cfg.click = click;
+        N.trees[cfg.id] = cfg;
+        N.onReady(function () {
+            var box = el(cfg.id + '_tree');
+            box.innerHTML = '';
+            var ul = document.createElement('ul');
+            box.appendChild(ul);
+            cfg.nodes.forEach(function (n) { ul.appendChild(N.treeNode(cfg, n)); });
+        });
+    };
+    N.treeNode = function (cfg, n) {
+        var li = document.createElement('li'), span = document.createElement('span'), ul = document.createElement('ul');
+        li.setAttribute('data-id', n.id); li.className = 'x-tree-node ' + (n.leaf ? 'x-leaf' : 'x-folder');
+        span.className = 'x-node-text ' + (n.iconCls || ''); span.textContent = n.text || '';
+        li.node = { id: n.id, text: n.text, leaf: n.leaf, attributes: n };
+        span.onclick = function () {
+            Array.prototype.forEach.call(el(cfg.id + '_tree').querySelectorAll('.x-node-selected'), function (s) { s.classList.remove('x-node-selected'); });
+            span.classList.add('x-node-selected');
+            if (!n.leaf) N.expand(cfg, li, n);
+            if (cfg.click) cfg.click.call(Ext.getCmp(cfg.id), li.node);
+        };
+        li.appendChild(span); li.appendChild(ul);
+        (n.children || []).forEach(function (c) { ul.appendChild(N.treeNode(cfg, c)); });
+        if (n.expanded && !n.children && !n.leaf && cfg.url) N.expand(cfg, li, n);
+        return li;
+    };
+    N.expand = function (cfg, li, n) {
+        if (li.loaded || n.children || !cfg.url) return;
+        li.loaded = true;
+        fetch(cfg.url + (cfg.url.indexOf('?') < 0 ? '?' : '&') + 'node=' + encodeURIComponent(n.id), { credentials: 'same-origin' })
+            .then(function (r) { return r.text(); })
+            .then(function (t) { var ul = li.querySelector('ul'); (t ? JSON.parse(t) : []).forEach(function (c) { ul.appendChild(N.treeNode(cfg, c)); }); });
+    };
+    N.findNode = function (treeId, nodeId) {
+        var found = null;
+        Array.prototype.forEach.call(el(treeId + '_tree').querySelectorAll('li'), function (li) { if (li.getAttribute('data-id') === String(nodeId)) found = li; });
+        return found;
+    };
+    N.treeOp = function (c) {
+        var cfg = N.trees[c.id], li = N.findNode(c.id, c.node);
+        if (c.op === 'expandAll') return;
+        if (!li) return;
+        if (c.op === 'select') { Array.prototype.forEach.call(el(c.id + '_tree').querySelectorAll('.x-node-selected'), function (s) { s.classList.remove('x-node-selected'); }); li.firstChild.classList.add('x-node-selected'); }
+        else if (c.op === 'text') { li.firstChild.textContent = c.text; li.node.text = c.text; }
+        else if (c.op === 'remove') li.parentNode.removeChild(li);
+        else if (c.op === 'append') li.querySelector('ul').appendChild(N.treeNode(cfg, c.child));
+    };
     Ext.encode = function (o) { return JSON.stringify(o); };
     Ext.decode = function (s) { return JSON.parse(s); };
     document.addEventListener('click', function (ev) {
@@ -244,6 +306,7 @@ Ext.net = Ext.net || {};
             fireEvent: function (name) { var b = el(id + '_btn') || el(id); if (b) b.click(); },
             reload: function () { if (N.grids[id]) N.reload(id); else if (N.stores[id]) N.refresh(id, N.stores[id].start || 0); },
             getStore: function () { return Ext.getCmp(N.grids[id].store); },
+            save: function () { var st = N.stores[id], dirty = (st && st.dirty) || []; st.dirty = []; return dirty.length ? N.post({ store: st.uniqueId, save: dirty }) : N.queue; },
             getRowsValues: function () { var g = N.grids[id], st = N.stores[g ? g.store : id]; return st ? st.rows.map(function (r) { var o = {}; st.fields.forEach(function (f) { o[f] = r[f]; }); return o; }) : []; },
             getSelectionModel: function () { return { getSelections: function () { return N.selected(id).map(function (p) { return { id: p[0] }; }); }, hasSelection: function () { return N.selected(id).length > 0; } }; },
             el: el(id)
