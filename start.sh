@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds if needed, starts the SQL Server stand-in, fastcgi-mono-server4 and nginx, and prints the login URL.
+# Builds if needed, starts the SQL Server and mail server stand-ins, fastcgi-mono-server4 and nginx, and prints the login URL.
 # Ports: WEB_PORT (8080), FCGI_PORT (9000); the SQL Server stand-in's port is in stubs/SqlServer/App.config
 # and in 004_IxtalixWebView/web.config's ConnectionString.
 set -e
@@ -14,6 +14,9 @@ dotnet build Ixtalix.sln -v q -nologo > "$RUN/build.log" || { cat "$RUN/build.lo
 
 if ! pgrep -f "SqlServer.exe" > /dev/null; then
     nohup mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe > "$RUN/sqlserver.log" 2>&1 &
+fi
+if ! pgrep -f "MailServer.exe" > /dev/null; then
+    nohup mono stubs/MailServer/bin/Debug/net48/MailServer.exe > "$RUN/mailserver.log" 2>&1 &
 fi
 if ! pgrep -f "fastcgi-mono-server4.*$FCGI_PORT" > /dev/null; then
     nohup fastcgi-mono-server4 /applications=/:"$ROOT/004_IxtalixWebView" /socket=tcp:127.0.0.1:$FCGI_PORT /printlog=false > "$RUN/fastcgi.log" 2>&1 &
