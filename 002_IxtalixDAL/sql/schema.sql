@@ -1181,8 +1181,9 @@ create table TB_MailCopyAddr (
   MC_Type int
 );
 
+-- Inbox, outbox and trash mails share the recipient, copy and attachment rows by mail id, so their identities start apart.
 create table TB_MailInbox (
-  MI_Code int not null identity(1,1) primary key,
+  MI_Code int not null identity(1000001,1) primary key,
   MI_SendAddr nvarchar(50) null,
   MI_Sender int,
   MI_SendDate datetime,
@@ -1208,7 +1209,7 @@ create table TB_MailRecvAddr (
 );
 
 create table TB_MailTrash (
-  MT_Code int not null identity(1,1) primary key,
+  MT_Code int not null identity(2000001,1) primary key,
   MT_SendAddr nvarchar(50) null,
   MT_Sender int,
   MT_SendDate datetime,

@@ -127,8 +127,12 @@ namespace SqlServerStandIn {
             if (first == "alter" && solid.Count > 4 && solid[3].Is("add") && !solid[4].Is("column")) {
                 solid.Insert(4, Node.Tok("column"));
             }
+            translator.IdentitySeed = 1;
             string sql = translator.Translate(solid);
             StatementResult result = Run(sql, parameters);
+            if (translator.IdentitySeed > 1) {
+                Run("insert into sqlite_sequence(name,seq) values ('" + solid[2].Text.Trim('[', ']', '"') + "'," + (translator.IdentitySeed - 1) + ")", null);
+            }
             if (LoadLater) { LoadTextColumns(); LoadLater = false; }
             return result;
         }
