@@ -3,6 +3,8 @@
 # Ports: WEB_PORT (8080), FCGI_PORT (9000); the SQL Server stand-in's port is in stubs/SqlServer/App.config
 # and in 004_IxtalixWebView/web.config's ConnectionString.
 set -e
+# The servers started here must not inherit descriptors of the caller (a lock, say).
+for fd in $(ls /proc/$$/fd); do [ "$fd" -gt 2 ] && eval "exec $fd>&-" 2>/dev/null || true; done
 cd "$(dirname "$0")"
 ROOT=$(pwd)
 RUN=$ROOT/run
