@@ -19,7 +19,7 @@
                                 <BoxItems>
                                     <ext:BoxItem runat="server">
                                         <Items>
-                                            <ext:Image ID="logoImg" runat="server" ImageUrl="~/View/images/blank.gif" />
+                                            <ext:Image ID="logoImg" runat="server" ImageUrl="~/View/images/logo.jpg" />
                                         </Items>
                                     </ext:BoxItem>
                                     <ext:BoxItem runat="server">
@@ -371,6 +371,37 @@
                                     </Items>
                                 </Menu>
                             </ext:MenuPanel>
+                            <ext:MenuPanel ID="mpMail" runat="server" Title="邮件">
+                                <Menu>
+                                    <Items>
+                                        <ext:MenuItem runat="server" Text="新建邮件">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MsgMailNew','新建邮件','Message/Mail/MsgMailNew.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="收件箱">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MsgMailInbox','收件箱','Message/Mail/MsgMailInbox.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="已发邮件">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MsgMailOutbox','已发邮件','Message/Mail/MsgMailOutbox.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="已删邮件">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MsgMailTrash','已删邮件','Message/Mail/MsgMailTrash.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="垃圾邮件">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MsgMailSpam','垃圾邮件','Message/Mail/MsgMailSpam.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                    </Items>
+                                </Menu>
+                            </ext:MenuPanel>
                             <ext:MenuPanel ID="mpTrainAdmin" runat="server" Title="培训管理">
                                 <Menu>
                                     <Items>
@@ -430,6 +461,21 @@
                                         <ext:MenuItem runat="server" Text="行政地区">
                                             <Listeners>
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_AreaInfo','行政地区','SystemAdmin/AreaInfo.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="商品信息">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_ProductInfo','商品信息','SystemAdmin/ProductInfo.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="系统初始化">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_SystemInit','系统初始化','SystemAdmin/SystemInit.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="界面风格">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_SysInterfaceStyle','界面风格','SystemAdmin/SysInterfaceStyle.aspx');" />
                                             </Listeners>
                                         </ext:MenuItem>
                                         <ext:MenuItem ID="miLoginHistory" runat="server" Text="登录历史" Visible="false">

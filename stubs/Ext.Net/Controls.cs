@@ -28,6 +28,7 @@ namespace Ext.Net {
     public class Viewport : ContainerBase { }
     public class Container : ContainerBase { }
     public class FieldSet : ContainerBase { }
+    public class CompositeField : ContainerBase { }
     public class Portal : ContainerBase { }
     public class PortalColumn : ContainerBase { }
     public class Portlet : Panel { }
@@ -46,6 +47,12 @@ namespace Ext.Net {
         public bool Modal { get; set; }
         public void Reload() { }
         protected override string CssClass0 { get { return "x-window x-panel"; } }
+        // Show listeners and DirectEvents run when the client opens the window.
+        protected override void RenderContents(HtmlTextWriter w) {
+            base.RenderContents(w);
+            string show = EventScript("Show");
+            if (show.Length > 0) w.Write("<script>Ext.net.onShow('" + ClientID + "',function(){" + show + "});</script>");
+        }
     }
 
     public class TabPanel : ContainerBase {

@@ -127,6 +127,7 @@ namespace Ext.Net {
         internal JsonReader Primary { get { return reader.Count > 0 ? reader[0] : new JsonReader(); } }
         internal List<string> FieldNames { get { return Primary.Fields.Select(f => f.Name).ToList(); } }
         internal bool Bound { get { return rows != null; } }
+        internal List<Dictionary<string, object>> BoundRows { get { return rows; } }
 
         internal void RaiseRefresh(int start, int limit, Dictionary<string, string> parameters) {
             StoreRefreshDataEventArgs e = new StoreRefreshDataEventArgs(start, limit, parameters);
@@ -151,7 +152,8 @@ namespace Ext.Net {
             if (source is DataSet && ((DataSet)source).Tables.Count > 0) table = ((DataSet)source).Tables[0];
             if (table != null) {
                 if (fields.Count == 0) fields = table.Columns.Cast<DataColumn>().Select(c => new RecordField(c.ColumnName)).ToList();
-                foreach (DataRow r in table.Rows) {
+                // A table binds through its DefaultView (its RowFilter and Sort apply), as WebForms data binding does.
+                foreach (DataRowView r in table.DefaultView) {
                     Dictionary<string, object> row = new Dictionary<string, object>();
                     foreach (RecordField f in fields) {
                         string col = f.Mapping ?? f.Name;
@@ -228,6 +230,21 @@ namespace Ext.Net {
         internal override string Kind { get { return "rownumber"; } }
     }
     public class BooleanColumn : CheckColumn { }
+
+    // A button per row; a click raises the grid's Command event with command and record.
+    public class GridCommand {
+        public string CommandName { get; set; }
+        public string Text { get; set; }
+        public Icon Icon { get; set; }
+        public string ToolTip { get; set; }
+    }
+    [ParseChildren(true), PersistChildren(false)]
+    public class CommandColumn : ColumnBase {
+        readonly Collection<GridCommand> commands = new Collection<GridCommand>();
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public Collection<GridCommand> Commands { get { return commands; } }
+        internal override string Kind { get { return "command"; } }
+    }
 
     [ParseChildren(true), PersistChildren(false)]
     public class ColumnModel {
@@ -331,6 +348,7 @@ namespace Ext.Net {
         readonly ColumnModel columnModel = new ColumnModel();
         SelectionModelCollection selectionModel;
         ItemsCollection<Component> plugins;
+        ItemsCollection<Store> store;
 
         public string StoreID { get; set; }
         public bool StripeRows { get; set; }
@@ -341,8 +359,11 @@ namespace Ext.Net {
         public SelectionModelCollection SelectionModel { get { return selectionModel ?? (selectionModel = new SelectionModelCollection(this)); } }
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ItemsCollection<Component> Plugins { get { return plugins ?? (plugins = new ItemsCollection<Component>(this)); } }
+        // A store written inside the grid; StoreID, when given, names the grid's store instead.
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public ItemsCollection<Store> Store { get { return store ?? (store = new ItemsCollection<Store>(this)); } }
 
-        internal Store Store { get { return StoreID == null ? null : ResourceManagerFind(StoreID) as Store; } }
+        internal Store BoundStore { get { return StoreID == null ? (store != null && store.Count > 0 ? store[0] : null) : ResourceManagerFind(StoreID) as Store; } }
         Control ResourceManagerFind(string id) {
             for (Control c = this; c != null; c = c.NamingContainer) {
                 Control f = c.FindControl(id);
@@ -374,9 +395,11 @@ namespace Ext.Net {
         }
 
         protected override void RenderContents(HtmlTextWriter w) {
+            if (store != null) foreach (Store s in store) s.RenderControl(w);
             base.RenderContents(w);
-            string dbl = EventScript("RowDblClick") + EventScript("DblClick");
-            w.Write("<script>Ext.net.grid(" + JSON.Serialize(Config()).Replace("</", "<\\/") + (dbl.Length > 0 ? ",function(record){" + dbl + "}" : "") + ");</script>");
+            string dbl = EventScript("RowDblClick") + EventScript("DblClick"), command = EventScript("Command");
+            w.Write("<script>Ext.net.grid(" + JSON.Serialize(Config()).Replace("</", "<\\/") + (dbl.Length > 0 ? ",function(record){" + dbl + "}" : ",null") +
+                (command.Length > 0 ? ",function(command,record){" + command + "}" : "") + ");</script>");
         }
 
         Dictionary<string, object> Config() {
@@ -384,14 +407,15 @@ namespace Ext.Net {
             Dictionary<string, object> cfg = new Dictionary<string, object>();
             cfg["id"] = ClientID;
             cfg["uniqueId"] = UniqueID;
-            Store store = Store;
+            Store store = BoundStore;
             cfg["store"] = store == null ? null : store.ClientID;
             cfg["checkbox"] = SelectionModel.Primary is CheckboxSelectionModel;
             cfg["single"] = Rows != null && Rows.SingleSelect;
             cfg["pageSize"] = paging == null ? 0 : paging.PageSize;
             cfg["paging"] = paging == null ? null : paging.ClientID + "_paging";
             cfg["columns"] = columnModel.Columns.Select(c => new Dictionary<string, object> {
-                { "dataIndex", c.DataIndex }, { "header", c.Header }, { "hidden", c.Hidden }, { "kind", c.Kind }, { "width", c.Width } }).ToList();
+                { "dataIndex", c.DataIndex }, { "header", c.Header }, { "hidden", c.Hidden }, { "kind", c.Kind }, { "width", c.Width },
+                { "commands", c is CommandColumn ? ((CommandColumn)c).Commands.Select(g => new[] { g.CommandName, g.Text ?? g.ToolTip ?? g.CommandName }).ToList() : null } }).ToList();
             return cfg;
         }
     }

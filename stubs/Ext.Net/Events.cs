@@ -71,6 +71,8 @@ namespace Ext.Net {
         [PersistenceMode(PersistenceMode.InnerProperty)] public T Event { get { return Ev("Event"); } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public T Show { get { return Ev("Show"); } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public T Hide { get { return Ev("Hide"); } }
+        [PersistenceMode(PersistenceMode.InnerProperty)] public T Command { get { return Ev("Command"); } }
+        [PersistenceMode(PersistenceMode.InnerProperty)] public T RowDblClick { get { return Ev("RowDblClick"); } }
     }
 
     public class Listeners : EventSet<ComponentListener> { }

@@ -13,6 +13,8 @@ namespace Ext.Net {
         public string EmptyText { get; set; }
         public bool AllowBlank { get; set; }
         public int LabelWidth { get; set; }
+        // The record field a form's loadRecord puts in this field.
+        public string DataIndex { get; set; }
         public virtual bool ReadOnly { get { return Get("ReadOnly", false); } set { Put("ReadOnly", value); } }
 
         public virtual object Value { get { return Get<object>("Value", null); } set { Put("Value", value); } }
@@ -41,6 +43,11 @@ namespace Ext.Net {
         }
 
         protected override string CssClass0 { get { return "x-field"; } }
+
+        protected override void AddAttributesToRender(HtmlTextWriter writer) {
+            base.AddAttributesToRender(writer);
+            if (!string.IsNullOrEmpty(DataIndex)) writer.AddAttribute("data-index", DataIndex);
+        }
 
         protected override void RenderContents(HtmlTextWriter w) {
             if (!string.IsNullOrEmpty(FieldLabel)) w.Write("<label class=\"x-field-label\" for=\"" + ClientID + "_input\">" + FieldLabel + "</label>");
@@ -118,7 +125,7 @@ namespace Ext.Net {
         public string Value { get { return owner.Text; } set { owner.Value = value; } }
         public string Text {
             get {
-                foreach (ListItem i in owner.Items) if (i.Value == owner.Text) return i.Text;
+                foreach (ListItem i in owner.Options) if (i.Value == owner.Text) return i.Text;
                 return owner.Text;
             }
         }
@@ -140,15 +147,36 @@ namespace Ext.Net {
         public SelectedListItem SelectedItem { get { return new SelectedListItem(this); } }
         public int SelectedIndex {
             get {
-                for (int i = 0; i < items.Count; i++) if (items[i].Value == Text) return i;
+                List<ListItem> options = Options;
+                for (int i = 0; i < options.Count; i++) if (options[i].Value == Text) return i;
                 return -1;
             }
-            set { Value = value >= 0 && value < items.Count ? items[value].Value : null; }
+            set { List<ListItem> options = Options; Value = value >= 0 && value < options.Count ? options[value].Value : null; }
+        }
+        // The markup's items, then the rows of the store named by StoreID (DisplayField, ValueField) once it is bound.
+        internal List<ListItem> Options {
+            get {
+                List<ListItem> options = new List<ListItem>(items);
+                Store store = null;
+                for (Control c = this; c != null && store == null && StoreID != null; c = c.NamingContainer) store = c.FindControl(StoreID) as Store;
+                if (store != null && store.BoundRows != null) {
+                    foreach (Dictionary<string, object> r in store.BoundRows) {
+                        object text, value;
+                        r.TryGetValue(DisplayField ?? "", out text);
+                        if (!r.TryGetValue(ValueField ?? DisplayField ?? "", out value)) value = text;
+                        options.Add(new ListItem(Convert.ToString(text, CultureInfo.InvariantCulture), Convert.ToString(value, CultureInfo.InvariantCulture)));
+                    }
+                }
+                return options;
+            }
         }
         protected override void RenderInput(HtmlTextWriter w) {
-            w.Write("<select id=\"" + ClientID + "_input\" name=\"" + UniqueID + "\"" + (Disabled ? " disabled" : "") + ChangeScript() + ">");
+            Store store = null;
+            for (Control c = this; c != null && store == null && StoreID != null; c = c.NamingContainer) store = c.FindControl(StoreID) as Store;
+            string bound = store == null ? "" : " data-store=\"" + store.ClientID + "\" data-display=\"" + DisplayField + "\" data-valuefield=\"" + ValueField + "\"";
+            w.Write("<select id=\"" + ClientID + "_input\" name=\"" + UniqueID + "\"" + bound + (Disabled ? " disabled" : "") + ChangeScript() + ">");
             if (SelectedIndex < 0) w.Write("<option value=\"\"></option>");
-            foreach (ListItem i in items) {
+            foreach (ListItem i in Options) {
                 w.Write("<option value=\"" + HttpUtility.HtmlAttributeEncode(i.Value) + "\"" + (i.Value == Text ? " selected" : "") + ">" + HttpUtility.HtmlEncode(i.Text) + "</option>");
             }
             w.Write("</select>");
@@ -156,7 +184,7 @@ namespace Ext.Net {
         internal override void ClientState(IDictionary<string, object> state) {
             base.ClientState(state);
             List<string[]> options = new List<string[]>();
-            foreach (ListItem i in items) options.Add(new[] { i.Value, i.Text });
+            foreach (ListItem i in Options) options.Add(new[] { i.Value, i.Text });
             state["options"] = Ext.Net.Utilities.JsonText.Serialize(options);
         }
     }

@@ -5,7 +5,9 @@ Ext.net = Ext.net || {};
     function el(id) { return document.getElementById(id); }
     function input(id) { return el(id + '_input') || el(id); }
     N.onReady = function (fn) { if (document.readyState !== 'loading') fn(); else document.addEventListener('DOMContentLoaded', fn); };
-    N.show = function (id) { var e = el(id); if (e) { e.style.display = ''; } };
+    N.showHandlers = {};
+    N.onShow = function (id, fn) { N.showHandlers[id] = fn; };
+    N.show = function (id) { var e = el(id); if (e) { var was = e.style.display === 'none'; e.style.display = ''; if (was && N.showHandlers[id]) N.showHandlers[id].call(Ext.getCmp(id)); } };
     N.hide = function (id) { var e = el(id); if (e) { e.style.display = 'none'; } };
     N.toggleMenu = function (id) { var e = el(id); if (e) { e.style.display = e.style.display === 'none' ? '' : 'none'; } };
     N.activateTab = function (tp, tab) {
@@ -139,8 +141,9 @@ Ext.net = Ext.net || {};
     N.globals = function (ids) {
         N.onReady(function () { ids.forEach(function (id) { if (!(id in window)) window[id] = Ext.getCmp(id); }); });
     };
-    N.grid = function (cfg, dblclick) {
+    N.grid = function (cfg, dblclick, command) {
         cfg.dblclick = dblclick || (N.grids[cfg.id] || {}).dblclick;
+        cfg.command = command || (N.grids[cfg.id] || {}).command;
         N.grids[cfg.id] = cfg;
         N.onReady(function () { N.renderGrid(cfg.id); });
     };
@@ -160,11 +163,18 @@ Ext.net = Ext.net || {};
         if (!st) return;
         st.rows = rows; st.total = total; st.start = start || 0;
         Object.keys(N.grids).forEach(function (g) { if (N.grids[g].store === storeId) N.renderGrid(g); });
+        // Combo boxes bound to the store take its rows as their options.
+        Array.prototype.forEach.call(document.querySelectorAll('select[data-store="' + storeId + '"]'), function (sel) {
+            var cur = sel.value, disp = sel.getAttribute('data-display'), val = sel.getAttribute('data-valuefield') || disp;
+            sel.innerHTML = '<option value=""></option>';
+            rows.forEach(function (r) { var op = document.createElement('option'); op.value = r[val] === null || r[val] === undefined ? '' : r[val]; op.textContent = r[disp] === null || r[disp] === undefined ? '' : r[disp]; sel.appendChild(op); });
+            sel.value = cur;
+        });
     };
     function cellText(col, v, i, st) {
         if (col.kind === 'rownumber') return String((st.start || 0) + i + 1);
         if (v === null || v === undefined) return '';
-        if (col.kind === 'editcheck') return '';
+        if (col.kind === 'editcheck' || col.kind === 'command') return '';
         if (col.kind === 'check') return v === true || v === 1 || v === 'true' || v === '1' ? '✔' : '';
         if (col.kind === 'date') return String(v).replace('T', ' ').replace(' 00:00:00', '');
         return String(v).replace(/^(\d{4}-\d\d-\d\d)T(\d\d:\d\d:\d\d)$/, '$1 $2');
@@ -181,8 +191,11 @@ Ext.net = Ext.net || {};
             tr.setAttribute('data-id', id === null || id === undefined ? '' : id);
             tr.setAttribute('data-index', i);
             var cells = g.checkbox ? '<td><input type="checkbox" class="x-row-check"></td>' : '';
-            g.columns.forEach(function (c) { if (!c.hidden) { var td = document.createElement('td'); td.textContent = cellText(c, r[c.dataIndex], i, st); if (c.kind === 'editcheck') td.setAttribute('data-edit', c.dataIndex); cells += td.outerHTML; } });
+            g.columns.forEach(function (c) { if (!c.hidden) { var td = document.createElement('td'); td.textContent = cellText(c, r[c.dataIndex], i, st); if (c.kind === 'editcheck') td.setAttribute('data-edit', c.dataIndex); if (c.kind === 'command') (c.commands || []).forEach(function (k) { var b = document.createElement('button'); b.type = 'button'; b.className = 'x-command'; b.setAttribute('data-command', k[0]); b.textContent = k[1]; td.appendChild(b); }); cells += td.outerHTML; } });
             tr.innerHTML = cells;
+            Array.prototype.forEach.call(tr.querySelectorAll('button.x-command'), function (b) {
+                b.onclick = function (ev) { ev.stopPropagation(); if (g.command) g.command.call(Ext.getCmp(gridId), b.getAttribute('data-command'), { id: id, data: r }); };
+            });
             Array.prototype.forEach.call(tr.querySelectorAll('td[data-edit]'), function (td) {
                 var f = td.getAttribute('data-edit'), box = document.createElement('input'), v = r[f];
                 box.type = 'checkbox'; box.checked = v === true || v === 1 || v === '1' || v === 'true';
@@ -308,7 +321,15 @@ Ext.net = Ext.net || {};
             getStore: function () { return Ext.getCmp(N.grids[id].store); },
             save: function () { var st = N.stores[id], dirty = (st && st.dirty) || []; st.dirty = []; return dirty.length ? N.post({ store: st.uniqueId, save: dirty }) : N.queue; },
             getRowsValues: function () { var g = N.grids[id], st = N.stores[g ? g.store : id]; return st ? st.rows.map(function (r) { var o = {}; st.fields.forEach(function (f) { o[f] = r[f]; }); return o; }) : []; },
-            getSelectionModel: function () { return { getSelections: function () { return N.selected(id).map(function (p) { return { id: p[0] }; }); }, hasSelection: function () { return N.selected(id).length > 0; } }; },
+            getSelectionModel: function () { return { getSelections: function () { var g = N.grids[id], st = g && N.stores[g.store]; return N.selected(id).map(function (p) { return { id: p[0], data: st ? st.rows[p[1]] : {} }; }); }, hasSelection: function () { return N.selected(id).length > 0; }, getSelected: function () { return this.getSelections()[0]; } }; },
+            // A form's fields with a DataIndex take the record's values; reset empties them.
+            getForm: function () {
+                var fields = function () { return Array.prototype.slice.call(el(id).querySelectorAll('[data-index]')); };
+                return {
+                    loadRecord: function (rec) { fields().forEach(function (f) { var v = rec.data[f.getAttribute('data-index')]; Ext.getCmp(f.id).setValue(v === null || v === undefined ? '' : v); }); },
+                    reset: function () { fields().forEach(function (f) { Ext.getCmp(f.id).setValue(''); }); }
+                };
+            },
             el: el(id)
         };
     };

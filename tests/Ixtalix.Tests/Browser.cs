@@ -13,6 +13,7 @@ namespace Ixtalix.Tests {
         readonly string site;
         readonly CookieContainer cookies = new CookieContainer();
         readonly Dictionary<string, string> form = new Dictionary<string, string>();
+        readonly Dictionary<string, object> selections = new Dictionary<string, object>();
         string eventTarget;
         public string Url { get; private set; }
         public string Html { get; private set; }
@@ -24,6 +25,7 @@ namespace Ixtalix.Tests {
             Html = Read(r);
             Url = r.ResponseUri.AbsolutePath;
             form.Clear();
+            selections.Clear();
             foreach (Match m in Regex.Matches(Html, "<input [^>]*>")) {
                 string name = Attr(m.Value, "name");
                 if (name == null) continue;
@@ -56,8 +58,28 @@ namespace Ixtalix.Tests {
             return Post(new Dictionary<string, object> { { "target", target }, { "event", eventName }, { "params", extraParams ?? new Dictionary<string, object>() } });
         }
 
+        // A DirectEvent with a file chosen in a FileUploadField: the form goes as multipart/form-data.
+        public Answer DirectEvent(string target, string fileField, string fileName, byte[] content, Dictionary<string, object> extraParams = null) {
+            return Post(new Dictionary<string, object> { { "target", target }, { "event", "Click" }, { "params", extraParams ?? new Dictionary<string, object>() } }, fileField, fileName, content);
+        }
+
         public Answer Refresh(string store, int start = 0, int limit = 20) {
             return Post(new Dictionary<string, object> { { "store", store }, { "start", start }, { "limit", limit }, { "params", new Dictionary<string, object>() } });
+        }
+
+        // A store refresh with its BaseParams.
+        public Answer Refresh(string store, Dictionary<string, object> baseParams, int start = 0, int limit = 20) {
+            return Post(new Dictionary<string, object> { { "store", store }, { "start", start }, { "limit", limit }, { "params", baseParams } });
+        }
+
+        // The client's store.save(): the edited records go back and raise AfterRecordUpdated.
+        public Answer Save(string store, params Dictionary<string, object>[] records) {
+            return Post(new Dictionary<string, object> { { "store", store }, { "save", records }, { "params", new Dictionary<string, object>() } });
+        }
+
+        // The rows selected in a grid, posted (as the client does) with the DirectEvents that follow.
+        public void Select(string grid, params object[] recordIds) {
+            selections[grid] = recordIds.Select((id, i) => new object[] { Convert.ToString(id), i }).ToArray();
         }
 
         // An ordinary postback, as a server Click does; returns the body (an export's file).
@@ -78,12 +100,24 @@ namespace Ixtalix.Tests {
             return Post(new Dictionary<string, object> { { "method", method }, { "args", args } });
         }
 
-        Answer Post(Dictionary<string, object> argument) {
+        Answer Post(Dictionary<string, object> argument, string fileField = null, string fileName = null, byte[] content = null) {
             Dictionary<string, string> data = new Dictionary<string, string>(form);
             data["__EVENTTARGET"] = eventTarget;
+            if (selections.Count > 0 && !argument.ContainsKey("selections")) argument["selections"] = new Dictionary<string, object>(selections);
             data["__EVENTARGUMENT"] = new JavaScriptSerializer().Serialize(argument);
-            string body = string.Join("&", data.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value ?? "")));
-            HttpWebResponse r = Send("POST", Url, body, true);
+            HttpWebResponse r;
+            if (fileField == null) {
+                r = Send("POST", Url, string.Join("&", data.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value ?? ""))), true);
+            } else {
+                string boundary = "----ixtalix" + Guid.NewGuid().ToString("N");
+                MemoryStream body = new MemoryStream();
+                Action<string> write = t => { byte[] b = Encoding.UTF8.GetBytes(t); body.Write(b, 0, b.Length); };
+                foreach (KeyValuePair<string, string> p in data) write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + p.Key + "\"\r\n\r\n" + p.Value + "\r\n");
+                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+                body.Write(content, 0, content.Length);
+                write("\r\n--" + boundary + "--\r\n");
+                r = Send("POST", Url, body.ToArray(), "multipart/form-data; boundary=" + boundary, true);
+            }
             string text = Read(r);
             if (r.StatusCode == HttpStatusCode.Redirect || r.StatusCode == HttpStatusCode.Found) {
                 return new Answer { Redirect = r.Headers["Location"] };
@@ -99,15 +133,18 @@ namespace Ixtalix.Tests {
         }
 
         HttpWebResponse Send(string method, string path, string body, bool ajax) {
+            return Send(method, path, body == null ? null : Encoding.UTF8.GetBytes(body), "application/x-www-form-urlencoded; charset=utf-8", ajax);
+        }
+
+        HttpWebResponse Send(string method, string path, byte[] bytes, string contentType, bool ajax) {
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(path.StartsWith("http") ? path : site + path);
             req.Method = method;
             req.CookieContainer = cookies;
             req.AllowAutoRedirect = !ajax;
             req.Timeout = 300000;
             if (ajax) req.Headers["X-Ext-Net"] = "delta";
-            if (body != null) {
-                req.ContentType = "application/x-www-form-urlencoded; charset=utf-8";
-                byte[] bytes = Encoding.UTF8.GetBytes(body);
+            if (bytes != null) {
+                req.ContentType = contentType;
                 using (Stream s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
             }
             try {

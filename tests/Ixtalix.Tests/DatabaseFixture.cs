@@ -8,13 +8,14 @@ using Xunit;
 
 namespace Ixtalix.Tests {
     // Starts the SQL Server stand-in on a fresh copy of the seeded database, and on first use the
-    // web host (fastcgi-mono-server4 behind nginx) on a web root whose web.config points at it; once per run.
+    // web host (fastcgi-mono-server4 behind nginx) on a web root whose web.config points at it,
+    // with the mail server stand-in on the seeded mail ports (SMTP 2525, POP3 1110); once per run.
     public class DatabaseFixture : IDisposable {
-        public const int Port = 14331, FastCgiPort = 9031, WebPort = 8031;
+        public const int Port = 14331, FastCgiPort = 9031, WebPort = 8031, SmtpPort = 2525, Pop3Port = 1110;
         public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
         readonly string dir = Path.Combine(Path.GetTempPath(), "ixtalix-test-" + Guid.NewGuid().ToString("N"));
         readonly Process server;
-        Process fastcgi;
+        Process fastcgi, mail;
         bool siteStarted;
 
         public DatabaseFixture() {
@@ -23,6 +24,10 @@ namespace Ixtalix.Tests {
                 Path.Combine(Root, "stubs/SqlServer/bin/Debug/net48/SqlServer.exe"), Port, Path.Combine(dir, "test.db")));
             WaitForPort(Port);
         }
+
+        // The web root of the test site, and the mail server's folder (one folder per address).
+        public string WebRoot { get { return Path.Combine(dir, "web"); } }
+        public string MailDir { get { return Path.Combine(dir, "mail"); } }
 
         public string SiteUrl {
             get {
@@ -45,6 +50,9 @@ namespace Ixtalix.Tests {
             string conf = File.ReadAllText(Path.Combine(Root, "host/nginx.conf")).Replace("@RUN@", dir).Replace("@WEBROOT@", web)
                 .Replace("@WEB_PORT@", WebPort.ToString()).Replace("@FCGI_PORT@", FastCgiPort.ToString());
             File.WriteAllText(Path.Combine(dir, "nginx.conf"), conf);
+            mail = Start("mono", string.Format("\"{0}\" --smtp {1} --pop3 {2} --dir \"{3}\"",
+                Path.Combine(Root, "stubs/MailServer/bin/Debug/net48/MailServer.exe"), SmtpPort, Pop3Port, MailDir));
+            WaitForPort(SmtpPort);
             fastcgi = Start("fastcgi-mono-server4", string.Format("/applications=/:\"{0}\" /socket=tcp:127.0.0.1:{1}", web, FastCgiPort));
             Start("nginx", "-c \"" + Path.Combine(dir, "nginx.conf") + "\"").WaitForExit();
             WaitForPort(FastCgiPort);
@@ -81,6 +89,7 @@ namespace Ixtalix.Tests {
             if (siteStarted) {
                 Start("nginx", "-c \"" + Path.Combine(dir, "nginx.conf") + "\" -s stop").WaitForExit();
                 if (!fastcgi.HasExited) fastcgi.Kill();
+                if (!mail.HasExited) mail.Kill();
             }
             if (!server.HasExited) server.Kill();
         }

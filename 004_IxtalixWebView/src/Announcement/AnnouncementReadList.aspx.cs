@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using Ext.Net;
 using Ixtalix.BLL;
 using Ixtalix.Web;
-using Model.Extjs;
 
 namespace Ixtalix.Web.View.Announcement
 {

@@ -9,7 +9,6 @@ using Ixtalix.DBUtility;
 using Ixtalix.BLL;
 using Ixtalix.Model;
 using Ext.Net;
-using Ixtalix.Common;
 
 namespace Ixtalix.Web.View.Announcement
 {

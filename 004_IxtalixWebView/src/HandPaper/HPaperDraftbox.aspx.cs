@@ -9,7 +9,7 @@ namespace Ixtalix.Web.View.HandPaper
     /// <summary>
     /// 群发纸条草稿箱管理
     /// </summary>
-    public partial class HPaperDraftbox : Ixtalix.Utility.ParentPage
+    public partial class HPaperDraftbox : Ixtalix.Web.ParentPage
     {
         /// <summary>
         /// 用户首次载入页面时，绑定相关数据及权限控制

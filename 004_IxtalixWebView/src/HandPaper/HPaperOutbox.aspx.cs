@@ -12,7 +12,7 @@ using Ixtalix.Model;
 
 namespace Ixtalix.Web.View.HandPaper
 {
-    public partial class HPaperOutbox : itg.Controller.ParentPage
+    public partial class HPaperOutbox : Ixtalix.Web.ParentPage
     {
         public string strContent ="";
         protected void Page_Load(object sender, EventArgs e)

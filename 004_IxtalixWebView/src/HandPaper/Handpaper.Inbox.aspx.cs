@@ -2,9 +2,6 @@ namespace Ixtalix.Web.View.HandPaper
 {
     using Ext.Net;
     using Ixtalix.BLL;
-    using Ixtalix.Common;
-    using Ixtalix.Web.Code;
-    using Ixtalix.Web.Controls;
     using System;
     using System.Collections.Generic;
     using System.Data;

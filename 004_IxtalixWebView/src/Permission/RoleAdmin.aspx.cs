@@ -167,6 +167,11 @@ namespace Ixtalix.Web.View.Permission
             //判断是否删除
             if (strType == "Delete")
             {
+                if (IsAdministrator())
+                {
+                    ExtNet.Msg.Alert("警告", "<font color='red'>当前用户为系统管理员不允许删除！</font>").Show();
+                    return;
+                }
                 Ext.Net.ExtNet.Msg.Confirm("提示", "删除该条记录将无法恢复,是否确认删除?", 
                     new Ext.Net.MessageBoxButtonsConfig
                         {
@@ -400,6 +405,7 @@ namespace Ixtalix.Web.View.Permission
         protected void RefreshDataSet(object sender, StoreRefreshDataEventArgs e)
         {
             string type = e.Parameters["set"];
+            dtPermission = (DataTable)Session["GridDetailData"];
             DataView currDataView = dtPermission.DefaultView;
             currDataView.RowFilter = "[MI_Parent]=" + type;
             this.ViewState["ModelType"] = type;
@@ -463,6 +469,7 @@ namespace Ixtalix.Web.View.Permission
 
             //== 更新数据集
 
+            dtPermission = (DataTable)Session["GridDetailData"];
             foreach (DataRow row in dtPermission.Rows)
             {
                 strValue = row["RM_Code"].ToString();

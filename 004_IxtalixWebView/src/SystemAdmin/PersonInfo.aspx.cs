@@ -15,7 +15,7 @@ using Ixtalix.Web.Utility;
 
 namespace Ixtalix.Web.View.SystemAdmin
 {
-    public partial class PersonInfo : Ixtalix.Web.Utility.ParentPage
+    public partial class PersonInfo : Ixtalix.Web.ParentPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {

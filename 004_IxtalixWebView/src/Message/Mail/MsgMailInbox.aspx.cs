@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Ext.Net;
 using System.Data;
-using Ixtalix.Common;
 using Ixtalix.BLL;
 using System.IO;
 using LumiSoft.Net.POP3.Client;
@@ -255,7 +254,7 @@ namespace Ixtalix.Web.View.Message.Mail
              {
                  pop3Client.Connect(modelConfig.PSC_Pop3, (int)modelConfig.PSC_Pop3Port, false);
 
-                 POP3_Client.LoginAsyncOP loginOP = new POP3_Client.LoginAsyncOP(modelConfig.PSC_MailUserName, modelConfig.PSC_MailPassword);
+                 POP3_Client.LoginAsyncOP loginOP = new POP3_Client.LoginAsyncOP(modelConfig.PSC_MailUserName, Ixtalix.DBUtility.DESEncrypt.Decrypt(modelConfig.PSC_MailPassword));
                  bool r=pop3Client.LoginAsync(loginOP);
                  if (!r)
                  {
@@ -273,9 +272,9 @@ namespace Ixtalix.Web.View.Message.Mail
                      message.MessageToByte();
 
                      //解析邮件头信息
-                     Mail_Message mime = Mail_Message.ParseFromByte(message.HeaderToByte());
+                     Mail_Message mime = Mail_Message.ParseFromByte(message.MessageToByte());
                      //邮件发送时间
-                     if (maxDate.CompareTo(mime.Date) > 0)
+                     if (maxDate.CompareTo(mime.Date) < 0)
                      {
                      ///保存邮件数据到数据库
                      mModel=new Ixtalix.Model.MailInbox();
@@ -333,14 +332,15 @@ namespace Ixtalix.Web.View.Message.Mail
                                  + randNum.Next(1, 1000) + "." + (nameParts.Length > 1 ? nameParts[1] : "");
                              FileInfo FileInf = new FileInfo(strTime);
 
-                             File.WriteAllBytes(strTime, ((LumiSoft.Net.MIME.MIME_b_SinglepartBase)entity.Body).Data);
+                             Directory.CreateDirectory(Server.MapPath("~/UploadFile/MailDir/"));
+                             File.WriteAllBytes(Server.MapPath("~/UploadFile/MailDir/") + strTime, ((LumiSoft.Net.MIME.MIME_b_SinglepartBase)entity.Body).Data);
 
                              mailFileMode=new Ixtalix.Model.MailAttachment();
                              mailFileMode.MA_MainID = instID;
                              mailFileMode.MA_Type = 1;
 
                              mailFileMode.MA_Name = strFileName;
-                             mailFileMode.MA_Path = strTime;
+                             mailFileMode.MA_Path = "/UploadFile/MailDir/" + strTime;
                              mailFileMode.MA_Size = strFileSize;
                              mailFileMode.MA_FileType = strFileType;
 

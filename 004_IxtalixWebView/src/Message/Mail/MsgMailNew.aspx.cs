@@ -221,7 +221,7 @@ namespace Ixtalix.Web.View.Message.Mail
             client.Host = modelsystem.PSC_Smtp;
             client.UseDefaultCredentials = false;
             client.Credentials = new
-                System.Net.NetworkCredential(modelsystem.PSC_MailUserName, modelsystem.PSC_MailPassword);
+                System.Net.NetworkCredential(modelsystem.PSC_MailUserName, Ixtalix.DBUtility.DESEncrypt.Decrypt(modelsystem.PSC_MailPassword));
             client.EnableSsl = false;
             client.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
             client.Timeout = 0;
@@ -281,7 +281,7 @@ namespace Ixtalix.Web.View.Message.Mail
 
             model.MO_SendDate = System.DateTime.Now;
             model.MO_SendAddr = this.txtSender.Text;
-            model.MO_Content = e.ExtraParams["myGetEditor"].ToString();
+            model.MO_Content = strContent;
 
             bool equalsFlag = false;
             string strLog = "";
