@@ -236,8 +236,12 @@ namespace Ixtalix.Tests {
         public void SystemDataIsImported() {
             Browser b = Open("/View/SystemAdmin/SystemInit.aspx");
             byte[] sheet = PeopleSheet(new[] { "陈一", "技术部", "男", "", "chenyi", "cy1", "", "", "", "", "", "普通员工" });
+            string saved = Path.Combine(fixture.WebRoot, "UploadFile/SystemData");
+            int before = Directory.Exists(saved) ? Directory.GetFiles(saved).Length : 0;
             Assert.Contains("组织结构和人员数据初始化成功", b.DirectEvent("SaveButton", "UploadOrgPsnFile", "init.xls", sheet).Messages);
+            Assert.Contains(Directory.GetFiles(saved, "*.xls"), f => File.ReadAllBytes(f).SequenceEqual(sheet));
             Assert.Contains("请选择XLS,XLSX格式", b.DirectEvent("SaveButton", "UploadOrgPsnFile", "init.csv", new byte[] { 65, 66 }).Messages);
+            Assert.Equal(before + 1, Directory.GetFiles(saved).Length);
         }
 
         [Fact]
