@@ -11,7 +11,7 @@ namespace Ixtalix.Tests {
         [Fact]
         public void MailOutboxRoundTripWithRecipients() {
             Ixtalix.DAL.MailOutbox dal = new Ixtalix.DAL.MailOutbox();
-            int id = dal.Add(new Ixtalix.Model.MailOutbox { MO_SendAddr = "admin@ixtalix.local", MO_Sender = 3, MO_SendDate = new DateTime(2026, 12, 1, 9, 30, 0), MO_Title = "周会通知", MO_Content = "<p>内容</p>" });
+            int id = dal.Add(new Ixtalix.Model.MailOutbox { MO_SendAddr = "admin@ixtalix.local", MO_Sender = 99, MO_SendDate = new DateTime(2026, 12, 1, 9, 30, 0), MO_Title = "周会通知", MO_Content = "<p>内容</p>" });
             Assert.True(id > 0);
             foreach (string addr in new[] { "a@ixtalix.local", "b@ixtalix.local" }) {
                 DbHelperSQL.ExecuteSql("insert into TB_MailRecvAddr(MR_MainID,MR_RecvAddr) values (@id,@a)",
@@ -25,7 +25,7 @@ namespace Ixtalix.Tests {
             m.MO_Title = "周会改期";
             Assert.True(dal.Update(m));
 
-            DataTable page = dal.GetListDetailByPage("", "", 1, 10, "3").Tables[0];
+            DataTable page = dal.GetListDetailByPage("", "", 1, 10, "99").Tables[0];
             Assert.Equal(1, page.Rows.Count);
             DataRow row = page.Rows[0];
             Assert.Equal("周会改期", row["MO_Title"]);

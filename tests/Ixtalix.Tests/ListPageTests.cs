@@ -79,9 +79,9 @@ namespace Ixtalix.Tests {
             Browser b = Open("/View/MySystem/UserCenter.aspx");
             Assert.Equal("127.0.0.1", b.Field("txtSmtp"));
             b.Set("txtEMail", "admin2@ixtalix.local");
-            b.Set("numPop3Port", "1111");
+            b.Set("txtGoogleAccount", "admin@gmail.example");
             Assert.Contains("操作成功", b.DirectEvent("BtnSave").Messages);
-            Assert.Equal(1111, Convert.ToInt32(DbHelperSQL.GetSingle("select PSC_Pop3Port from TB_PersonSystemConfigure where PSC_Code=1")));
+            Assert.Equal("admin@gmail.example", DbHelperSQL.GetSingle("select PSC_GoogleAccount from TB_PersonSystemConfigure where PSC_Code=1"));
             Assert.Equal("admin2@ixtalix.local", DbHelperSQL.GetSingle("select PS_EMail from TB_Person where PS_Code=1"));
         }
 

@@ -64,7 +64,11 @@ namespace Ixtalix.Tests {
             Assert.Contains("两次新密码输入不一致", b.DirectEvent("BtnSave").Messages);
             b.Set("TxtSurePwd", "newpass1");
             Assert.Contains("密码修改成功", b.DirectEvent("BtnSave").Messages);
-            LogIn("wangwu", "newpass1");
+            Browser again = LogIn("wangwu", "newpass1");
+            again.Set("TxtOldPwd", "newpass1");
+            again.Set("TxtNewPwd", "345678");
+            again.Set("TxtSurePwd", "345678");
+            Assert.Contains("密码修改成功", again.DirectEvent("BtnSave").Messages);
         }
 
         [Fact]
@@ -81,8 +85,7 @@ namespace Ixtalix.Tests {
             Answer shown = b.DirectEvent("MenuItem5");
             Assert.Equal(false, shown.State("MyInfoSetupWin", "hidden"));
             Assert.Equal("123456", b.Field("txtMailPassword"));
-            b.Set("txtSmtp", "127.0.0.1");
-            b.Set("numSmtpPort", "2526");
+            b.Set("txtGoogleAccount", "zhangsan@gmail.example");
             b.Set("txtMailPassword", "mailpw");
             Answer saved = b.DirectEvent("Button1");
             Assert.Contains("操作成功", saved.Messages);
@@ -90,7 +93,7 @@ namespace Ixtalix.Tests {
             object stored = DbHelperSQL.GetSingle("select PSC_MailPassword from TB_PersonSystemConfigure where PSC_Code=2");
             Assert.NotEqual("mailpw", stored);
             Assert.Equal("mailpw", DESEncrypt.Decrypt((string)stored));
-            Assert.Equal(2526, Convert.ToInt32(DbHelperSQL.GetSingle("select PSC_SmtpPort from TB_PersonSystemConfigure where PSC_Code=2")));
+            Assert.Equal("zhangsan@gmail.example", DbHelperSQL.GetSingle("select PSC_GoogleAccount from TB_PersonSystemConfigure where PSC_Code=2"));
         }
 
         [Fact]

@@ -72,7 +72,7 @@ namespace Ixtalix.Web.View.Message.Mail
                         string attach = "<b>附件：</b>";
                         Ixtalix.BLL.MailAttachment bllAttach = new Ixtalix.BLL.MailAttachment();
                         DataSet ds = new DataSet();
-                        ds = bllAttach.GetListByMailID(strHid, 1);
+                        ds = bllAttach.GetListByMailID(mailid, 1);
                         foreach (DataRow dr in ds.Tables[0].Rows)
                         {
                             attach += "<span runat='server' id='s";
