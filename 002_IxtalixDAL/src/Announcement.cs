@@ -540,6 +540,7 @@ namespace Ixtalix.DAL
                 strSql.Append("@AnnID");
                 strSql.Append(" and ARR_Announce=AR_Announce and AR_Receiver=ARR_User inner join TB_Person on PS_Code=AR_Receiver ");
                 strSql.Append(" inner join TB_Dept on PS_Dept=DE_DeptID ");
+                strSql.Append(" where AR_Announce=@AnnID ");
                 if (!string.IsNullOrEmpty(strWhere.Trim()))
                 {
                     strSql.Append(" AND " + strWhere);
@@ -619,6 +620,7 @@ namespace Ixtalix.DAL
                 strSql.Append("@AnnID");
                 strSql.Append(" and ASR_Announce=AS_Announce and ASR_User=AS_Signer inner join TB_Person on PS_Code=AS_Signer ");
                 strSql.Append(" inner join TB_Dept on PS_Dept=DE_DeptID ");
+                strSql.Append(" where AS_Announce=@AnnID ");
                 if (!string.IsNullOrEmpty(strWhere.Trim()))
                 {
                     strSql.Append(" AND " + strWhere);

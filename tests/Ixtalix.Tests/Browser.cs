@@ -23,7 +23,7 @@ namespace Ixtalix.Tests {
         public string Get(string path) {
             HttpWebResponse r = Send("GET", path, null, false);
             Html = Read(r);
-            Url = r.ResponseUri.AbsolutePath;
+            Url = r.ResponseUri.PathAndQuery;
             form.Clear();
             selections.Clear();
             foreach (Match m in Regex.Matches(Html, "<input [^>]*>")) {

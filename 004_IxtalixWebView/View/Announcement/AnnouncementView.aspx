@@ -11,6 +11,11 @@
     <ext:ResourceManager ID="MainResourceMgr" runat="server" />
     <ext:Panel ID="PanelTitle" runat="server" Title="标题" />
     <ext:Panel ID="PanelText" runat="server" Title="内容" />
+    <ext:Button ID="btnSign" runat="server" Text="签收">
+        <Listeners>
+            <Click Handler="var m=/[?&]id=(\d+)/.exec(location.search);window.location='AnnouncementSign.aspx?id='+m[1];" />
+        </Listeners>
+    </ext:Button>
     <ext:Button ID="btnReturn" runat="server" Text="返回">
         <Listeners>
             <Click Handler="history.back();" />

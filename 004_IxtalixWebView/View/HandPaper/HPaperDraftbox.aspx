@@ -33,7 +33,6 @@
                         <TopBar>
                             <ext:Toolbar ID="MainToolBar" runat="server">
                                 <Items>
-x
                                     <ext:Button ID="BtnDel" runat="server" Text="删除">
                                         <DirectEvents>
                                             <Click OnEvent="BtnDel_Click">

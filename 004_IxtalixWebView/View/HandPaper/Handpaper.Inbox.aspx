@@ -33,7 +33,17 @@
                         <TopBar>
                             <ext:Toolbar ID="MainToolBar" runat="server">
                                 <Items>
-x
+                                    <ext:Button ID="BtnReply" runat="server" Text="答复">
+                                        <Listeners>
+                                            <Click Handler="var s=#{inboxGrid}.getSelectionModel().getSelected();if(!s){Ext.net.alert('提示','请选择一张纸条');}else{window.location='HPaperNew.aspx?id='+s.data.MailID+'&ty=1';}" />
+                                        </Listeners>
+                                    </ext:Button>
+                                    <ext:Button ID="BtnForward" runat="server" Text="转发">
+                                        <Listeners>
+                                            <Click Handler="var s=#{inboxGrid}.getSelectionModel().getSelected();if(!s){Ext.net.alert('提示','请选择一张纸条');}else{window.location='HPaperNew.aspx?id='+s.data.MailID+'&ty=2';}" />
+                                        </Listeners>
+                                    </ext:Button>
+                                    <ext:Button ID="BtnReload" runat="server" Text="刷新"><Listeners><Click Handler="#{inboxGrid}.reload();" /></Listeners></ext:Button>
                                     <ext:Button ID="BtnDel" runat="server" Text="删除">
                                         <DirectEvents>
                                             <Click OnEvent="BtnDel_Click">
