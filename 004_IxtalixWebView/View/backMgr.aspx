@@ -260,6 +260,16 @@
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_miTaskCancel','已作废任务','Tasks/TaskCanceled.aspx');" />
                                             </Listeners>
                                         </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="已分配任务">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_TasksMaintenance','已分配任务','Tasks/TasksMaintenance.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="任务管理">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_Tasks','任务管理','Tasks/Tasks.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
                                         <ext:MenuItem ID="miTaskProcWeek" runat="server" Text="本周任务进度统计" Visible="false" />
                                         <ext:MenuItem ID="miTaskProcMonth" runat="server" Text="本月任务进度统计" Visible="false" />
                                         <ext:MenuItem ID="miTaskDesc" runat="server" Text="任务完成情况统计" Visible="false">

@@ -34,6 +34,8 @@ namespace Ext.Net {
     public class Portlet : Panel { }
     public class Toolbar : ContainerBase { }
     public class StatusBar : Toolbar { }
+    // A strip of tabs above a view: its items (buttons) pick what the view shows.
+    public class TabStrip : Toolbar { }
     public class ToolbarFill : Component { }
     public class ToolbarSpacer : Component { }
     public class ToolbarSeparator : Component { }

@@ -90,6 +90,8 @@ namespace Ext.Net {
         public bool AllowDecimals { get; set; }
         public object MinValue { get; set; }
         public object MaxValue { get; set; }
+        // Left empty, a number field has no value (null), as in Ext.NET.
+        public override object Value { get { return Get<object>("Value", null); } set { Put("Value", value is string && ((string)value).Trim() == "" ? null : value); } }
     }
 
     public class Checkbox : Field {

@@ -30,8 +30,8 @@ namespace Ixtalix.Tests {
                 string name = Attr(m.Value, "name");
                 if (name == null) continue;
                 string type = Attr(m.Value, "type") ?? "text";
-                if (type == "checkbox" && !m.Value.Contains(" checked")) continue;
-                form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" ? "on" : ""));
+                if ((type == "checkbox" || type == "radio") && !m.Value.Contains(" checked")) continue;
+                form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" || type == "radio" ? "on" : ""));
             }
             foreach (Match m in Regex.Matches(Html, "<select [^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline)) {
                 Match sel = Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\" selected");

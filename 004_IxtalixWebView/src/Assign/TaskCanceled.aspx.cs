@@ -10,7 +10,6 @@ using System.Xml;
 
 using Ext.Net;
 using Ixtalix.Web;
-using Model.Extjs;
 namespace Ixtalix.Web.View.Assign
 {
     public partial class TaskCanceled : ParentPage

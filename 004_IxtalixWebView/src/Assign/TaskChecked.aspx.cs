@@ -358,8 +358,7 @@ namespace Ixtalix.Web.View.Assign
 
                 Ixtalix.BLL.CalendarPerson cpBLL = new Ixtalix.BLL.CalendarPerson();
                 Ixtalix.Model.CalendarPerson model3 = cpBLL.GetModelBySrcMainID(int.Parse(sID));
-                model3.CP_ColorID = 1;
-                cpBLL.Update(model3);
+                if (model3 != null) { model3.CP_ColorID = 1; cpBLL.Update(model3); }
                 Ext.Net.ExtNet.Msg.Notify("成功", "<font color='green'>恭喜您，操作成功！</font>").Show();
                 this.ScoreWin.Hide();
             }

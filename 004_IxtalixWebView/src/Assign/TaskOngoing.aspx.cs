@@ -12,7 +12,6 @@ using System.Xml.Linq;
 using System.Xml;
 using System.Collections.Generic;
 
-using Ixtalix.Common;
 using Ixtalix.BLL;
 using Ixtalix.Model;
 using Ixtalix.Web.Utility;
@@ -171,13 +170,11 @@ namespace Ixtalix.Web.View.Assign
         msAssign.TK_Status = 6;
         mBLL.Update(msAssign);
 
-        msCalen = mBLLCalen.GetModel(nid);
-        msCalen.CP_ColorID = 2;
-        mBLLCalen.Update(msCalen);
+        msCalen = mBLLCalen.GetModelBySrcMainID(nid);
+        if (msCalen != null) { msCalen.CP_ColorID = 2; mBLLCalen.Update(msCalen); }
 
-        msAccomplish = mBLLAccomplish.GetModel(nid);
-        msAccomplish.TA_Status = 6;
-        mBLLAccomplish.Update(msAccomplish);
+        msAccomplish = mBLLAccomplish.GetModelByTask(nid);
+        if (msAccomplish != null) { msAccomplish.TA_Status = 6; mBLLAccomplish.Update(msAccomplish); }
 
         X.Msg.Notify("成功", "<font color='green'>已经成功作废选中的任务</font>").Show();
       }
@@ -353,13 +350,11 @@ namespace Ixtalix.Web.View.Assign
       msAssign.TK_Status = 6;
       mBLL.Update(msAssign);
 
-      msCalen = mBLLCalen.GetModel(nTask);
-      msCalen.CP_ColorID = 2;
-      mBLLCalen.Update(msCalen);
+      msCalen = mBLLCalen.GetModelBySrcMainID(nTask);
+      if (msCalen != null) { msCalen.CP_ColorID = 2; mBLLCalen.Update(msCalen); }
 
-      msAccomplish = mBLLAccomplish.GetModel(nTask);
-      msAccomplish.TA_Status = 6;
-      mBLLAccomplish.Update(msAccomplish);
+      msAccomplish = mBLLAccomplish.GetModelByTask(nTask);
+      if (msAccomplish != null) { msAccomplish.TA_Status = 6; mBLLAccomplish.Update(msAccomplish); }
 
       X.Msg.Notify("成功", "<font color='green'>已经成功作废选中的任务</font>").Show();
 

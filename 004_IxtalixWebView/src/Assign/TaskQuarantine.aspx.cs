@@ -404,8 +404,7 @@ namespace Ixtalix.Web.View.Assign
 
                 Ixtalix.BLL.CalendarPerson bllSche = new BLL.CalendarPerson();
                 Ixtalix.Model.CalendarPerson modelSche = bllSche.GetModelBySrcMainID(int.Parse(id));
-                modelSche.CP_ColorID = 1;
-                bllSche.Update(modelSche);
+                if (modelSche != null) { modelSche.CP_ColorID = 1; bllSche.Update(modelSche); }
 
                 Ext.Net.ExtNet.Msg.Notify("成功", "<font color='green'>恭喜您，操作成功！</font>").Show();
                 this.ScoreWin.Hide();

@@ -11,7 +11,6 @@ using System.Xml.Linq;
 using Ext.Net;
 using Ixtalix.BLL;
 using Ixtalix.Model;
-using Ixtalix.Web.Common;
 using Ixtalix.Web.Utility;
 using Ixtalix.DBUtility;
 using System.Xml;
@@ -21,7 +20,7 @@ using System.Collections.Generic;
 
 namespace Ixtalix.Web.View.Tasks
 {
-    public partial class TaskCanceled : Ixtalix.Web.Common.ParentPage
+    public partial class TaskCanceled : Ixtalix.Web.ParentPage
     {
         public string strContent = "";
         protected void Page_Load(object sender, EventArgs e)

@@ -6,13 +6,12 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
 using Ext.Net;
-using Ixtalix.Common.LogManager;
 using Ixtalix.Web.Utility;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 namespace Ixtalix.Web.View.Tasks
 {
-    public partial class TaskRecorded : Ixtalix.Common.UserAbstractClass.ParentPage
+    public partial class TaskRecorded : Ixtalix.Web.ParentPage
     {
         public string strContent = "";
         protected void Page_Load(object sender, EventArgs e)

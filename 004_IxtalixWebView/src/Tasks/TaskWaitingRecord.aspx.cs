@@ -418,8 +418,11 @@ namespace Ixtalix.Web.View.Tasks
 
                     Ixtalix.BLL.CalendarPerson CalBLL = new Ixtalix.BLL.CalendarPerson();
                     Ixtalix.Model.CalendarPerson CalModel = CalBLL.GetModelBySrcMainID(int.Parse(strTaskCode));
-                    CalModel.CP_ColorID = (int)ScheduleColor.COLOR_FINISHED;
-                    CalBLL.Update(CalModel);
+                    if (null != CalModel)
+                    {
+                        CalModel.CP_ColorID = (int)ScheduleColor.COLOR_FINISHED;
+                        CalBLL.Update(CalModel);
+                    }
 
                     Ext.Net.X.Msg.Notify("成功", "<font color='green'>恭喜您，操作成功！</font>").Show();
                     RecordWin.Hide();
@@ -547,14 +550,20 @@ namespace Ixtalix.Web.View.Tasks
             tmpTask.TK_Status = (int)TaskStatus.TASK_STOP;
             tasks.Update(tmpTask);
 
-            calmodel = calPerson.GetModel(nTask);
-            calmodel.CP_ColorID = (int)ScheduleColor.COLOR_UNFINISH;
-            calPerson.Update(calmodel);
+            calmodel = calPerson.GetModelBySrcMainID(nTask);
+            if (null != calmodel)
+            {
+                calmodel.CP_ColorID = (int)ScheduleColor.COLOR_UNFINISH;
+                calPerson.Update(calmodel);
+            }
 
             //当任务为作废时，将任务的完成信息内表中该任务的状态设置为   作废
-            TaskAccomplishmodel = TaskAccomplish.GetModel(nTask);
-            TaskAccomplishmodel.TA_Status = (int)TaskStatus.TASK_STOP;
-            TaskAccomplish.Update(TaskAccomplishmodel);
+            TaskAccomplishmodel = TaskAccomplish.GetModelByTask(nTask);
+            if (null != TaskAccomplishmodel)
+            {
+                TaskAccomplishmodel.TA_Status = (int)TaskStatus.TASK_STOP;
+                TaskAccomplish.Update(TaskAccomplishmodel);
+            }
 
             Ext.Net.X.Msg.Notify("成功", "<font color='green'>已经成功作废选中的任务</font>").Show();
             //刷新Grid
@@ -575,7 +584,14 @@ namespace Ixtalix.Web.View.Tasks
             }
             else if ("Accept" == strCommand)
             {
-                AcceptTask(int.Parse(strTask));
+                if ("1" == strSrcType)
+                {
+                    AcceptOwnTask(int.Parse(strTask));
+                }
+                else
+                {
+                    AcceptTask(int.Parse(strTask));
+                }
             }
             else if ("Stop" == strCommand)
             {
@@ -678,6 +694,30 @@ namespace Ixtalix.Web.View.Tasks
             }
 
             //刷新DataGrid
+            MyTasksGrid.Reload();
+            Ext.Net.X.Msg.Notify("成功", "<font color='green'>您已成功接受当前任务！</font>").Show();
+        }
+
+        //接受任务(TB_Tasks 中的任务)
+        public void AcceptOwnTask(int nTask)
+        {
+            Ixtalix.BLL.Tasks tasks = new Ixtalix.BLL.Tasks();
+            Ixtalix.Model.Tasks model = tasks.GetModel(nTask);
+            model.TK_Status = (int)TaskStatus.TASK_ACCEPTED;
+            tasks.Update(model);
+
+            Ixtalix.BLL.CalendarPerson cp_bll = new Ixtalix.BLL.CalendarPerson();
+            Ixtalix.Model.CalendarPerson cp_model = new Ixtalix.Model.CalendarPerson();
+            cp_model.CP_SrcMainID = nTask;
+            cp_model.CP_Title = model.TK_Name;
+            cp_model.CP_Content = model.TK_Content;
+            cp_model.CP_StartDate = model.TK_StartDate;
+            cp_model.CP_EndDate = model.TK_EndDate;
+            cp_model.CP_ColorID = (int)ScheduleColor.COLOR_BLUE;
+            cp_model.CP_Maker = int.Parse(Session["currentUserID"].ToString());
+            cp_model.CP_MakeDate = System.DateTime.Now;
+            cp_bll.Add(cp_model);
+
             MyTasksGrid.Reload();
             Ext.Net.X.Msg.Notify("成功", "<font color='green'>您已成功接受当前任务！</font>").Show();
         }

@@ -1,0 +1,161 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Ixtalix.Web.View.Assign.TaskChecked" %>
+<%@ Register Assembly="Ext.Net" Namespace="Ext.Net" TagPrefix="ext" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta charset="utf-8" />
+    <title>已评分交办任务</title>
+</head>
+<body>
+    <form id="MainForm" runat="server">
+    <ext:ResourceManager ID="MainResourceMgr" runat="server" />
+    <ext:Hidden ID="ExcelGridData" runat="server" />
+    <ext:Hidden ID="Hid" runat="server" />
+    <ext:Hidden ID="HidTabStripID" runat="server" />
+    <ext:Store ID="MainStoreMyTasks" runat="server" OnRefreshData="tb_tasks_DataBind">
+        <Reader>
+            <ext:JsonReader IDProperty="TK_Code">
+                <Fields>
+                    <ext:RecordField Name="TK_Code" />
+                    <ext:RecordField Name="TK_Name" />
+                    <ext:RecordField Name="TK_StartDate" />
+                    <ext:RecordField Name="TK_EndDate" />
+                    <ext:RecordField Name="TK_Status" />
+                    <ext:RecordField Name="TK_IsActivate" />
+                    <ext:RecordField Name="TK_Priority" />
+                    <ext:RecordField Name="TK_Content" />
+                    <ext:RecordField Name="TK_IsAudit" />
+                    <ext:RecordField Name="TK_WorkTime" />
+                </Fields>
+            </ext:JsonReader>
+        </Reader>
+    </ext:Store>
+    <ext:Viewport ID="MainViewPort" runat="server">
+        <Items>
+            <ext:Panel ID="Panel3" runat="server" Border="false">
+                <Items>
+                    <ext:GridPanel ID="MyTasksGrid" runat="server" StoreID="MainStoreMyTasks" Title="已评分交办任务">
+                        <TopBar>
+                            <ext:Toolbar ID="Toolbar2" runat="server">
+                                <Items>
+                                    <ext:Button ID="BtnToExcel" runat="server" Text="导出Excel" OnClick="BtnSaveToExcel">
+                                        <Listeners>
+                                            <Click Handler="#{ExcelGridData}.setValue(Ext.encode(#{MyTasksGrid}.getRowsValues()));" />
+                                        </Listeners>
+                                    </ext:Button>
+                                    <ext:ToolTip ID="ToolTip1" runat="server" Target="BtnToExcel" Html="导出Excel" />
+                                    <ext:Button ID="BtnReload" runat="server" Text="刷新">
+                                        <Listeners>
+                                            <Click Handler="#{MyTasksGrid}.reload();" />
+                                        </Listeners>
+                                    </ext:Button>
+                                    <ext:Button ID="btnHelp" runat="server" Text="帮助">
+                                        <Listeners>
+                                            <Click Handler="#{winHelp}.show();" />
+                                        </Listeners>
+                                    </ext:Button>
+                                </Items>
+                            </ext:Toolbar>
+                        </TopBar>
+                        <ColumnModel>
+                            <Columns>
+                                <ext:Column DataIndex="TK_Name" Header="任务名称" />
+                                <ext:DateColumn DataIndex="TK_StartDate" Header="开始时间" />
+                                <ext:DateColumn DataIndex="TK_EndDate" Header="结束时间" />
+                                <ext:Column DataIndex="TK_Status" Header="状态" />
+                                <ext:Column DataIndex="TK_Priority" Header="优先级" />
+                                <ext:Column DataIndex="TK_Content" Header="任务内容" />
+                                <ext:CommandColumn Header="操作">
+                                    <Commands>
+                                        <ext:GridCommand CommandName="Detail" Text="详情" />
+                                    </Commands>
+                                </ext:CommandColumn>
+                            </Columns>
+                        </ColumnModel>
+                        <DirectEvents>
+                            <Command OnEvent="CommandHandler">
+                                <ExtraParams>
+                                    <ext:Parameter Name="id" Value="record.id" Mode="Raw" />
+                                    <ext:Parameter Name="command" Value="command" Mode="Raw" />
+                                </ExtraParams>
+                            </Command>
+                            <RowDblClick OnEvent="Grid1_DBClick">
+                                <ExtraParams>
+                                    <ext:Parameter Name="RowViewID1" Value="record.id" Mode="Raw" />
+                                </ExtraParams>
+                            </RowDblClick>
+                        </DirectEvents>
+                        <SelectionModel>
+                            <ext:CellSelectionModel ID="CellSelGrid" runat="server" />
+                        </SelectionModel>
+                        <Plugins>
+                            <ext:GridFilters ID="tb_tasks_Filter" runat="server" Local="false">
+                                <Filters>
+                                    <ext:StringFilter DataIndex="TK_Name" />
+                                </Filters>
+                            </ext:GridFilters>
+                        </Plugins>
+                        <BottomBar>
+                            <ext:PagingToolbar ID="PagingToolBar" runat="server" PageSize="20" DisplayInfo="true" />
+                        </BottomBar>
+                    </ext:GridPanel>
+                </Items>
+            </ext:Panel>
+        </Items>
+    </ext:Viewport>
+    <ext:Window ID="ScoreWin" runat="server" Title="任务评分" Hidden="true" Modal="true" Width="720">
+        <Items>
+            <ext:TextField ID="txtName" runat="server" FieldLabel="任务名称" ReadOnly="true" Width="600" />
+            <ext:TextField ID="txtStartdate" runat="server" FieldLabel="计划开始" ReadOnly="true" />
+            <ext:TextField ID="txtEnddate" runat="server" FieldLabel="计划结束" ReadOnly="true" />
+            <ext:TextField ID="txtDeadline" runat="server" FieldLabel="截止日期" ReadOnly="true" />
+            <ext:TextField ID="txtWorkTime" runat="server" FieldLabel="计划工时" ReadOnly="true" />
+            <ext:TextField ID="txtStartDate2" runat="server" FieldLabel="实际开始" ReadOnly="true" />
+            <ext:TextField ID="txtEnddate2" runat="server" FieldLabel="实际结束" ReadOnly="true" />
+            <ext:TextField ID="txtWorktime2" runat="server" FieldLabel="实际工时" ReadOnly="true" />
+            <ext:TextField ID="txtPercent" runat="server" FieldLabel="完成进度(%)" ReadOnly="true" />
+            <ext:TextArea ID="txtContent" runat="server" FieldLabel="完成情况" ReadOnly="true" Width="600" />
+            <ext:FormPanel ID="fpEdit" runat="server" Border="false" Title="主管评分">
+                <Items>
+                    <ext:NumberField ID="NumWorktime" runat="server" FieldLabel="考核工时" />
+                    <ext:NumberField ID="NumPercent" runat="server" FieldLabel="考核进度(%)" />
+            <ext:RadioGroup ID="rg1" runat="server" FieldLabel="完成质量">
+                <Items>
+                    <ext:Radio ID="rdQuality1" runat="server" BoxLabel="优" />
+                    <ext:Radio ID="rdQuality2" runat="server" BoxLabel="良" />
+                    <ext:Radio ID="rdQuality3" runat="server" BoxLabel="中" Checked="true" />
+                    <ext:Radio ID="rdQuality4" runat="server" BoxLabel="差" />
+                    <ext:Radio ID="rdQuality5" runat="server" BoxLabel="很差" />
+                </Items>
+            </ext:RadioGroup>
+                    <ext:TextArea ID="taQuality" runat="server" FieldLabel="质量说明" Width="600" />
+            <ext:RadioGroup ID="RadioGroup1" runat="server" FieldLabel="评价等级">
+                <Items>
+                    <ext:Radio ID="rdEvaGrade1" runat="server" BoxLabel="优" />
+                    <ext:Radio ID="rdEvaGrade2" runat="server" BoxLabel="良" />
+                    <ext:Radio ID="rdEvaGrade3" runat="server" BoxLabel="中" Checked="true" />
+                    <ext:Radio ID="rdEvaGrade4" runat="server" BoxLabel="差" />
+                    <ext:Radio ID="rdEvaGrade5" runat="server" BoxLabel="很差" />
+                </Items>
+            </ext:RadioGroup>
+                    <ext:TextArea ID="taEvaluation" runat="server" FieldLabel="评价" Width="600" />
+                </Items>
+            </ext:FormPanel>
+        </Items>
+        <Buttons>
+            <ext:Button ID="BtnScore" runat="server" Text="评分">
+                <DirectEvents>
+                    <Click OnEvent="BtnScore_Click" />
+                </DirectEvents>
+            </ext:Button>
+            <ext:Button ID="Button2" runat="server" Text="关闭">
+                <Listeners>
+                    <Click Handler="#{ScoreWin}.hide();#{MyTasksGrid}.reload();" />
+                </Listeners>
+            </ext:Button>
+        </Buttons>
+    </ext:Window>
+    <ext:Window ID="winHelp" runat="server" Title="帮助" Hidden="true" Width="400" Html="双击任务可查看并重新评分。" />
+    </form>
+</body>
+</html>

@@ -1,0 +1,124 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Ixtalix.Web.View.Assign.TaskOngoing" %>
+<%@ Register Assembly="Ext.Net" Namespace="Ext.Net" TagPrefix="ext" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>进行中的交办任务</title>
+</head>
+<body>
+    <form id="MainForm" runat="server">
+    <ext:ResourceManager ID="MainResourceMgr" runat="server" />
+    <ext:Hidden ID="ExcelGridData" runat="server" />
+    <ext:Hidden ID="Hid" runat="server" />
+    <ext:Store ID="MainStoreMyTasks" runat="server" OnRefreshData="tb_tasks_DataBind">
+        <Reader>
+            <ext:JsonReader IDProperty="TK_Code">
+                <Fields>
+                    <ext:RecordField Name="TK_Code" />
+                    <ext:RecordField Name="TK_Name" />
+                    <ext:RecordField Name="TK_StartDate" />
+                    <ext:RecordField Name="TK_EndDate" />
+                    <ext:RecordField Name="TK_Status" />
+                    <ext:RecordField Name="TK_IsActivate" />
+                    <ext:RecordField Name="TK_Priority" />
+                    <ext:RecordField Name="TK_Content" />
+                    <ext:RecordField Name="TK_IsAudit" />
+                    <ext:RecordField Name="TK_WorkTime" />
+                </Fields>
+            </ext:JsonReader>
+        </Reader>
+    </ext:Store>
+    <ext:Viewport ID="MainViewPort" runat="server">
+        <Items>
+            <ext:Panel ID="Panel3" runat="server" Border="false">
+                <Items>
+                    <ext:GridPanel ID="MyTasksGrid" runat="server" StoreID="MainStoreMyTasks" Title="进行中的交办任务">
+                        <TopBar>
+                            <ext:Toolbar ID="Toolbar2" runat="server">
+                                <Items>
+                                    <ext:Button ID="BtnAdd" runat="server" Text="新增">
+                                        <DirectEvents>
+                                            <Click OnEvent="BtnAdd_Click" />
+                                        </DirectEvents>
+                                    </ext:Button>
+                                    <ext:Button ID="BtnDel" runat="server" Text="删除">
+                                        <DirectEvents>
+                                            <Click OnEvent="BtnDel_Click" />
+                                        </DirectEvents>
+                                    </ext:Button>
+                                    <ext:Button ID="BtnCanceled" runat="server" Text="作废">
+                                        <DirectEvents>
+                                            <Click OnEvent="BtnCanceled_Click" />
+                                        </DirectEvents>
+                                    </ext:Button>
+                                    <ext:Button ID="BtnToExcel" runat="server" Text="导出Excel" OnClick="BtnSaveToExcel">
+                                        <Listeners>
+                                            <Click Handler="#{ExcelGridData}.setValue(Ext.encode(#{MyTasksGrid}.getRowsValues()));" />
+                                        </Listeners>
+                                    </ext:Button>
+                                    <ext:Button ID="BtnReload" runat="server" Text="刷新">
+                                        <Listeners>
+                                            <Click Handler="#{MyTasksGrid}.reload();" />
+                                        </Listeners>
+                                    </ext:Button>
+                                    <ext:Button ID="btnHelp" runat="server" Text="帮助">
+                                        <Listeners>
+                                            <Click Handler="#{winHelp}.show();" />
+                                        </Listeners>
+                                    </ext:Button>
+                                </Items>
+                            </ext:Toolbar>
+                        </TopBar>
+                        <ColumnModel>
+                            <Columns>
+                                <ext:Column DataIndex="TK_Name" Header="任务名称" />
+                                <ext:DateColumn DataIndex="TK_StartDate" Header="开始时间" />
+                                <ext:DateColumn DataIndex="TK_EndDate" Header="结束时间" />
+                                <ext:Column DataIndex="TK_Status" Header="状态" />
+                                <ext:Column DataIndex="TK_Priority" Header="优先级" />
+                                <ext:Column DataIndex="TK_Content" Header="任务内容" />
+                                <ext:CommandColumn Header="操作">
+                                    <Commands>
+                                        <ext:GridCommand CommandName="PageEdit" Text="编辑" />
+                                        <ext:GridCommand CommandName="Stop" Text="作废" />
+                                        <ext:GridCommand CommandName="PageDelete" Text="删除" />
+                                    </Commands>
+                                </ext:CommandColumn>
+                            </Columns>
+                        </ColumnModel>
+                        <DirectEvents>
+                            <Command OnEvent="CommandHandler">
+                                <ExtraParams>
+                                    <ext:Parameter Name="id" Value="record.id" Mode="Raw" />
+                                    <ext:Parameter Name="command" Value="command" Mode="Raw" />
+                                </ExtraParams>
+                            </Command>
+                            <RowDblClick OnEvent="Grid1_DBClick">
+                                <ExtraParams>
+                                    <ext:Parameter Name="RowViewID1" Value="record.id" Mode="Raw" />
+                                </ExtraParams>
+                            </RowDblClick>
+                        </DirectEvents>
+                        <SelectionModel>
+                            <ext:CheckboxSelectionModel ID="CheckBoxGrid" runat="server" />
+                        </SelectionModel>
+                        <Plugins>
+                            <ext:GridFilters ID="tb_tasks_Filter" runat="server" Local="false">
+                                <Filters>
+                                    <ext:StringFilter DataIndex="TK_Name" />
+                                </Filters>
+                            </ext:GridFilters>
+                        </Plugins>
+                        <BottomBar>
+                            <ext:PagingToolbar ID="PagingToolBar" runat="server" PageSize="20" DisplayInfo="true" />
+                        </BottomBar>
+                    </ext:GridPanel>
+                </Items>
+            </ext:Panel>
+        </Items>
+    </ext:Viewport>
+    <ext:Window ID="winHelp" runat="server" Title="帮助" Hidden="true" Width="400" Html="双击任务可编辑；勾选后可删除、作废或导出。" />
+    </form>
+</body>
+</html>
