@@ -56,6 +56,19 @@ namespace Ixtalix.Tests {
         }
 
         [Fact]
+        public void TaskWithoutNameOrExecutorIsRefused() {
+            Browser b = Open("admin", "admin", "/View/Tasks/TaskCreate.aspx?bRet=3");
+            b.Set("dtStartdate", "2025-05-01");
+            b.Set("dtEnddate", "2025-05-02");
+            b.Select("GridPerson", 2);
+            Assert.Contains("请输入任务名称", b.DirectEvent("BtnSave").Messages);
+            b.Set("txtName", "无人任务");
+            b.Select("GridPerson");
+            Assert.Contains("请选择执行人", b.DirectEvent("BtnSave").Messages);
+            Assert.Equal(0, Convert.ToInt32(DbHelperSQL.GetSingle("select count(1) from TB_Tasks where TK_Name='无人任务'")));
+        }
+
+        [Fact]
         public void TaskIsAcceptedRecordedFinishedAndListedDone() {
             int id = Create("任务乙", "2099-06-10");
             Browser b = Open("zhangsan", "123456", "/View/Tasks/TaskWaitingRecord.aspx");
