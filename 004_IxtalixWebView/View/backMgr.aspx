@@ -381,6 +381,22 @@
                                     </Items>
                                 </Menu>
                             </ext:MenuPanel>
+                            <ext:MenuPanel ID="mpMeeting" runat="server" Title="会议">
+                                <Menu>
+                                    <Items>
+                                        <ext:MenuItem runat="server" Text="我的会议">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MyMeetings','我的会议','Meeting/MyMeetings.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="新建会议">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MeetingNew','新建会议','Meeting/MeetingNew.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                    </Items>
+                                </Menu>
+                            </ext:MenuPanel>
                             <ext:MenuPanel ID="mpMail" runat="server" Title="邮件">
                                 <Menu>
                                     <Items>

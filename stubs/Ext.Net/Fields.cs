@@ -81,6 +81,8 @@ namespace Ext.Net {
         }
     }
 
+    public class HtmlEditor : TextArea { }
+
     public class Hidden : Field {
         protected override string InputTypeHtml { get { return "hidden"; } }
         protected override HtmlTextWriterTag TagKey { get { return HtmlTextWriterTag.Span; } }

@@ -15,6 +15,7 @@ namespace Ixtalix.Web.View.Meeting
         public string strHid = "";
         protected void Page_Load(object sender, EventArgs e)
         {
+            strHid = Request["id"] ?? "";
             if (!Ext.Net.X.IsAjaxRequest)
             {
                 if (Request["id"] != null)

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Ext.Net;
-using Ixtalix.Common;
 using Ixtalix.Model;
 using Ixtalix.BLL;
 
@@ -20,6 +19,7 @@ namespace Ixtalix.Web.View.Meeting
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            strHid = Request["id"] ?? "";
             if (!X.IsAjaxRequest)
             {
                 if (Request["id"] != null)
