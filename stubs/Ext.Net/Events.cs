@@ -73,6 +73,10 @@ namespace Ext.Net {
         [PersistenceMode(PersistenceMode.InnerProperty)] public T Hide { get { return Ev("Hide"); } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public T Command { get { return Ev("Command"); } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public T RowDblClick { get { return Ev("RowDblClick"); } }
+        [PersistenceMode(PersistenceMode.InnerProperty)] public T DayClick { get { return Ev("DayClick"); } }
+        [PersistenceMode(PersistenceMode.InnerProperty)] public T RangeSelect { get { return Ev("RangeSelect"); } }
+        [PersistenceMode(PersistenceMode.InnerProperty)] public T EventClick { get { return Ev("EventClick"); } }
+        [PersistenceMode(PersistenceMode.InnerProperty)] public T EventMove { get { return Ev("EventMove"); } }
     }
 
     public class Listeners : EventSet<ComponentListener> { }

@@ -81,6 +81,7 @@ Ext.net = Ext.net || {};
         if ('title' in s && el(id + '_title')) el(id + '_title').innerHTML = s.title || '';
         if ('html' in s && el(id + '_html')) el(id + '_html').innerHTML = s.html || '';
         if ('options' in s) { var sel = input(id), cur = sel.value; sel.innerHTML = ''; JSON.parse(s.options).forEach(function (o) { var op = document.createElement('option'); op.value = o[0]; op.textContent = o[1]; sel.appendChild(op); }); sel.value = cur; }
+        if ('events' in s && N.calendars[id]) { N.calendars[id].events = JSON.parse(s.events); N.renderCalendar(id); }
         if ('value' in s) input(id).value = s.value === null ? '' : s.value;
         if ('checked' in s) input(id).checked = s.checked;
         if ('readOnly' in s && input(id) !== e) input(id).readOnly = s.readOnly;
@@ -298,6 +299,54 @@ Ext.net = Ext.net || {};
         else if (c.op === 'text') { li.firstChild.textContent = c.text; li.node.text = c.text; }
         else if (c.op === 'remove') li.parentNode.removeChild(li);
         else if (c.op === 'append') li.querySelector('ul').appendChild(N.treeNode(cfg, c.child));
+    };
+    // CalendarPanel: a month view; clicking a day, clicking an entry or dropping it on another day raises the panel's events.
+    N.calendars = {};
+    N.calendar = function (cfg) {
+        var now = new Date();
+        cfg.year = now.getFullYear(); cfg.month = now.getMonth();
+        N.calendars[cfg.id] = cfg;
+        N.onReady(function () { N.renderCalendar(cfg.id); });
+    };
+    N.renderCalendar = function (id) {
+        var cfg = N.calendars[id], box = el(id + '_cal');
+        if (!cfg || !box) return;
+        var pad = function (n) { return (n < 10 ? '0' : '') + n; };
+        var key = function (d) { return d.getFullYear() + '-' + pad(d.getMonth() + 1) + '-' + pad(d.getDate()); };
+        var first = new Date(cfg.year, cfg.month, 1), start = new Date(cfg.year, cfg.month, 1 - first.getDay());
+        var h = '<div class="x-cal-head"><a href="#" data-nav="-1">&lt;</a> <span class="x-cal-title">' + cfg.year + '-' + pad(cfg.month + 1) + '</span> <a href="#" data-nav="1">&gt;</a></div><table class="x-cal-month"><tr>';
+        ['日', '一', '二', '三', '四', '五', '六'].forEach(function (d) { h += '<th>' + d + '</th>'; });
+        h += '</tr>';
+        for (var i = 0; i < 42; i++) {
+            var d = new Date(start.getFullYear(), start.getMonth(), start.getDate() + i), k = key(d);
+            if (i % 7 === 0) h += '<tr>';
+            h += '<td class="x-cal-day' + (d.getMonth() === cfg.month ? '' : ' x-cal-other') + '" data-date="' + k + '"><div class="x-cal-num">' + d.getDate() + '</div>';
+            cfg.events.forEach(function (e, n) {
+                if (e.StartDate.substring(0, 10) <= k && k <= e.EndDate.substring(0, 10))
+                    h += '<div class="x-cal-event x-cal-color-' + e.CalendarId + '" draggable="true" data-event="' + n + '" title="' + String(e.Notes).replace(/<[^>]*>/g, '').replace(/"/g, '&quot;') + '">' + e.StartDate.substring(11, 16) + ' ' + String(e.Title).replace(/</g, '&lt;') + '</div>';
+            });
+            h += '</td>';
+            if (i % 7 === 6) h += '</tr>';
+        }
+        box.innerHTML = h + '</table>';
+        Array.prototype.forEach.call(box.querySelectorAll('[data-nav]'), function (a) {
+            a.onclick = function () { var m = new Date(cfg.year, cfg.month + Number(a.getAttribute('data-nav')), 1); cfg.year = m.getFullYear(); cfg.month = m.getMonth(); N.renderCalendar(id); return false; };
+        });
+        var rec = function (n) { var e = cfg.events[n]; return { id: e.EventId, data: e }; };
+        Array.prototype.forEach.call(box.querySelectorAll('.x-cal-event'), function (ev) {
+            ev.onclick = function (x) { x.stopPropagation(); cfg.eventclick(rec(ev.getAttribute('data-event'))); };
+            ev.ondragstart = function (x) { x.dataTransfer.setData('text', ev.getAttribute('data-event')); };
+        });
+        Array.prototype.forEach.call(box.querySelectorAll('.x-cal-day'), function (td) {
+            var k = td.getAttribute('data-date');
+            td.onclick = function () { cfg.dayclick(k + 'T00:00:00'); };
+            td.ondragover = function (x) { x.preventDefault(); };
+            td.ondrop = function (x) {
+                x.preventDefault();
+                var r = rec(x.dataTransfer.getData('text'));
+                if (r.data.StartDate.substring(0, 10) !== k) cfg.eventmove(r, k + 'T' + r.data.StartDate.substring(11));
+            };
+        });
     };
     Ext.encode = function (o) { return JSON.stringify(o); };
     Ext.decode = function (s) { return JSON.parse(s); };

@@ -137,6 +137,7 @@ namespace Ixtalix.Web.View.Calendar
         private void BindData(string strwhere)
         {
             EventCollection eventsCollection = new EventCollection();
+            this.MyCalendarPanel.EventStore.Events.Clear();
             string curwhere = "";
             int makerId;
             int.TryParse(strSelectUser, out makerId);

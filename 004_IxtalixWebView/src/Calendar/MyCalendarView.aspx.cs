@@ -7,7 +7,7 @@ namespace Ixtalix.Web.View.Calendar
     /// <summary>
     /// 日程安排查看
     /// </summary>
-    public partial class MyCalendarView : Ixtalix.Utility.ParentPage
+    public partial class MyCalendarView : ParentPage
     {
         public string strHid = "";
         public string strContent = "";
