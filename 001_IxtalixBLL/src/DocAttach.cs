@@ -179,6 +179,14 @@ namespace Ixtalix.BLL
             return dal.GetListByDocID(strDoc);
 
         }
+
+        /// <summary>
+        /// 通过DocID查询附件明细
+        /// </summary>
+        public DataSet GetListDetailByDocID(int nDoc)
+        {
+            return dal.GetListDetailByDocID(nDoc);
+        }
         #endregion ExtenMethod
 	}
 }

@@ -1056,7 +1056,8 @@ create table TB_Documents (
   DOC_LastRevisor int,
   DOC_LastReviseDate datetime,
   DOC_PromotWord nvarchar(500) null,
-  DOC_Summary nvarchar(max) null
+  DOC_Summary nvarchar(max) null,
+  DOC_ClickNum int null
 );
 
 create table TB_FeeApply (

@@ -31,6 +31,7 @@ namespace Ixtalix.Model
 		private DateTime _doc_lastrevisedate;
 		private string _doc_promotword;
 		private string _doc_summary;
+		private int? _doc_clicknum;
 		/// <summary>
 		/// 主键
 		/// </summary>
@@ -173,6 +174,14 @@ namespace Ixtalix.Model
 		{
 			set{ _doc_summary=value;}
 			get{return _doc_summary;}
+		}
+		/// <summary>
+		/// 点击次数
+		/// </summary>
+		public int? DOC_ClickNum
+		{
+			set{ _doc_clicknum=value;}
+			get{return _doc_clicknum;}
 		}
 		#endregion Model
 

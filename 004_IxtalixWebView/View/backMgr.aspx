@@ -378,6 +378,11 @@
                                         </ext:MenuItem>
                                         <ext:MenuItem ID="miAnnAdmin" runat="server" Text="维护通知公告" Visible="false" />
                                         <ext:MenuItem ID="miAnnView" runat="server" Text="浏览通知公告" Visible="false" />
+                                        <ext:MenuItem runat="server" Text="文章中心">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_ArticleCenter','文章中心','Article/ArticleCenter.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
                                     </Items>
                                 </Menu>
                             </ext:MenuPanel>
@@ -450,6 +455,27 @@
                                         <ext:MenuItem ID="miActivityMgr" runat="server" Text="活动管理" Visible="false">
                                             <Listeners>
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_miActivityMgr','活动管理','Activity/ActivityCenter.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                    </Items>
+                                </Menu>
+                            </ext:MenuPanel>
+                            <ext:MenuPanel ID="mpKB" runat="server" Title="知识管理">
+                                <Menu>
+                                    <Items>
+                                        <ext:MenuItem runat="server" Text="知识中心">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_DocumentCenter','知识中心','KB/DocumentCenter.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="My documents">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MyDocuments','My documents','KB/MyDocuments.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="我的收藏夹">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MyFavorite','我的收藏夹','KB/MyFavorite.aspx');" />
                                             </Listeners>
                                         </ext:MenuItem>
                                     </Items>

@@ -28,8 +28,7 @@ namespace Ixtalix.Web.View.Article
 
                 Ext.Net.TreeNodeCollection nodes = new Ext.Net.TreeNodeCollection(false);
 
-                Ixtalix.BLL.Dept bll = new Ixtalix.BLL.Dept();
-                DataSet ds = bll.GetDeptAndPersonListByParent(id);
+                DataSet ds = Ixtalix.DBUtility.DbHelperSQL.Query("select '1' as catalog, AC_Name as name, AC_Code as id from TB_ArticleClass where AC_Parent = " + int.Parse(id) + " order by AC_Sequence, AC_Code");
                 DataView dvDept = new DataView();
                 dvDept.Table = ds.Tables[0];
                 dvDept.RowFilter = "[catalog]='1'";

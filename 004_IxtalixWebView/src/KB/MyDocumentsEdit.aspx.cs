@@ -5,10 +5,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Ext.Net;
 using System.Data;
-using Ixtalix.Common;
 using Ixtalix.BLL;
 using System.IO;
-using CKEditor.NET;
 
 namespace Ixtalix.Web.View.KB
 {
@@ -40,6 +38,12 @@ namespace Ixtalix.Web.View.KB
            }
 
 
+           if (ExtNet.IsAjaxRequest)
+           {
+               return;
+           }
+           StoreDocType_DataBind();
+           StorDirectory_DataBind();
            Documents bll = new Documents();
            Ixtalix.Model.Documents model = null;
            if (strHid.Length > 0)
@@ -63,11 +67,6 @@ namespace Ixtalix.Web.View.KB
                    strContent = conModel.DC_Content;
                }
            }  
-
-
-
-           StoreDocType_DataBind();
-           StorDirectory_DataBind();
         }
         #endregion
 

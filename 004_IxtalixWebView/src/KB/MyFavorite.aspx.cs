@@ -11,7 +11,7 @@ using Ixtalix.Web.Utility;//引入公用方法
 
 namespace Ixtalix.Web.View.KB
 {
-    public partial class MyFavorite : itg.Controller.ParentPage
+    public partial class MyFavorite : Ixtalix.Web.ParentPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {

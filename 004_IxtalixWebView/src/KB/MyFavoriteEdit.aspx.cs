@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -10,7 +10,7 @@ using Ixtalix.Model;
 
 namespace Ixtalix.Web.View.KB
 {
-    public partial class MyFavoriteEdit : ParentPage
+    public partial class MyFavoriteEdit : Ixtalix.Web.ParentPage
     {
         public string strHid = "";
         public string strContent="";
@@ -18,12 +18,12 @@ namespace Ixtalix.Web.View.KB
         protected void Page_Load(object sender, EventArgs e)
         {
 
+            if (Request["id"] != null)
+            {
+                strHid = Request["id"].ToString();
+            }
             if (!X.IsAjaxRequest)
             {
-                if (Request["id"] != null)
-                {
-                    strHid = Request["id"].ToString();
-                }
 
                 if (strHid.Length > 0)
                 {
