@@ -363,15 +363,7 @@ namespace Ext.Net {
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ItemsCollection<Store> Store { get { return store ?? (store = new ItemsCollection<Store>(this)); } }
 
-        internal Store BoundStore { get { return StoreID == null ? (store != null && store.Count > 0 ? store[0] : null) : ResourceManagerFind(StoreID) as Store; } }
-        Control ResourceManagerFind(string id) {
-            for (Control c = this; c != null; c = c.NamingContainer) {
-                Control f = c.FindControl(id);
-                if (f != null) return f;
-                if (c is Page) break;
-            }
-            return null;
-        }
+        internal Store BoundStore { get { return StoreID == null ? (store != null && store.Count > 0 ? store[0] : null) : ResourceManager.Find(this, StoreID) as Store; } }
 
         internal RowSelectionModel Rows { get { return SelectionModel.Primary as RowSelectionModel; } }
 

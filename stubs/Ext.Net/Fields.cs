@@ -157,12 +157,13 @@ namespace Ext.Net {
             }
             set { List<ListItem> options = Options; Value = value >= 0 && value < options.Count ? options[value].Value : null; }
         }
+        Store BoundStore { get { return StoreID == null ? null : ResourceManager.Find(this, StoreID) as Store; } }
+
         // The markup's items, then the rows of the store named by StoreID (DisplayField, ValueField) once it is bound.
         internal List<ListItem> Options {
             get {
                 List<ListItem> options = new List<ListItem>(items);
-                Store store = null;
-                for (Control c = this; c != null && store == null && StoreID != null; c = c.NamingContainer) store = c.FindControl(StoreID) as Store;
+                Store store = BoundStore;
                 if (store != null && store.BoundRows != null) {
                     foreach (Dictionary<string, object> r in store.BoundRows) {
                         object text, value;
@@ -175,8 +176,7 @@ namespace Ext.Net {
             }
         }
         protected override void RenderInput(HtmlTextWriter w) {
-            Store store = null;
-            for (Control c = this; c != null && store == null && StoreID != null; c = c.NamingContainer) store = c.FindControl(StoreID) as Store;
+            Store store = BoundStore;
             string bound = store == null ? "" : " data-store=\"" + store.ClientID + "\" data-display=\"" + DisplayField + "\" data-valuefield=\"" + ValueField + "\"";
             w.Write("<select id=\"" + ClientID + "_input\" name=\"" + UniqueID + "\"" + bound + (Disabled ? " disabled" : "") + ChangeScript() + ">");
             if (SelectedIndex < 0) w.Write("<option value=\"\"></option>");
