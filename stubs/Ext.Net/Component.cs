@@ -93,7 +93,9 @@ namespace Ext.Net {
                     sb.Append(Js(p.Name) + ":" + (p.Mode == ParameterMode.Raw ? "(function(){return " + ResourceManager.Resolve(p.Value, this) + ";})()" : Js(p.Value)));
                 }
                 sb.Append("}," + (string.IsNullOrEmpty(de.Before) ? "null" : "function(){" + ResourceManager.Resolve(de.Before, this) + "}"));
-                sb.Append("," + (de.EventMask.ShowMask ? Js(de.EventMask.Msg ?? "") : "null") + ");");
+                sb.Append("," + (de.EventMask.ShowMask ? Js(de.EventMask.Msg ?? "") : "null"));
+                if (!string.IsNullOrEmpty(de.Failure)) sb.Append(",function(result){" + ResourceManager.Resolve(de.Failure, this) + "}");
+                sb.Append(");");
             }
             return sb.ToString();
         }

@@ -15,6 +15,12 @@ using System.Xml;
 namespace Ext.Net {
     public enum RecordFieldType { Auto, String, Int, Float, Boolean, Date }
 
+    // A value written into the client script as it is (e.g. "new Date(2026,0,1)").
+    public class JRawValue {
+        public JRawValue(string value) { Value = value; }
+        public string Value { get; private set; }
+    }
+
     public class RecordField {
         public RecordField() { }
         public RecordField(string name) { Name = name; }
@@ -111,6 +117,19 @@ namespace Ext.Net {
                 if (AfterRecordUpdated != null) AfterRecordUpdated(this, new AfterRecordUpdatedEventArgs(values));
             }
         }
+
+        // Records added, changed and removed on the client's copy of the store.
+        public void AddRecord(object values) {
+            Dictionary<string, object> row = new Dictionary<string, object>();
+            foreach (PropertyInfo p in values.GetType().GetProperties()) row[p.Name] = Plain(p.GetValue(values, null));
+            ResourceManager.Command("addrec", "id", ClientID, "row", row);
+        }
+        public void UpdateRecordField(string id, string field, object value) {
+            JRawValue raw = value as JRawValue;
+            ResourceManager.Command("setfield", "id", ClientID, "rec", id, "field", field, "value", raw == null ? Plain(value) : null, "raw", raw == null ? null : raw.Value);
+        }
+        public void RemoveRecord(int index) { ResourceManager.Command("removeat", "id", ClientID, "index", index); }
+        public void CommitChanges() { ResourceManager.Command("commit", "id", ClientID); }
 
         public void ClearMeta() { }
         public void Set(string name, object value) { }

@@ -43,6 +43,8 @@ namespace Ext.Net {
         // The name of the page method raised for this event.
         public string OnEvent { get; set; }
         public string Before { get; set; }
+        // Script run with `result.errorMessage` when the handler sets Success to false.
+        public string Failure { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ParameterCollection ExtraParams { get { return extraParams; } }
         [PersistenceMode(PersistenceMode.InnerProperty)]

@@ -57,11 +57,11 @@ Ext.net = Ext.net || {};
         document.body.appendChild(d);
         setTimeout(function () { if (d.parentNode) d.parentNode.removeChild(d); }, 4000);
     };
-    N.run = function (commands, result) {
+    N.run = function (commands, result, failure) {
         (commands || []).forEach(function (c) {
             if (c.type === 'msg') dialog(c.title, c.msg, c.buttons);
             else if (c.type === 'notify') N.notify(c.title, c.msg);
-            else if (c.type === 'error') dialog('错误', c.msg);
+            else if (c.type === 'error') { if (failure) failure({ errorMessage: c.msg }); else dialog('错误', c.msg); }
             else if (c.type === 'script') (new Function(c.script))();
             else if (c.type === 'redirect') window.location.href = c.url;
             else if (c.type === 'result' && result) result.value = c.value;
@@ -71,6 +71,7 @@ Ext.net = Ext.net || {};
             else if (c.type === 'hide') N.hide(c.id);
             else if (c.type === 'reload') N.reload(c.grid);
             else if (c.type === 'grid') { N.grid(c.config); N.renderGrid(c.config.id); }
+            else if (c.type === 'addrec' || c.type === 'setfield' || c.type === 'removeat' || c.type === 'commit') N.editStore(c);
         });
     };
     N.applyState = function (id, s) {
@@ -113,15 +114,15 @@ Ext.net = Ext.net || {};
                 var ctl = resp.delta.controls;
                 Object.keys(ctl).forEach(function (id) { N.applyState(id, ctl[id]); });
                 var result = {};
-                N.run(resp.delta.commands, result);
+                N.run(resp.delta.commands, result, arg.failure);
                 if (done) done(result.value);
             })
             .catch(function (err) { dialog('错误', String(err.message || err)); })
             .then(function () { N.busy--; });
     };
-    N.directEvent = function (target, name, params, before, mask) {
+    N.directEvent = function (target, name, params, before, mask, failure) {
         if (before && before() === false) return;
-        return N.post({ target: target, event: name, params: params });
+        return N.post({ target: target, event: name, params: params, failure: failure });
     };
     N.proxy = function (ns, name) {
         var o = window;
@@ -171,6 +172,20 @@ Ext.net = Ext.net || {};
             rows.forEach(function (r) { var op = document.createElement('option'); op.value = r[val] === null || r[val] === undefined ? '' : r[val]; op.textContent = r[disp] === null || r[disp] === undefined ? '' : r[disp]; sel.appendChild(op); });
             sel.value = cur;
         });
+    };
+    // Records changed by the server on the client's copy of a store (AddRecord, UpdateRecordField, RemoveRecord).
+    N.editStore = function (c) {
+        var st = N.stores[c.id];
+        if (!st) return;
+        if (c.type === 'addrec') { st.rows.push(c.row); st.total = st.rows.length; }
+        else if (c.type === 'removeat') { st.rows.splice(c.index, 1); st.total = st.rows.length; }
+        else if (c.type === 'setfield') {
+            var v = c.raw !== null && c.raw !== undefined ? (new Function('return ' + c.raw))() : c.value, pad = function (n) { return (n < 10 ? '0' : '') + n; };
+            if (v instanceof Date) v = v.getFullYear() + '-' + pad(v.getMonth() + 1) + '-' + pad(v.getDate()) + 'T' + pad(v.getHours()) + ':' + pad(v.getMinutes()) + ':' + pad(v.getSeconds());
+            st.rows.forEach(function (r, i) { if (String(st.idProperty ? r[st.idProperty] : i) === String(c.rec)) r[c.field] = v; });
+        }
+        else { st.dirty = []; return; }
+        Object.keys(N.grids).forEach(function (g) { if (N.grids[g].store === c.id) N.renderGrid(g); });
     };
     function cellText(col, v, i, st) {
         if (col.kind === 'rownumber') return String((st.start || 0) + i + 1);
