@@ -291,7 +291,7 @@ namespace Ixtalix.DAL {
             }
             strSql.Append(" from TB_BulletinReportWeek T left join TB_Person P on P.PS_Code=T.BRW_Person ");
             strSql.Append(" left join TB_Dept D on D.DE_DeptID=P.PS_Dept ");
-            strSql.Append(" left join TB_BulletinReportReview R on R.BRR_Code=(select max(BRR_Code) from TB_BulletinReportReview where BRR_Bulletin=T.BRW_Code) ");
+            strSql.Append(" left join TB_BulletinReportReview R on R.BRR_Code=(select max(BRR_Code) from TB_BulletinReportReview where BRR_Bulletin=T.BRW_Code and BRR_ScoreStatus=1) ");
             strSql.Append(" left join TB_Person S on S.PS_Code=R.BRR_Scorer ");
             strSql.Append(" WHERE " + strFilter);
             if (!string.IsNullOrEmpty(strWhere.Trim())) {
@@ -323,12 +323,12 @@ namespace Ixtalix.DAL {
             DateTime dtFrom;
             DateTime dtTo;
             DateTime dt;
-            if (DateTime.TryParse((startDate ?? "").Trim(), out dt)) {
+            if (DateTime.TryParse((startDate ?? "").Trim(), out dt) && dt > DateTime.MinValue) {
                 dtFrom = dt.Date;
             } else {
                 dtFrom = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             }
-            if (DateTime.TryParse((endDate ?? "").Trim(), out dt)) {
+            if (DateTime.TryParse((endDate ?? "").Trim(), out dt) && dt > DateTime.MinValue) {
                 dtTo = dt.Date;
             } else {
                 dtTo = DateTime.Today;

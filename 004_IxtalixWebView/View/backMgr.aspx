@@ -277,6 +277,11 @@
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_miTaskDesc','任务完成情况统计','Report/rptTaskFinish.aspx');" />
                                             </Listeners>
                                         </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="任务绩效统计">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptTaskPerformance','任务绩效统计','Report/rptTaskPerformance.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
                                     </Items>
                                 </Menu>
                             </ext:MenuPanel>
@@ -296,6 +301,71 @@
                                         <ext:MenuItem ID="miBulletinSubmitWeek" runat="server" Text="周报提交情况统计" Visible="false">
                                             <Listeners>
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_miBulletinSubmitWeek','周报提交情况统计','Report/rptBulletinSubmitWeek.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="我的简报">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MyBulletin','我的简报','Bulletin/MyBulletin.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="简报中心">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_BulletinCenter','简报中心','Bulletin/BulletinCenter.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="简报中心编辑">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_BulletinCenterEdit','简报中心编辑','Bulletin/BulletinCenterEdit.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="下属日报批阅">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MyBulletinDayReview','下属日报批阅','Bulletin/MyBulletinDayReview.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="新建周报">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MyBulletinWeekEdit','新建周报','Bulletin/MyBulletinWeekEdit.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="月报管理">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MyBulletinMonth','月报管理','Bulletin/MyBulletinMonth.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="新建月报">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MyBulletinMonthEdit','新建月报','Bulletin/MyBulletinMonthEdit.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="下属月报批阅">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MyBulletinMonthReview','下属月报批阅','Bulletin/MyBulletinMonthReview.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="年报">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_MyBulletinYear','年报','Bulletin/MyBulletinYear.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="日报提交情况统计">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptBulletinSubmitDay','日报提交情况统计','Report/rptBulletinSubmitDay.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="月报提交情况统计">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptBulletinSubmitMonth','月报提交情况统计','Report/rptBulletinSubmitMonth.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="简报完成情况统计">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptBulletinFinish','简报完成情况统计','Report/rptBulletinFinish.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="简报批阅统计">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptBulletinReview','简报批阅统计','Report/rptBulletinReview.aspx');" />
                                             </Listeners>
                                         </ext:MenuItem>
                                     </Items>
@@ -363,6 +433,26 @@
                                         <ext:MenuItem ID="miMyDailyAttendance" runat="server" Text="我的考勤情况" Visible="false">
                                             <Listeners>
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_miMyDailyAttendance','我的考勤情况','Office/DailyAttend/MyDailyAttendance.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="我的借款单">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_FeeApply','我的借款单','Office/Fee/FeeApply.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="借款单审批">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_FeeApplyAudit','借款单审批','Office/Fee/FeeApplyAudit.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="我的报销单">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_FeeClaim','我的报销单','Office/Fee/FeeClaim.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="报销单审批">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_FeeClaimAudit','报销单审批','Office/Fee/FeeClaimAudit.aspx');" />
                                             </Listeners>
                                         </ext:MenuItem>
                                     </Items>
@@ -446,6 +536,46 @@
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_miTrainCenter','培训中心','Train/TrainCenter.aspx');" />
                                             </Listeners>
                                         </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="培训中心">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_TrainCenter','培训中心','Train/TrainCenter.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="讲师管理">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_TrainTeacher','讲师管理','Train/TrainTeacher.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="签到表">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_TrainCheckin','签到表','Train/TrainCheckin.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="成绩表">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_TrainScore','成绩表','Train/TrainScore.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="课程文档">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_TrainLessonDoc','课程文档','Train/TrainLessonDoc.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="培训报名">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_TrainApply','培训报名','Train/TrainApply.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="培训详情">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_TrainDetailInfo','培训详情','Train/TrainDetailInfo.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="课程讨论">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_TrainLessonDiscuss','课程讨论','Train/TrainLessonDiscuss.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
                                     </Items>
                                 </Menu>
                             </ext:MenuPanel>
@@ -455,6 +585,26 @@
                                         <ext:MenuItem ID="miActivityMgr" runat="server" Text="活动管理" Visible="false">
                                             <Listeners>
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_miActivityMgr','活动管理','Activity/ActivityCenter.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="项目文档">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_ActivityProjectDoc','项目文档','Activity/ActivityProjectDoc.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="报名审核">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_ActivityApplyAudit','报名审核','Activity/ActivityApplyAudit.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="活动照片">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_ActivityPhoto','活动照片','Activity/ActivityPhoto.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="活动总结">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_ActivitySummarize','活动总结','Activity/ActivitySummarize.aspx');" />
                                             </Listeners>
                                         </ext:MenuItem>
                                     </Items>
@@ -510,6 +660,86 @@
                                             </Listeners>
                                         </ext:MenuItem>
                                         <ext:MenuItem ID="miSales" runat="server" Text="销售管理" />
+                                        <ext:MenuItem runat="server" Text="客户资料">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_CustomerAdmin','客户资料','CustomerAdmin/CustomerAdmin.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="客户单位">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_CustomerOrgAdmin','客户单位','CustomerAdmin/CustomerOrgAdmin.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="竞争对手">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_CompetitorAdmin','竞争对手','SalesAdmin/CompetitorAdmin.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="销量管理">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_SaleQuanAdmin','销量管理','SalesAdmin/SaleQuanAdmin.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="销量指标">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_SaleTargetAdmin','销量指标','SalesAdmin/SaleTargetAdmin.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="销量导入">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_SaleQuanImport','销量导入','SalesAdmin/SaleQuanImport.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="销量指标导入">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_SaleTargetImport','销量指标导入','SalesAdmin/SaleTargetImport.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="单位销售统计">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptOrgSaleStat','单位销售统计','Report/Sales/rptOrgSaleStat.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="部门销售排名">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptDeptSaleRank','部门销售排名','Report/Sales/rptDeptSaleRank.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="销售人员排名">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptSaleRank','销售人员排名','Report/Sales/rptSaleRank.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="单位目标达成">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptOrgTargetReach','单位目标达成','Report/Sales/rptOrgTargetReach.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="部门目标达成">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptDeptTargetReach','部门目标达成','Report/Sales/rptDeptTargetReach.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="销售人员目标达成">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptSaleTargetReach','销售人员目标达成','Report/Sales/rptSaleTargetReach.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="销售趋势">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptSaleTrend','销售趋势','Report/Sales/rptSaleTrend.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="单位销售趋势">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptOrgSaleTrend','单位销售趋势','Report/Sales/rptOrgSaleTrend.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
+                                        <ext:MenuItem runat="server" Text="部门销售趋势">
+                                            <Listeners>
+                                                <Click Handler="Ext.net.addTab('CenterPanel','tab_rptDeptSaleTrend','部门销售趋势','Report/Sales/rptDeptSaleTrend.aspx');" />
+                                            </Listeners>
+                                        </ext:MenuItem>
                                         <ext:MenuItem runat="server" Text="行政地区">
                                             <Listeners>
                                                 <Click Handler="Ext.net.addTab('CenterPanel','tab_AreaInfo','行政地区','SystemAdmin/AreaInfo.aspx');" />

@@ -95,6 +95,7 @@ namespace Ext.Net {
                 sb.Append("}," + (string.IsNullOrEmpty(de.Before) ? "null" : "function(){" + ResourceManager.Resolve(de.Before, this) + "}"));
                 sb.Append("," + (de.EventMask.ShowMask ? Js(de.EventMask.Msg ?? "") : "null"));
                 if (!string.IsNullOrEmpty(de.Failure)) sb.Append(",function(result){" + ResourceManager.Resolve(de.Failure, this) + "}");
+                if (!string.IsNullOrEmpty(de.Success)) sb.Append((string.IsNullOrEmpty(de.Failure) ? ",null" : "") + ",function(){" + ResourceManager.Resolve(de.Success, this) + "}");
                 sb.Append(");");
             }
             return sb.ToString();
@@ -115,6 +116,18 @@ namespace Ext.Net {
         public ItemsCollection<Component> BottomBar { get { return bottomBar ?? (bottomBar = new ItemsCollection<Component>(this)); } }
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ItemsCollection<Component> Buttons { get { return buttons ?? (buttons = new ItemsCollection<Component>(this)); } }
+        // Plain markup and HTML server controls placed in the body (their ids are page fields).
+        [PersistenceMode(PersistenceMode.InnerProperty), TemplateInstance(TemplateInstance.Single)]
+        public ITemplate Content { get; set; }
+
+        protected override void OnInit(EventArgs e) {
+            if (Content != null) {
+                PlaceHolder content = new PlaceHolder();
+                Content.InstantiateIn(content);
+                Controls.Add(content);
+            }
+            base.OnInit(e);
+        }
 
         public virtual string Title { get { return Get<string>("Title", null); } set { Put("Title", value); } }
         public virtual string Html { get { return Get<string>("Html", null); } set { Put("Html", value); } }

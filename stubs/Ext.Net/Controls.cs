@@ -37,6 +37,20 @@ namespace Ext.Net {
     // A strip of tabs above a view: its items (buttons) pick what the view shows.
     public class TabStrip : Toolbar { }
     public class ToolbarFill : Component { }
+    // A bar filled to a fraction (0..1) with a text; UpdateProgress (or the client's updateProgress) sets both.
+    public class ProgressBar : Component {
+        public float Value { get { return Get("Value", 0f); } set { Put("Value", value); } }
+        public string Text { get { return Get<string>("Text", null); } set { Put("Text", value); } }
+        public void UpdateProgress(float value, string text) { Value = value; Text = text; }
+        internal override void ClientState(IDictionary<string, object> state) {
+            base.ClientState(state);
+            state["progress"] = Value;
+            state["text"] = Text;
+        }
+        protected override void RenderContents(HtmlTextWriter w) {
+            w.Write("<div class=\"x-progress-bar\" style=\"width:" + (int)(Math.Max(0f, Math.Min(1f, Value)) * 100) + "%\"></div><span class=\"x-text\">" + System.Web.HttpUtility.HtmlEncode(Text) + "</span>");
+        }
+    }
     public class ToolbarSpacer : Component { }
     public class ToolbarSeparator : Component { }
     public class ToolbarTextItem : Component {
@@ -49,11 +63,13 @@ namespace Ext.Net {
         public bool Modal { get; set; }
         public void Reload() { }
         protected override string CssClass0 { get { return "x-window x-panel"; } }
-        // Show listeners and DirectEvents run when the client opens the window.
+        // Show (Hide) listeners and DirectEvents run when the client opens (closes) the window.
         protected override void RenderContents(HtmlTextWriter w) {
             base.RenderContents(w);
             string show = EventScript("Show");
             if (show.Length > 0) w.Write("<script>Ext.net.onShow('" + ClientID + "',function(){" + show + "});</script>");
+            string hide = EventScript("Hide");
+            if (hide.Length > 0) w.Write("<script>Ext.net.onHide('" + ClientID + "',function(){" + hide + "});</script>");
         }
     }
 
@@ -248,26 +264,38 @@ namespace Ext.Net {
 
     public class Task {
         readonly Listeners listeners = new Listeners();
+        readonly DirectEvents directEvents = new DirectEvents();
+        public Task() { AutoRun = true; }
         public string TaskID { get; set; }
         public int Interval { get; set; }
         public bool AutoRun { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public Listeners Listeners { get { return listeners; } }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public DirectEvents DirectEvents { get { return directEvents; } }
     }
 
+    // Runs its tasks every Interval ms on the client (Update listener, then Update DirectEvent, one poll at a time);
+    // the client object `<ClientID>` has startTask(id) / stopTask(id); AutoRun="false" tasks wait for startTask.
     public class TaskManager : Component {
         readonly Collection<Task> tasks = new Collection<Task>();
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public Collection<Task> Tasks { get { return tasks; } }
+        // The DirectEvent a task's poll raises (the client names the task as the event).
+        internal ComponentDirectEvent TaskEvent(string taskId) {
+            foreach (Task t in tasks) if (t.TaskID == taskId) return t.DirectEvents.Find("Update");
+            return null;
+        }
         protected override void RenderContents(HtmlTextWriter w) {
-            w.Write("<script>");
+            List<string> cfg = new List<string>();
             foreach (Task t in tasks) {
                 ComponentListener u = t.Listeners.Find("Update");
-                if (u == null) continue;
-                string fn = "function(){" + ResourceManager.Resolve(u.Handler, this) + "}";
-                w.Write("(" + fn + ")();setInterval(" + fn + "," + Math.Max(100, t.Interval) + ");");
+                ComponentDirectEvent de = t.DirectEvents.Find("Update");
+                string run = (u == null ? "" : ResourceManager.Resolve(u.Handler, this) + ";")
+                    + (de == null || string.IsNullOrEmpty(de.OnEvent) ? "" : "return Ext.net.directEvent(" + Js(UniqueID) + "," + Js(t.TaskID) + ",{});");
+                cfg.Add(Js(t.TaskID ?? "") + ":{interval:" + Math.Max(100, t.Interval) + ",autoRun:" + (t.AutoRun ? "true" : "false") + ",run:function(){" + run + "}}");
             }
-            w.Write("</script>");
+            w.Write("<script>window[" + Js(ClientID) + "]=Ext.net.tasks({" + string.Join(",", cfg) + "});</script>");
         }
     }
 

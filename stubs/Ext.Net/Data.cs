@@ -223,7 +223,12 @@ namespace Ext.Net {
         }
     }
 
+    [ParseChildren(true), PersistChildren(false)]
     public class ColumnBase {
+        readonly Collection<Field> editor = new Collection<Field>();
+        // The field a cell of this column is edited with: an editable grid shows it in every row.
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public Collection<Field> Editor { get { return editor; } }
         public string ColumnID { get; set; }
         public string DataIndex { get; set; }
         public string Header { get; set; }
@@ -323,6 +328,12 @@ namespace Ext.Net {
         public string Options { get; set; }
     }
 
+    // Ext.NET's plugin keeping every cell with an editor in edit mode; this stand-in's grids always show their editors.
+    public class EditableGrid : Component {
+        internal override void ClientState(IDictionary<string, object> state) { }
+        protected override void Render(HtmlTextWriter writer) { }
+    }
+
     // Column filters of the grid header; this stand-in posts none of them.
     public class GridFilters : Component {
         readonly Collection<GridFilter> filters = new Collection<GridFilter>();
@@ -388,6 +399,12 @@ namespace Ext.Net {
 
         public void Reload() { ResourceManager.Command("reload", "grid", ClientID); }
 
+        // Column editors take part in the page's life as the grid's children.
+        protected override void OnInit(EventArgs e) {
+            base.OnInit(e);
+            foreach (ColumnBase c in columnModel.Columns) foreach (Field f in c.Editor) Controls.Add(f);
+        }
+
         // The columns or the store changed on the server: the client grid takes the new configuration.
         public void Reconfigure() { ResourceManager.Command("grid", "config", Config()); }
         public void Reconfigure(string storeId, ColumnModel model) {
@@ -408,9 +425,9 @@ namespace Ext.Net {
         protected override void RenderContents(HtmlTextWriter w) {
             if (store != null) foreach (Store s in store) s.RenderControl(w);
             base.RenderContents(w);
-            string dbl = EventScript("RowDblClick") + EventScript("DblClick"), command = EventScript("Command");
+            string dbl = EventScript("RowDblClick") + EventScript("DblClick"), command = EventScript("Command"), afterEdit = EventScript("AfterEdit");
             w.Write("<script>Ext.net.grid(" + JSON.Serialize(Config()).Replace("</", "<\\/") + (dbl.Length > 0 ? ",function(record){" + dbl + "}" : ",null") +
-                (command.Length > 0 ? ",function(command,record){" + command + "}" : "") + ");</script>");
+                (command.Length > 0 ? ",function(command,record){" + command + "}" : ",null") + (afterEdit.Length > 0 ? ",function(e){" + afterEdit + "}" : "") + ");</script>");
         }
 
         Dictionary<string, object> Config() {
@@ -426,8 +443,18 @@ namespace Ext.Net {
             cfg["paging"] = paging == null ? null : paging.ClientID + "_paging";
             cfg["columns"] = columnModel.Columns.Select(c => new Dictionary<string, object> {
                 { "dataIndex", c.DataIndex }, { "header", c.Header }, { "hidden", c.Hidden }, { "kind", c.Kind }, { "width", c.Width },
-                { "commands", c is CommandColumn ? ((CommandColumn)c).Commands.Select(g => new[] { g.CommandName, g.Text ?? g.ToolTip ?? g.CommandName }).ToList() : null } }).ToList();
+                { "commands", c is CommandColumn ? ((CommandColumn)c).Commands.Select(g => new[] { g.CommandName, g.Text ?? g.ToolTip ?? g.CommandName }).ToList() : null },
+                { "editor", EditorOf(c) } }).ToList();
             return cfg;
+        }
+
+        static Dictionary<string, object> EditorOf(ColumnBase c) {
+            Field f = c.Editor.FirstOrDefault();
+            if (f == null) return null;
+            ComboBox combo = f as ComboBox;
+            return new Dictionary<string, object> {
+                { "type", combo != null ? "select" : f is DateField ? "date" : f is TimeField ? "time" : f is NumberField ? "number" : "text" },
+                { "options", combo == null ? null : combo.Options.Select(i => new[] { i.Value, i.Text }).ToList() } };
         }
     }
 
@@ -453,6 +480,15 @@ namespace Ext.Net {
             set { Value = value; }
         }
         protected override string InputTypeHtml { get { return "date"; } }
+    }
+
+    // A calendar shown in place: the picked day posts with the form, and picking one raises Select.
+    public class DatePicker : DateField {
+        protected override void RenderInput(HtmlTextWriter w) {
+            string select = EventScript("Select");
+            w.Write("<input type=\"date\" id=\"" + ClientID + "_input\" name=\"" + UniqueID + "\" value=\"" + HttpUtility.HtmlAttributeEncode(Text) + "\"" +
+                (Disabled ? " disabled" : "") + (select.Length > 0 ? " onchange=\"" + HttpUtility.HtmlAttributeEncode(select) + "\"" : ChangeScript()) + " />");
+        }
     }
 
     public class TimeField : Field {

@@ -45,6 +45,8 @@ namespace Ext.Net {
         public string Before { get; set; }
         // Script run with `result.errorMessage` when the handler sets Success to false.
         public string Failure { get; set; }
+        // Script run after the answer of a DirectEvent has been applied.
+        public string Success { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ParameterCollection ExtraParams { get { return extraParams; } }
         [PersistenceMode(PersistenceMode.InnerProperty)]
@@ -75,6 +77,8 @@ namespace Ext.Net {
         [PersistenceMode(PersistenceMode.InnerProperty)] public T Hide { get { return Ev("Hide"); } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public T Command { get { return Ev("Command"); } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public T RowDblClick { get { return Ev("RowDblClick"); } }
+        [PersistenceMode(PersistenceMode.InnerProperty)] public T AfterEdit { get { return Ev("AfterEdit"); } }
+        [PersistenceMode(PersistenceMode.InnerProperty)] public T FileSelected { get { return Ev("FileSelected"); } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public T DayClick { get { return Ev("DayClick"); } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public T RangeSelect { get { return Ev("RangeSelect"); } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public T EventClick { get { return Ev("EventClick"); } }

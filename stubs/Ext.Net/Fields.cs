@@ -126,11 +126,11 @@ namespace Ext.Net {
     public class SelectedListItem {
         readonly ComboBox owner;
         internal SelectedListItem(ComboBox owner) { this.owner = owner; }
-        public string Value { get { return owner.Text; } set { owner.Value = value; } }
+        public string Value { get { return owner.ValueText; } set { owner.Value = value; } }
         public string Text {
             get {
-                foreach (ListItem i in owner.Options) if (i.Value == owner.Text) return i.Text;
-                return owner.Text;
+                foreach (ListItem i in owner.Options) if (i.Value == owner.ValueText) return i.Text;
+                return owner.PostedText ?? owner.Text;
             }
         }
         public int Index { get { return owner.SelectedIndex; } set { owner.SelectedIndex = value; } }
@@ -149,10 +149,29 @@ namespace Ext.Net {
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ListItemCollection Items { get { return items; } }
         public SelectedListItem SelectedItem { get { return new SelectedListItem(this); } }
+        // The text the browser showed for the posted value (its options may come from a store not bound on this request).
+        internal string PostedText { get; private set; }
+        public override bool LoadPostData(string postDataKey, NameValueCollection postCollection) {
+            bool changed = base.LoadPostData(postDataKey, postCollection);
+            PostedText = postCollection[postDataKey + "_SelectedText"];
+            return changed;
+        }
+        public override object Value { get { return base.Value; } set { base.Value = value; PostedText = null; } }
+        internal string ValueText { get { return base.Text; } }
+        // An editable combo box's Text is what its box shows: a chosen option's text or what was typed (then also its Value).
+        public override string Text {
+            get {
+                if (!Editable) return base.Text;
+                if (PostedText != null) return PostedText;
+                foreach (ListItem i in Options) if (i.Value == ValueText) return i.Text;
+                return ValueText;
+            }
+            set { base.Text = value; }
+        }
         public int SelectedIndex {
             get {
                 List<ListItem> options = Options;
-                for (int i = 0; i < options.Count; i++) if (options[i].Value == Text) return i;
+                for (int i = 0; i < options.Count; i++) if (options[i].Value == ValueText) return i;
                 return -1;
             }
             set { List<ListItem> options = Options; Value = value >= 0 && value < options.Count ? options[value].Value : null; }
@@ -178,10 +197,18 @@ namespace Ext.Net {
         protected override void RenderInput(HtmlTextWriter w) {
             Store store = BoundStore;
             string bound = store == null ? "" : " data-store=\"" + store.ClientID + "\" data-display=\"" + DisplayField + "\" data-valuefield=\"" + ValueField + "\"";
+            if (Editable) {
+                // A text box offering the options (a datalist); the value of the chosen option, or the typed text, goes in a hidden input.
+                w.Write("<input type=\"text\" id=\"" + ClientID + "_input\" name=\"" + UniqueID + "_SelectedText\" list=\"" + ClientID + "_list\" value=\"" + HttpUtility.HtmlAttributeEncode(Text) + "\" oninput=\"Ext.net.comboInput('" + ClientID + "')\"" + (Disabled ? " disabled" : "") + ChangeScript() + " />");
+                w.Write("<datalist id=\"" + ClientID + "_list\"" + bound + ">");
+                foreach (ListItem i in Options) w.Write("<option value=\"" + HttpUtility.HtmlAttributeEncode(i.Text) + "\" data-value=\"" + HttpUtility.HtmlAttributeEncode(i.Value) + "\"></option>");
+                w.Write("</datalist><input type=\"hidden\" id=\"" + ClientID + "_value\" name=\"" + UniqueID + "\" value=\"" + HttpUtility.HtmlAttributeEncode(ValueText) + "\" />");
+                return;
+            }
             w.Write("<select id=\"" + ClientID + "_input\" name=\"" + UniqueID + "\"" + bound + (Disabled ? " disabled" : "") + ChangeScript() + ">");
             if (SelectedIndex < 0) w.Write("<option value=\"\"></option>");
             foreach (ListItem i in Options) {
-                w.Write("<option value=\"" + HttpUtility.HtmlAttributeEncode(i.Value) + "\"" + (i.Value == Text ? " selected" : "") + ">" + HttpUtility.HtmlEncode(i.Text) + "</option>");
+                w.Write("<option value=\"" + HttpUtility.HtmlAttributeEncode(i.Value) + "\"" + (i.Value == ValueText ? " selected" : "") + ">" + HttpUtility.HtmlEncode(i.Text) + "</option>");
             }
             w.Write("</select>");
         }
@@ -190,6 +217,7 @@ namespace Ext.Net {
             List<string[]> options = new List<string[]>();
             foreach (ListItem i in Options) options.Add(new[] { i.Value, i.Text });
             state["options"] = Ext.Net.Utilities.JsonText.Serialize(options);
+            if (Editable) state["comboValue"] = ValueText;
         }
     }
 }

@@ -103,7 +103,9 @@ namespace Ext.Net {
             state.Remove("value");
         }
         protected override void RenderInput(HtmlTextWriter w) {
-            w.Write("<input type=\"file\" id=\"" + ClientID + "_input\" name=\"" + UniqueID + "\"" + (Disabled ? " disabled" : "") + " />");
+            string selected = EventScript("FileSelected");
+            w.Write("<input type=\"file\" id=\"" + ClientID + "_input\" name=\"" + UniqueID + "\"" + (Disabled ? " disabled" : "") +
+                (selected.Length > 0 ? " onchange=\"" + HttpUtility.HtmlAttributeEncode(selected) + "\"" : ChangeScript()) + " />");
         }
     }
 }

@@ -8,7 +8,9 @@ Ext.net = Ext.net || {};
     N.showHandlers = {};
     N.onShow = function (id, fn) { N.showHandlers[id] = fn; };
     N.show = function (id) { var e = el(id); if (e) { var was = e.style.display === 'none'; e.style.display = ''; if (was && N.showHandlers[id]) N.showHandlers[id].call(Ext.getCmp(id)); } };
-    N.hide = function (id) { var e = el(id); if (e) { e.style.display = 'none'; } };
+    N.hideHandlers = {};
+    N.onHide = function (id, fn) { N.hideHandlers[id] = fn; };
+    N.hide = function (id) { var e = el(id); if (e) { var was = e.style.display !== 'none'; e.style.display = 'none'; if (was && N.hideHandlers[id]) N.hideHandlers[id].call(Ext.getCmp(id)); } };
     N.toggleMenu = function (id) { var e = el(id); if (e) { e.style.display = e.style.display === 'none' ? '' : 'none'; } };
     N.activateTab = function (tp, tab) {
         var strip = el(tp + '_strip'), bodies = el(tp + '_bodies');
@@ -81,11 +83,13 @@ Ext.net = Ext.net || {};
         if ('disabled' in s) { var i = input(id); if (i !== e || /INPUT|SELECT|TEXTAREA/.test(e.tagName)) i.disabled = s.disabled; if (el(id + '_btn')) el(id + '_btn').disabled = s.disabled; }
         if ('title' in s && el(id + '_title')) el(id + '_title').innerHTML = s.title || '';
         if ('html' in s && el(id + '_html')) el(id + '_html').innerHTML = s.html || '';
-        if ('options' in s) { var sel = input(id), cur = sel.value; sel.innerHTML = ''; JSON.parse(s.options).forEach(function (o) { var op = document.createElement('option'); op.value = o[0]; op.textContent = o[1]; sel.appendChild(op); }); sel.value = cur; }
+        if ('options' in s) { var sel = el(id + '_list') || input(id), cur = sel.value; sel.innerHTML = ''; JSON.parse(s.options).forEach(function (o) { sel.appendChild(N.option(sel, o[0], o[1])); }); if (sel.tagName === 'SELECT') sel.value = cur; }
+        if ('comboValue' in s && el(id + '_value')) el(id + '_value').value = s.comboValue === null ? '' : s.comboValue;
         if ('events' in s && N.calendars[id]) { N.calendars[id].events = JSON.parse(s.events); N.renderCalendar(id); }
         if ('value' in s) input(id).value = s.value === null ? '' : s.value;
         if ('checked' in s) input(id).checked = s.checked;
         if ('readOnly' in s && input(id) !== e) input(id).readOnly = s.readOnly;
+        if ('progress' in s && e.querySelector('.x-progress-bar')) e.querySelector('.x-progress-bar').style.width = Math.round(Math.max(0, Math.min(1, s.progress)) * 100) + '%';
         if ('text' in s) { var t = e.querySelector('.x-text'); if (t) t.innerHTML = s.text || ''; else e.textContent = s.text || ''; }
     };
     N.queue = Promise.resolve();
@@ -95,6 +99,8 @@ Ext.net = Ext.net || {};
     };
     N.send = function (arg, done) {
         var form = document.forms[0], data = new FormData(form);
+        // A combo box also posts the text it shows, which the server reads as SelectedItem.Text.
+        Array.prototype.forEach.call(form.querySelectorAll('select[name]'), function (s) { if (s.selectedIndex >= 0) data.set(s.name + '_SelectedText', s.options[s.selectedIndex].text); });
         arg.selections = {};
         Object.keys(N.grids).forEach(function (g) { arg.selections[N.grids[g].uniqueId] = N.selected(g); });
         data.set('__EVENTTARGET', N.eventTarget);
@@ -104,7 +110,7 @@ Ext.net = Ext.net || {};
             .then(function (r) {
                 if (r.redirected) { window.location.href = r.url; return null; }
                 return r.text().then(function (t) {
-                    if (!r.ok) throw new Error(t.replace(/<[^>]*>/g, ' ').replace(/\s+/g, ' ').substring(0, 500));
+                    if (!r.ok) throw new Error(t.replace(/<(style|script)[\s\S]*?<\/\1>/gi, ' ').replace(/<[^>]*>/g, ' ').replace(/\s+/g, ' ').substring(0, 500));
                     return JSON.parse(t);
                 });
             })
@@ -120,9 +126,31 @@ Ext.net = Ext.net || {};
             .catch(function (err) { dialog('错误', String(err.message || err)); })
             .then(function () { N.busy--; });
     };
-    N.directEvent = function (target, name, params, before, mask, failure) {
+    // A plain file input's files posted to an upload handler as SWFUpload posts them (field Filedata); done gets the answer text.
+    // A TaskManager's tasks: each runs every interval while started, a poll at a time.
+    N.tasks = function (tasks) {
+        var tick = function (t) {
+            if (!t.timer || t.busy) return;
+            t.busy = true;
+            Promise.resolve(t.run()).then(function () { t.busy = false; }, function () { t.busy = false; });
+        };
+        var mgr = {
+            startTask: function (id) { var t = tasks[id]; if (!t || t.timer) return; t.timer = setInterval(function () { tick(t); }, t.interval); N.onReady(function () { tick(t); }); },
+            stopTask: function (id) { var t = tasks[id]; if (t && t.timer) { clearInterval(t.timer); t.timer = null; } }
+        };
+        Object.keys(tasks).forEach(function (id) { if (tasks[id].autoRun) mgr.startTask(id); });
+        return mgr;
+    };
+    N.upload = function (url, inputId, done) {
+        var data = new FormData(), files = el(inputId).files;
+        for (var i = 0; i < files.length; i++) data.append('Filedata', files[i]);
+        return fetch(url, { method: 'POST', body: data, credentials: 'same-origin' })
+            .then(function (r) { return r.text().then(function (t) { if (!r.ok) throw new Error(t); if (done) done(t); }); })
+            .catch(function (err) { dialog('错误', String(err.message || err)); });
+    };
+    N.directEvent = function (target, name, params, before, mask, failure, success) {
         if (before && before() === false) return;
-        return N.post({ target: target, event: name, params: params, failure: failure });
+        return N.post({ target: target, event: name, params: params, failure: failure }, success);
     };
     N.proxy = function (ns, name) {
         var o = window;
@@ -143,7 +171,8 @@ Ext.net = Ext.net || {};
     N.globals = function (ids) {
         N.onReady(function () { ids.forEach(function (id) { if (!(id in window)) window[id] = Ext.getCmp(id); }); });
     };
-    N.grid = function (cfg, dblclick, command) {
+    N.grid = function (cfg, dblclick, command, afteredit) {
+        cfg.afteredit = afteredit || (N.grids[cfg.id] || {}).afteredit;
         cfg.dblclick = dblclick || (N.grids[cfg.id] || {}).dblclick;
         cfg.command = command || (N.grids[cfg.id] || {}).command;
         N.grids[cfg.id] = cfg;
@@ -165,13 +194,25 @@ Ext.net = Ext.net || {};
         if (!st) return;
         st.rows = rows; st.total = total; st.start = start || 0;
         Object.keys(N.grids).forEach(function (g) { if (N.grids[g].store === storeId) N.renderGrid(g); });
-        // Combo boxes bound to the store take its rows as their options.
-        Array.prototype.forEach.call(document.querySelectorAll('select[data-store="' + storeId + '"]'), function (sel) {
-            var cur = sel.value, disp = sel.getAttribute('data-display'), val = sel.getAttribute('data-valuefield') || disp;
-            sel.innerHTML = '<option value=""></option>';
-            rows.forEach(function (r) { var op = document.createElement('option'); op.value = r[val] === null || r[val] === undefined ? '' : r[val]; op.textContent = r[disp] === null || r[disp] === undefined ? '' : r[disp]; sel.appendChild(op); });
-            sel.value = cur;
+        // Combo boxes bound to the store take its rows as their options (an editable one's in its datalist).
+        Array.prototype.forEach.call(document.querySelectorAll('[data-store="' + storeId + '"]'), function (sel) {
+            var cur = sel.value, disp = sel.getAttribute('data-display'), val = sel.getAttribute('data-valuefield') || disp, list = sel.tagName === 'DATALIST';
+            sel.innerHTML = list ? '' : '<option value=""></option>';
+            rows.forEach(function (r) { sel.appendChild(N.option(sel, r[val] === null || r[val] === undefined ? '' : r[val], r[disp] === null || r[disp] === undefined ? '' : r[disp])); });
+            if (!list) sel.value = cur;
         });
+    };
+    // An option of a select (value, text) or of an editable combo box's datalist (the text, the value kept aside).
+    N.option = function (sel, value, text) {
+        var op = document.createElement('option');
+        if (sel.tagName === 'DATALIST') { op.value = text; op.setAttribute('data-value', value); } else { op.value = value; op.textContent = text; }
+        return op;
+    };
+    // Typing in an editable combo box: the value is the chosen option's, or the typed text.
+    N.comboInput = function (id) {
+        var box = input(id), h = el(id + '_value'), v = box.value;
+        Array.prototype.forEach.call(el(id + '_list').options, function (o) { if (o.value === box.value) v = o.getAttribute('data-value'); });
+        h.value = v;
     };
     // Records changed by the server on the client's copy of a store (AddRecord, UpdateRecordField, RemoveRecord).
     N.editStore = function (c) {
@@ -207,10 +248,27 @@ Ext.net = Ext.net || {};
             tr.setAttribute('data-id', id === null || id === undefined ? '' : id);
             tr.setAttribute('data-index', i);
             var cells = g.checkbox ? '<td><input type="checkbox" class="x-row-check"></td>' : '';
-            g.columns.forEach(function (c) { if (!c.hidden) { var td = document.createElement('td'); td.textContent = cellText(c, r[c.dataIndex], i, st); if (c.kind === 'editcheck') td.setAttribute('data-edit', c.dataIndex); if (c.kind === 'command') (c.commands || []).forEach(function (k) { var b = document.createElement('button'); b.type = 'button'; b.className = 'x-command'; b.setAttribute('data-command', k[0]); b.textContent = k[1]; td.appendChild(b); }); cells += td.outerHTML; } });
+            g.columns.forEach(function (c) { if (!c.hidden) { var td = document.createElement('td'); td.textContent = cellText(c, r[c.dataIndex], i, st); if (c.kind === 'editcheck') td.setAttribute('data-edit', c.dataIndex); if (c.editor) td.setAttribute('data-editor', c.dataIndex); if (c.kind === 'command') (c.commands || []).forEach(function (k) { var b = document.createElement('button'); b.type = 'button'; b.className = 'x-command'; b.setAttribute('data-command', k[0]); b.textContent = k[1]; td.appendChild(b); }); cells += td.outerHTML; } });
             tr.innerHTML = cells;
             Array.prototype.forEach.call(tr.querySelectorAll('button.x-command'), function (b) {
                 b.onclick = function (ev) { ev.stopPropagation(); if (g.command) g.command.call(Ext.getCmp(gridId), b.getAttribute('data-command'), { id: id, data: r }); };
+            });
+            // A column with an editor shows it in each row; a change marks the record dirty and raises the grid's AfterEdit.
+            Array.prototype.forEach.call(tr.querySelectorAll('td[data-editor]'), function (td) {
+                var f = td.getAttribute('data-editor'), ed = g.columns.filter(function (c) { return c.dataIndex === f; })[0].editor, v = r[f], box;
+                if (ed.type === 'select') { box = document.createElement('select'); (ed.options || []).forEach(function (o) { var op = document.createElement('option'); op.value = o[0]; op.textContent = o[1]; box.appendChild(op); }); }
+                else { box = document.createElement('input'); box.type = ed.type; }
+                box.className = 'x-cell-editor';
+                box.value = v === null || v === undefined ? '' : ed.type === 'date' ? String(v).substring(0, 10) : ed.type === 'time' && String(v).length > 8 ? String(v).substring(11, 16) : String(v);
+                box.onchange = function () {
+                    var old = r[f], nv = box.value;
+                    if (ed.type === 'number') nv = nv === '' ? null : Number(nv);
+                    else if (ed.type === 'date') nv = nv ? nv + 'T00:00:00' : null;
+                    r[f] = nv; st.dirty = st.dirty || []; if (st.dirty.indexOf(r) < 0) st.dirty.push(r);
+                    if (g.afteredit) g.afteredit.call(Ext.getCmp(gridId), { grid: Ext.getCmp(gridId), record: { id: id, data: r }, field: f, value: nv, originalValue: old, row: i });
+                };
+                td.textContent = '';
+                td.appendChild(box);
             });
             Array.prototype.forEach.call(tr.querySelectorAll('td[data-edit]'), function (td) {
                 var f = td.getAttribute('data-edit'), box = document.createElement('input'), v = r[f];
@@ -374,21 +432,26 @@ Ext.net = Ext.net || {};
         return {
             id: id,
             show: function () { N.show(id); }, hide: function () { N.hide(id); },
-            getValue: function () { var i = input(id); return i.type === 'checkbox' ? i.checked : i.value; },
-            setValue: function (v) { var i = input(id); if (i.type === 'checkbox') i.checked = !!v; else i.value = v; },
+            getValue: function () { var i = input(id); return el(id + '_value') && el(id + '_list') ? el(id + '_value').value : i.type === 'checkbox' ? i.checked : i.value; },
+            // A date or time input given a record's date-time ("2026-05-01T09:30:00") takes its date or its hh:mm.
+            setValue: function (v) { var i = input(id), t = v === null || v === undefined ? '' : String(v); if (el(id + '_value') && el(id + '_list')) { el(id + '_value').value = t; i.value = t; Array.prototype.forEach.call(el(id + '_list').options, function (o) { if (o.getAttribute('data-value') === t) i.value = o.value; }); } else if (i.type === 'checkbox') i.checked = !!v; else if (i.type === 'date') i.value = t.substring(0, 10); else if (i.type === 'time' && t.length > 8) i.value = t.substring(11, 16); else i.value = v; },
             reset: function () { this.setValue(''); },
             setTitle: function (t) { N.applyState(id, { title: t }); },
             setText: function (t) { N.applyState(id, { text: t }); },
             update: function (h) { N.applyState(id, { html: h }); },
+            updateProgress: function (v, t) { N.applyState(id, { progress: v, text: t }); },
             fireEvent: function (name) { var b = el(id + '_btn') || el(id); if (b) b.click(); },
             reload: function () { if (N.grids[id]) N.reload(id); else if (N.stores[id]) N.refresh(id, N.stores[id].start || 0); },
             getStore: function () { return Ext.getCmp(N.grids[id].store); },
             save: function () { var st = N.stores[id], dirty = (st && st.dirty) || []; st.dirty = []; return dirty.length ? N.post({ store: st.uniqueId, save: dirty }) : N.queue; },
+            // Rows added and deleted on the client's copy of a grid's store (an editable grid's records).
+            addRecord: function (values) { N.editStore({ type: 'addrec', id: N.grids[id] ? N.grids[id].store : id, row: values }); },
+            deleteSelected: function () { N.selected(id).map(function (p) { return p[1]; }).sort(function (a, b) { return b - a; }).forEach(function (i) { N.editStore({ type: 'removeat', id: N.grids[id].store, index: i }); }); },
             getRowsValues: function () { var g = N.grids[id], st = N.stores[g ? g.store : id]; return st ? st.rows.map(function (r) { var o = {}; st.fields.forEach(function (f) { o[f] = r[f]; }); return o; }) : []; },
-            getSelectionModel: function () { return { getSelections: function () { var g = N.grids[id], st = g && N.stores[g.store]; return N.selected(id).map(function (p) { return { id: p[0], data: st ? st.rows[p[1]] : {} }; }); }, hasSelection: function () { return N.selected(id).length > 0; }, getSelected: function () { return this.getSelections()[0]; } }; },
+            getSelectionModel: function () { return { getSelections: function () { var g = N.grids[id], st = g && N.stores[g.store]; return N.selected(id).map(function (p) { var r = st ? st.rows[p[1]] : {}; return { id: p[0], data: r, set: function (f, v) { r[f] = v; N.renderGrid(id); } }; }); }, hasSelection: function () { return N.selected(id).length > 0; }, getSelected: function () { return this.getSelections()[0]; } }; },
             // A form's fields with a DataIndex take the record's values; reset empties them.
             getForm: function () {
-                var fields = function () { return Array.prototype.slice.call(el(id).querySelectorAll('[data-index]')); };
+                var fields = function () { return Array.prototype.slice.call(el(id).querySelectorAll('[data-index]:not(tr)')); };
                 return {
                     loadRecord: function (rec) { fields().forEach(function (f) { var v = rec.data[f.getAttribute('data-index')]; Ext.getCmp(f.id).setValue(v === null || v === undefined ? '' : v); }); },
                     reset: function () { fields().forEach(function (f) { Ext.getCmp(f.id).setValue(''); }); }

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Ext.Net;
-using Ixtalix.Common;
 using Ixtalix.BLL;
 using Ixtalix.Model;
 

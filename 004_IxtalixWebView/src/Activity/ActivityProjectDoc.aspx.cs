@@ -22,7 +22,7 @@ namespace Ixtalix.Web.View.Activity
 
             Ixtalix.BLL.TrainLessonDoc bll = new Ixtalix.BLL.TrainLessonDoc();
             Ixtalix.Model.TrainLessonDoc model = null;
-            if (strHid.Length > 0)
+            if (strHid.Length > 0 && !X.IsAjaxRequest)
             {
                 model = bll.GetModel(int.Parse(strHid));
                 this.txtTitle.Text = model.TLA_Title;
@@ -43,7 +43,6 @@ namespace Ixtalix.Web.View.Activity
                 model = bll.GetModel(int.Parse(strHid));
             }
 
-            model.TLA_Lesson = int.Parse(strHid);
             model.TLA_Title = this.txtTitle.Text.Trim();
             model.TLA_Content = this.txtContent.Text.Trim();
             model.TLA_PublicPsn = int.Parse(Session["currentUserID"].ToString());

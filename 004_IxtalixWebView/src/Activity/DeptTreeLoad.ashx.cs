@@ -6,8 +6,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Ixtalix.BLL;
 using Ixtalix.Web.Utility;
-using Ixtalix.Web.View.Wel;
-using Ixtalix.Tools;
 using Ext.Net;
 
 namespace Ixtalix.Web.View.Activity

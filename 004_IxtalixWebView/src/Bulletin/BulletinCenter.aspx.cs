@@ -8,7 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Ixtalix.BLL;
 using Ixtalix.Web.Utility;
-using Ixtalix.Tools;
 using Ixtalix.DBUtility;
 using Ext.Net;
 

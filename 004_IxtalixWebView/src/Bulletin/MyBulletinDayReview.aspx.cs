@@ -121,7 +121,7 @@ namespace Ixtalix.Web.View.Bulletin
             model.BRR_IsScore = 1;
             model.BRR_Scorer = int.Parse(Session["currentUserID"].ToString());
             model.BRR_ScoreDate = DateTime.Now;
-            model.BRR_ScoreStatus = 1;
+            model.BRR_ScoreStatus = 3;
             model.BRR_ScorePrecent = 100;
             bool bResult = false;
             string strType = "";
@@ -143,7 +143,7 @@ namespace Ixtalix.Web.View.Bulletin
 
                 Ixtalix.BLL.BulletinReportDay sicBll = new Ixtalix.BLL.BulletinReportDay();
                 Ixtalix.Model.BulletinReportDay sic = new Ixtalix.Model.BulletinReportDay();
-                if (HidSel.Text.Length > 0)
+                if (Hid.Text.Length > 0)
                 {
                     sic = sicBll.GetModel(int.Parse(Hid.Text));
                     sic.BRD_BulletinStatus = 1;

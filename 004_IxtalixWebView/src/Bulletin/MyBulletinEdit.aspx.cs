@@ -247,7 +247,7 @@ namespace Ixtalix.Web.View.Bulletin
             DataSet ds = bll.GetListByBaseID(9);
             this.StoreBulletinType.DataSource = ds.Tables[0];
             this.StoreBulletinType.DataBind();
-            this.CbType.SelectedIndex = 1;
+            if (strHid.Length == 0) this.CbType.SelectedIndex = 1;
 
 
         }

@@ -177,10 +177,10 @@ namespace  Ixtalix.Web.View.Bulletin
             string str = this.HidpChild.Text;
             if (str.Length > 0)// 如果HidpChild值存在则为修改操作否则为新增操作
             {
-                this.brmpStore.UpdateRecordField(str, "BRWP_TaskInfo", this.txtPlanTaskInfo.Text);
+                this.brmpStore.UpdateRecordField(str, "BRMP_TaskInfo", this.txtPlanTaskInfo.Text);
                 this.brmpStore.UpdateRecordField(str, "BRMP_Principal", int.Parse(this.HidpPrincipal.Text));
                 this.brmpStore.UpdateRecordField(str, "BRMP_PrincipalVal", this.txtPlanPrincipal.Text);
-                this.brmpStore.UpdateRecordField(str, "BRWP_FinishTime", new Ext.Net.JRawValue(r));
+                this.brmpStore.UpdateRecordField(str, "BRMP_FinishTime", new Ext.Net.JRawValue(r));
                 this.brmpStore.CommitChanges();
             }
             else

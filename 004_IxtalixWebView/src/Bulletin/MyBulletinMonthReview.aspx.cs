@@ -101,7 +101,7 @@ namespace Ixtalix.Web.View.Bulletin
             myModel.BRR_IsScore = 1;
             myModel.BRR_Scorer = Int32.Parse(Session["currentUserID"].ToString());
             myModel.BRR_ScoreDate = System.DateTime.Now;
-            myModel.BRR_ScoreStatus = 1;
+            myModel.BRR_ScoreStatus = 2;
             myModel.BRR_ScorePrecent = 100;
             bool bSuccess = false;
             string strType = "";

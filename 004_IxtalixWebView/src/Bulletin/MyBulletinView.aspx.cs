@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Ixtalix.BLL;
 using Ixtalix.Web.Utility;
-using Ixtalix.Tools;
 using Ixtalix.DBUtility;
 using Ext.Net;
 
@@ -59,7 +58,7 @@ namespace Ixtalix.Web.View.Bulletin
             DataSet ds = enumhelper.GetListByBaseID(9);
             StoreBulletinType.DataSource = ds.Tables[0];
             StoreBulletinType.DataBind();
-            this.CbType.SelectedIndex = 0;
+            if (strHid.Length == 0) this.CbType.SelectedIndex = 0;
         }
     }
 }

@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Ixtalix.BLL;
 using Ixtalix.Web.Utility;
-using Ixtalix.Tools;
 using Ixtalix.DBUtility;
 using Ext.Net;
 
@@ -91,7 +90,7 @@ namespace Ixtalix.Web.View.Bulletin
             string Date = e.ExtraParams["dt"].ToString();
             if (!string.IsNullOrEmpty(Date))
             {
-                DateTime dtStart = DateTime.Today.AddDays(1 - Convert.ToInt32(DateTime.Today.DayOfWeek.ToString("d"))); //求本周一的日期
+                DateTime dtStart = DateTime.Today.AddDays(1 - (((int)DateTime.Today.DayOfWeek + 6) % 7 + 1)); //求本周一的日期
                 DateTime dtMonday = dtStart.AddDays(-7);  //求上周一的日期
 
                 if (DateTime.Compare(dtMonday, DateTime.Parse(Date)) > 0)

@@ -110,7 +110,7 @@ namespace Ixtalix.Web.View.Bulletin
                 }
 
                 DateTime now = DateTime.Now;
-                DateTime monday = now.AddDays(1 - Convert.ToInt32(now.DayOfWeek.ToString("d")));//本周周一
+                DateTime monday = now.AddDays(1 - (((int)now.DayOfWeek + 6) % 7 + 1));//本周周一
                 DateTime sunday = monday.AddDays(6);//本周周日
                 this.dtStartDate.SelectedDate = monday;
                 this.dtEndDate.SelectedDate = sunday;
@@ -238,7 +238,7 @@ namespace Ixtalix.Web.View.Bulletin
                 Hid.Text = strHid;
             }
             DateTime dtStart = this.dtStartDate.SelectedDate;
-            DateTime monday = dtStart.AddDays(1 - Convert.ToInt32(dtStart.DayOfWeek.ToString("d")));//本周周一
+            DateTime monday = dtStart.AddDays(1 - (((int)dtStart.DayOfWeek + 6) % 7 + 1));//本周周一
             DateTime sunday = monday.AddDays(6);//本周周日
 
             Ixtalix.BLL.BulletinReportWeek brule = new Ixtalix.BLL.BulletinReportWeek();

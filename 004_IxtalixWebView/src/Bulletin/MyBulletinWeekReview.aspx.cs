@@ -11,7 +11,7 @@ using Ixtalix.Web.Utility;//引入公用方法
 
 namespace Ixtalix.Web.View.Bulletin
 {
-    public partial class MyBulletinWeekReview : itg.Controller.ParentPage
+    public partial class MyBulletinWeekReview : Ixtalix.Web.ParentPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -39,7 +39,7 @@ namespace Ixtalix.Web.View.Bulletin
                         c = strMenuList[6];
                     }
                     DateTime SelDate = DateTime.Now;
-                    DateTime dtStart = SelDate.AddDays(1 - Convert.ToInt32(SelDate.DayOfWeek.ToString("d")) - 7);
+                    DateTime dtStart = SelDate.AddDays(1 - (((int)SelDate.DayOfWeek + 6) % 7 + 1) - 7);
                     this.dtStartDate.SelectedDate = dtStart;
                     this.dtEndDate.SelectedDate = dtStart.AddDays(6);//之前
                 }
@@ -68,14 +68,14 @@ namespace Ixtalix.Web.View.Bulletin
         protected void btnQryPrev_Click(object sender, DirectEventArgs e)
         {
             DateTime dtSel = this.dtStartDate.SelectedDate;
-            DateTime dtStart = dtSel.AddDays(1 - Convert.ToInt32(dtSel.DayOfWeek.ToString("d")) - 7);
+            DateTime dtStart = dtSel.AddDays(1 - (((int)dtSel.DayOfWeek + 6) % 7 + 1) - 7);
             this.dtStartDate.SelectedDate = dtStart;
             this.dtEndDate.SelectedDate = dtStart.AddDays(6);//之前
         }
         protected void btnQryNext_Click(object sender, DirectEventArgs e)
         {
             DateTime dtSel = this.dtStartDate.SelectedDate;
-            DateTime dtStart = dtSel.AddDays(1 - Convert.ToInt32(dtSel.DayOfWeek.ToString("d")));
+            DateTime dtStart = dtSel.AddDays(1 - (((int)dtSel.DayOfWeek + 6) % 7 + 1));
             this.dtStartDate.SelectedDate = dtStart.AddDays(7);
             this.dtEndDate.SelectedDate = dtStart.AddDays(13);//之后
         }

@@ -71,7 +71,7 @@ namespace Ixtalix.Web.View.CustomerAdmin
 
         protected void tb_customer_DataBind(object sender, StoreRefreshDataEventArgs e)
         {
-            Customer tb_customer_BLL = new Customer();
+            Ixtalix.BLL.Customer tb_customer_BLL = new Ixtalix.BLL.Customer();
 
             string strCondition = e.Parameters[tb_customer_Filter.ParamPrefix];
             if (string.IsNullOrEmpty(strCondition))

@@ -2,11 +2,7 @@ namespace Ixtalix.Web.View.Goal
 {
     using Ext.Net;
     using Ixtalix.BLL;
-    using Ixtalix.BLL.Common;
-    using Ixtalix.Common;
     using Ixtalix.Model;
-    using Ixtalix.Web.Code;
-    using Ixtalix.Web.Controls;
     using Ixtalix.Web.Utility;
     using System;
     using System.Collections.Generic;

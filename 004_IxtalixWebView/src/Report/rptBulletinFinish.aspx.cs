@@ -124,6 +124,7 @@ namespace Ixtalix.Web.View.Report
 
         protected void RefreshGridData(object sender, StoreRefreshDataEventArgs e)
         {
+            QueryData();
         }
 
         protected void BtnSearch_Click(object sender, EventArgs e)

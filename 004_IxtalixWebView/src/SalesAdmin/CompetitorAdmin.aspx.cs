@@ -181,6 +181,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             compModel.CM_CustomerImpression = txtCustomerImpression.Text.Trim();
             compModel.CM_Other = txtOther.Text.Trim();
             int j = 0;
+            int nCompetitor = Hid.Text.Length > 0 ? compModel.CM_Code : compBll.Add(compModel);
             #endregion
 
             #region 产品
@@ -210,6 +211,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             for (; j < dsTemp.Tables[0].Rows.Count; j++)
             {
                 CustomerModel = new Model.CompetitorCustomer();
+                CustomerModel.CC_Competitor = nCompetitor;
                 CustomerModel.CC_Customer = dsTemp.Tables[0].Rows[j]["CC_Customer"].ToString();
                 CustomerModel.CC_CustomerArea = dsTemp.Tables[0].Rows[j]["CC_CustomerArea"].ToString();
                 CustomerModel.CC_CustomerDesc = dsTemp.Tables[0].Rows[j]["CC_CustomerDesc"].ToString();
@@ -226,6 +228,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             for (; j < dsTemp.Tables[0].Rows.Count; j++)
             {
                 cpModel = new Model.CompetitorProduct();
+                cpModel.CP_Competitor = nCompetitor;
                 cpModel.CP_Name = dsTemp.Tables[0].Rows[j]["CP_Name"].ToString();
                 cpModel.CP_TimeMarket = dsTemp.Tables[0].Rows[j]["CP_TimeMarket"].ToString();
                 cpModel.CP_Location = dsTemp.Tables[0].Rows[j]["CP_Location"].ToString();
@@ -257,7 +260,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             }
             else
             {
-                IsSuccess = Convert.ToBoolean(compBll.Add(compModel));
+                IsSuccess = Convert.ToBoolean(nCompetitor);
                 strEvent = "新增";
             }
 

@@ -7,8 +7,6 @@ using System.Web;
 using System.Xml;
 using System.Configuration;
 using Ext.Net;
-using Ixtalix.Web.Function;
-using Ixtalix.Common;
 using Ixtalix.BLL;
 namespace Ixtalix.Web.View.Train
 {
@@ -433,7 +431,7 @@ namespace Ixtalix.Web.View.Train
 
         protected void checkinDataBind(object sender, StoreRefreshDataEventArgs e)
         {
-            TrainCheckin ctrl = new TrainCheckin();
+            Ixtalix.BLL.TrainCheckin ctrl = new Ixtalix.BLL.TrainCheckin();
             string condition = "";
             if (string.IsNullOrEmpty(condition))
             {
@@ -544,7 +542,7 @@ namespace Ixtalix.Web.View.Train
 
                 Ext.Net.ExtNet.Msg.Notify("提示", fileClientName + "已删除!").Show();
 
-                TrainLessonDoc ctrlParent = new TrainLessonDoc();
+                Ixtalix.BLL.TrainLessonDoc ctrlParent = new Ixtalix.BLL.TrainLessonDoc();
                 TrainLessonDocAttach ctrl = new TrainLessonDocAttach();
                 ctrl.Delete(int.Parse(strFileID));
                 ctrlParent.Delete(int.Parse(strParentId));                
@@ -635,7 +633,7 @@ namespace Ixtalix.Web.View.Train
                     {
                         #region "参训人员遍历"
                         string status = "";
-                        TrainCheckin ctrlChkIn = new TrainCheckin();
+                        Ixtalix.BLL.TrainCheckin ctrlChkIn = new Ixtalix.BLL.TrainCheckin();
                         Ixtalix.Model.TrainCheckin modelChkIn = null;
                         ctrlChkIn.DeleteByProject(int.Parse(HidLsn.Text));
                         DataTable dtCheckin = ds.Tables[0];

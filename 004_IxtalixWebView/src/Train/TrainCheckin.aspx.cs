@@ -135,7 +135,9 @@ namespace Ixtalix.Web.View.Train
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            DataTable dtSales = (DataTable)checkinStore.DataSource;
+            DataSet dsGrid = new DataSet();
+            dsGrid.ReadXml(new XmlNodeReader(new StoreSubmitDataEventArgs(ExcelGridData.Value.ToString(), null).Xml));
+            DataTable dtSales = dsGrid.Tables.Count > 0 ? dsGrid.Tables[0] : new DataTable();
             BLL.TrainCheckin bll = new BLL.TrainCheckin();
             Model.TrainCheckin model = null;
             foreach (DataRow Rows in dtSales.Rows)

@@ -32,7 +32,7 @@ namespace Ixtalix.Web.View.Train
 
                 //编辑状态
 
-                if (strHid.Length > 0)
+                if (strHid.Length > 0 && !X.IsAjaxRequest)
                 {
                     Model = BLL.GetModel(int.Parse(strHid));
                     this.txtTitle.Text = Model.TLA_Title;
@@ -57,7 +57,6 @@ namespace Ixtalix.Web.View.Train
             {
                 model = BLL.GetModel(int.Parse(strHid));
             }
-            model.TLA_Lesson = int.Parse(strHid);
             model.TLA_Title = this.txtTitle.Text.Trim();
             model.TLA_Content = this.txtContent.Text.Trim();
             model.TLA_PublicPsn = int.Parse(Session["currentUserID"].ToString());

@@ -93,7 +93,9 @@ namespace Ixtalix.Web.View.Train
                 Response.Redirect("/View/Login.aspx");
             }
 
-            DataTable dt = (DataTable)scoreStore.DataSource;
+            DataSet dsGrid = new DataSet();
+            dsGrid.ReadXml(new XmlNodeReader(new StoreSubmitDataEventArgs(ExcelGridData.Value.ToString(), null).Xml));
+            DataTable dt = dsGrid.Tables.Count > 0 ? dsGrid.Tables[0] : new DataTable();
             Ixtalix.BLL.TrainScore tsBLL = new Ixtalix.BLL.TrainScore();
             Ixtalix.Model.TrainScore tsMOD = null;
             foreach (DataRow row in dt.Rows)

@@ -2,8 +2,6 @@ namespace Ixtalix.Web.View.Office.BusinessTrip
 {
     using Ext.Net;
     using Ixtalix.BLL;
-    using Ixtalix.BLL.Common;
-    using Ixtalix.Common;
     using Ixtalix.Web.Utility;
     using System;
     using System.Collections.Generic;

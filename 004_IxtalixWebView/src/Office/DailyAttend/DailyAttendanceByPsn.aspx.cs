@@ -212,7 +212,7 @@ namespace Ixtalix.Web.View.Office.DailyAttend
             DateTime d1 = DateTime.Parse(strStartDate);
             DateTime d2 = d1.AddMonths(1);
             DateTime d3 = d2.AddDays(-1);
-            string strEndDate = d3.ToShortDateString();
+            string strEndDate = d3.ToShortDateString() + " 23:59:59";
 
             strWhere = "PS_Code=" + psCode + " and  DA_SignInTime between '" + strStartDate + "' and '" + strEndDate + "'";
 

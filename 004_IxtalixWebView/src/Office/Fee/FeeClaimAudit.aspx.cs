@@ -107,7 +107,7 @@ namespace Ixtalix.Web.View.Office.Fee
             }
 
             string EmID = Session["currentUserID"].ToString();
-            FeeClaim bll = new FeeClaim();
+            Ixtalix.BLL.FeeClaim bll = new Ixtalix.BLL.FeeClaim();
 
             DataSet ds = bll.GetAuditingListByPage(EmID, "", e.Start, e.Start + e.Limit);
             StorefeeclaimAuditing.DataSource = ds.Tables[0];
@@ -122,7 +122,7 @@ namespace Ixtalix.Web.View.Office.Fee
             }
 
             string EmID = Session["currentUserID"].ToString();
-            FeeClaim bll = new FeeClaim();
+            Ixtalix.BLL.FeeClaim bll = new Ixtalix.BLL.FeeClaim();
 
             DataSet ds = bll.GetAuditedListByPage(EmID, "", e.Start, e.Start + e.Limit);
             StorefeeclaimAudited.DataSource = ds.Tables[0];
@@ -158,7 +158,7 @@ namespace Ixtalix.Web.View.Office.Fee
                 bll.Add(model);
 
                 //更新报销单的状态
-                FeeClaim blFeeClaim = new FeeClaim();
+                Ixtalix.BLL.FeeClaim blFeeClaim = new Ixtalix.BLL.FeeClaim();
                 Ixtalix.Model.FeeClaim modelFeeClaim = blFeeClaim.GetModel(int.Parse(this.Hid.Text));
                 modelFeeClaim.FC_Status = 8;
                 blFeeClaim.Update(modelFeeClaim);
@@ -173,7 +173,7 @@ namespace Ixtalix.Web.View.Office.Fee
                 bll.Update(model);
 
                 //更新报销单的状态
-                FeeClaim blFeeClaim = new FeeClaim();
+                Ixtalix.BLL.FeeClaim blFeeClaim = new Ixtalix.BLL.FeeClaim();
                 Ixtalix.Model.FeeClaim modelFeeClaim = blFeeClaim.GetModel(int.Parse(this.Hid.Text));
                 modelFeeClaim.FC_Status = 8;
                 blFeeClaim.Update(modelFeeClaim);
@@ -208,7 +208,7 @@ namespace Ixtalix.Web.View.Office.Fee
                 bll.Add(model);
 
                 //更新报销单的状态
-                FeeClaim blFeeClaim = new FeeClaim();
+                Ixtalix.BLL.FeeClaim blFeeClaim = new Ixtalix.BLL.FeeClaim();
                 Ixtalix.Model.FeeClaim modelFeeClaim = blFeeClaim.GetModel(int.Parse(this.Hid.Text));
                 modelFeeClaim.FC_Status = 9;
                 blFeeClaim.Update(modelFeeClaim);
@@ -223,7 +223,7 @@ namespace Ixtalix.Web.View.Office.Fee
                 bll.Update(model);
 
                 //更新报销单的状态
-                FeeClaim blFeeClaim = new FeeClaim();
+                Ixtalix.BLL.FeeClaim blFeeClaim = new Ixtalix.BLL.FeeClaim();
                 Ixtalix.Model.FeeClaim modelFeeClaim = blFeeClaim.GetModel(int.Parse(this.Hid.Text));
                 modelFeeClaim.FC_Status = 9;
                 blFeeClaim.Update(modelFeeClaim);

@@ -7,14 +7,11 @@ using System.Web.UI.WebControls;
 using Ixtalix.Web.Utility;
 using System.Collections.Generic;
 using System.Xml;
-using Ixtalix.Common.LogManager;
 using System.Data.SqlClient;
-using Ixtalix.Web.UserLogin;
 using Ext.Net;
-using Ixtalix.Common;
 namespace Ixtalix.Web.View.Office.Vacation
 {
-    public partial class VacationDeptPsnCount : Ixtalix.Common.UserAbstractClass.ParentPage
+    public partial class VacationDeptPsnCount : ParentPage
     {
 
         #region 页面装载，数据绑定

@@ -2,7 +2,6 @@ using Ext.Net;
 using Ixtalix.BLL;
 using Ixtalix.DBUtility;
 using Ixtalix.Model;
-using Ixtalix.Web.Common;
 using System;
 using System.Data;
 using System.Data.SqlClient;

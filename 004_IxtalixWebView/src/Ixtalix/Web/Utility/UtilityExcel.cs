@@ -23,7 +23,7 @@ namespace Ixtalix.Web.Utility
             IRow header = sheet.CreateRow(0);
             for (int j = 0; j < dt.Columns.Count; j++)
             {
-                header.CreateCell(j).SetCellValue(dt.Columns[j].ColumnName);
+                header.CreateCell(j).SetCellValue(dt.Columns[j].Caption);
             }
             for (int i = 0; i < dt.Rows.Count; i++)
             {

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="Ixtalix.Web.View.Activity.DeptTreeLoad" %>
