@@ -340,7 +340,8 @@ Ext.net = Ext.net || {};
         var li = document.createElement('li'), span = document.createElement('span'), ul = document.createElement('ul');
         li.setAttribute('data-id', n.id); li.className = 'x-tree-node ' + (n.leaf ? 'x-leaf' : 'x-folder');
         span.className = 'x-node-text ' + (n.iconCls || ''); span.textContent = n.text || '';
-        li.node = { id: n.id, text: n.text, leaf: n.leaf, attributes: n };
+        // A node with no id gets one of its own, as Ext JS gives (xnode-N).
+        li.node = { id: n.id === null || n.id === undefined ? 'xnode-' + (N.nodeSeq = (N.nodeSeq || 0) + 1) : n.id, text: n.text, leaf: n.leaf, attributes: n };
         span.onclick = function () {
             Array.prototype.forEach.call(el(cfg.id + '_tree').querySelectorAll('.x-node-selected'), function (s) { s.classList.remove('x-node-selected'); });
             span.classList.add('x-node-selected');

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
-using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Ixtalix.DBUtility;
@@ -30,22 +29,7 @@ namespace Ixtalix.Tests {
 
         // What the page's plain file input sends to FileUpload.ashx: the file as multipart field Filedata.
         string Upload(string fileName, byte[] content) {
-            string boundary = "----activity" + Guid.NewGuid().ToString("N");
-            MemoryStream body = new MemoryStream();
-            Action<string> write = t => { byte[] b = Encoding.UTF8.GetBytes(t); body.Write(b, 0, b.Length); };
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"Filedata\"; filename=\"" + fileName + "\"\r\nContent-Type: text/plain\r\n\r\n");
-            body.Write(content, 0, content.Length);
-            write("\r\n--" + boundary + "--\r\n");
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(fixture.SiteUrl + "/View/Activity/FileUpload.ashx");
-            req.Method = "POST";
-            req.ContentType = "multipart/form-data; boundary=" + boundary;
-            byte[] bytes = body.ToArray();
-            using (Stream s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
-            using (HttpWebResponse r = (HttpWebResponse)req.GetResponse())
-            using (StreamReader sr = new StreamReader(r.GetResponseStream(), Encoding.UTF8)) {
-                Assert.Equal(HttpStatusCode.OK, r.StatusCode);
-                return sr.ReadToEnd();
-            }
+            return new Browser(fixture.SiteUrl).Upload("/View/Activity/FileUpload.ashx", fileName, content);
         }
 
         [Fact]

@@ -100,6 +100,24 @@ namespace Ixtalix.Tests {
             return Post(new Dictionary<string, object> { { "method", method }, { "args", args } });
         }
 
+        // A DirectMethod posted with a file chosen in the page's file field (the whole form goes as multipart).
+        public Answer DirectMethod(string method, string fileField, string fileName, byte[] content) {
+            return Post(new Dictionary<string, object> { { "method", method }, { "args", new object[0] } }, fileField, fileName, content);
+        }
+
+        // What a page's plain file input sends to an upload handler: the file as multipart field Filedata, in this session.
+        public string Upload(string path, string fileName, byte[] content) {
+            string boundary = "----ixtalix" + Guid.NewGuid().ToString("N");
+            MemoryStream body = new MemoryStream();
+            Action<string> write = t => { byte[] b = Encoding.UTF8.GetBytes(t); body.Write(b, 0, b.Length); };
+            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"Filedata\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            body.Write(content, 0, content.Length);
+            write("\r\n--" + boundary + "--\r\n");
+            HttpWebResponse r = Send("POST", path, body.ToArray(), "multipart/form-data; boundary=" + boundary, false);
+            if (r.StatusCode != HttpStatusCode.OK) throw new InvalidOperationException(r.StatusCode + ": " + Read(r));
+            return Read(r);
+        }
+
         Answer Post(Dictionary<string, object> argument, string fileField = null, string fileName = null, byte[] content = null) {
             Dictionary<string, string> data = new Dictionary<string, string>(form);
             data["__EVENTTARGET"] = eventTarget;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Web.Script.Serialization;
 using Ixtalix.DBUtility;
@@ -46,30 +44,9 @@ namespace Ixtalix.Tests {
             return Int("select max(TL_Code) from TB_TrainLesson");
         }
 
-        // The upload handler is posted to as the page's file input does: the browser's session, multipart, field Filedata.
-        static string Upload(Browser b, string url, string fileName, byte[] content) {
-            CookieContainer cookies = (CookieContainer)typeof(Browser).GetField("cookies", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(b);
-            string boundary = "----train" + Guid.NewGuid().ToString("N");
-            MemoryStream body = new MemoryStream();
-            Action<string> write = t => { byte[] x = Encoding.UTF8.GetBytes(t); body.Write(x, 0, x.Length); };
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"Filedata\"; filename=\"" + fileName + "\"\r\nContent-Type: text/plain\r\n\r\n");
-            body.Write(content, 0, content.Length);
-            write("\r\n--" + boundary + "--\r\n");
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
-            req.Method = "POST";
-            req.CookieContainer = cookies;
-            req.ContentType = "multipart/form-data; boundary=" + boundary;
-            byte[] bytes = body.ToArray();
-            using (Stream s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
-            using (HttpWebResponse r = (HttpWebResponse)req.GetResponse())
-            using (StreamReader sr = new StreamReader(r.GetResponseStream())) return sr.ReadToEnd();
-        }
 
-        // A DirectMethod posted with a file chosen in the page's FileUploadField (the whole form goes as multipart).
-        static Answer DirectMethodWithFile(Browser b, string method, string fileField, string fileName, byte[] content) {
-            MethodInfo post = typeof(Browser).GetMethod("Post", BindingFlags.Instance | BindingFlags.NonPublic);
-            return (Answer)post.Invoke(b, new object[] { new Dictionary<string, object> { { "method", method }, { "args", new object[0] } }, fileField, fileName, content });
-        }
+
+
 
         [Fact]
         public void TrainingIsCreatedEditedAndDeleted() {
@@ -185,7 +162,7 @@ namespace Ixtalix.Tests {
             b.Set("HidLsn", lesson.ToString());
             int total;
             Assert.Empty(b.Refresh("storeFiles").Rows("storeFiles", out total));
-            string saved = Upload(b, fixture.SiteUrl + "/View/Train/FileUpload.ashx", "manual.txt", Encoding.UTF8.GetBytes("手册"));
+            string saved = b.Upload("/View/Train/FileUpload.ashx", "manual.txt", Encoding.UTF8.GetBytes("手册"));
             Assert.EndsWith(".txt", saved);
             Assert.True(File.Exists(Path.Combine(fixture.WebRoot, "UploadFile", saved)));
 
@@ -311,7 +288,7 @@ namespace Ixtalix.Tests {
         public void ImportOfAFileThatIsNotExcelIsRefused() {
             foreach (string page in new[] { "TrainCheckin", "TrainScore" }) {
                 Browser b = Open("/View/Train/" + page + ".aspx");
-                Answer a = DirectMethodWithFile(b, "BtnImportExcel", "BtnImportFile", "list.txt", Encoding.UTF8.GetBytes("a,b"));
+                Answer a = b.DirectMethod("BtnImportExcel", "BtnImportFile", "list.txt", Encoding.UTF8.GetBytes("a,b"));
                 Assert.Contains("文件格式不正确", a.Messages);
             }
         }

@@ -208,7 +208,7 @@ namespace Ixtalix.Web.View.SalesAdmin
                 CustomerBll.DeleteByCompetitor(int.Parse(Hid.Text));
             }
             j = 0;
-            for (; j < dsTemp.Tables[0].Rows.Count; j++)
+            for (; dsTemp.Tables.Count > 0 && j < dsTemp.Tables[0].Rows.Count; j++)
             {
                 CustomerModel = new Model.CompetitorCustomer();
                 CustomerModel.CC_Competitor = nCompetitor;
@@ -225,7 +225,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             dsTemp = new DataSet();
             dsTemp.ReadXml(new XmlNodeReader(xml));
             j = 0;
-            for (; j < dsTemp.Tables[0].Rows.Count; j++)
+            for (; dsTemp.Tables.Count > 0 && j < dsTemp.Tables[0].Rows.Count; j++)
             {
                 cpModel = new Model.CompetitorProduct();
                 cpModel.CP_Competitor = nCompetitor;

@@ -278,7 +278,7 @@ namespace Ixtalix.Web.View.SalesAdmin
                 this.pWriteTDZBar.UpdateProgress(1, "已成功完成！");
 
                 Session["ProgressCheckData"] = 0;
-                System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(ActionCheckData));
+                this.ActionCheckData(null);
                 this.MainResourceMgr.AddScript("{0}.startTask('taskCheckData');", this.tmWriteTDZ.ClientID);
             }
         }
@@ -297,7 +297,7 @@ namespace Ixtalix.Web.View.SalesAdmin
 
                 strSQL += "select distinct isnull(hos.rn,isnull(psn.rn,prod.rn)) rm,c2,c3,c4 ";
                 strSQL += "from (select c2,rn from " + strTableName + " a where not exists ";
-                strSQL += "(select EP_Code from TB_CustomerOrg where a.c2=EP_Code))hos ";
+                strSQL += "(select EP_Code from TB_CustomerOrg where a.c2=EP_UserNo))hos ";
                 strSQL += "full join ";
                 strSQL += "(select c3,rn from " + strTableName + " a where not exists ";
                 strSQL += "(select c3 from TB_Person where a.c3=PS_Code))psn ";
@@ -419,17 +419,17 @@ namespace Ixtalix.Web.View.SalesAdmin
 
             int nYear;
             int.TryParse(this.txtYear.Text, out nYear);
-            strSQL = "delete from TB_CustomerOrgTarget where year(COT_TargetDate)=" + nYear.ToString();
+            strSQL = "delete from TB_CustomerOrgSales where year(COS_SaleDate)=" + nYear.ToString();
             listSQL.Add(strSQL);
             
-            strSQL = "insert into TB_CustomerOrgTarget(";
-            strSQL += "COT_ProdNo,COT_Organize,COT_TargetQuan, ";
-            strSQL += "COT_Price,COT_Amount,COT_TargetDate,";
-            strSQL += "COT_Sales,COT_Maker,COT_MakeDate) ";
+            strSQL = "insert into TB_CustomerOrgSales(";
+            strSQL += "COS_ProdNo,COS_Organize,COS_SaleQuan, ";
+            strSQL += "COS_Price,COS_Amount,COS_SaleDate,";
+            strSQL += "COS_Sales,COS_Maker,COS_MakeDate) ";
             strSQL += "select c4 as ProdNo,EP_Code as Organize,c5 as Quan,";
             strSQL += "PI_SupplyPrice as Price, ";
             strSQL += "c5 * PI_SupplyPrice as Amount,";
-            strSQL += "dateadd(mm,c1,'2004-12-01') as TargetDate,";
+            strSQL += "dateadd(mm,c1,'" + (nYear - 1) + "-12-01') as TargetDate,";
             strSQL += "c3 as Sales, " + Session["currentUserID"].ToString() + " as Maker,";
             strSQL += "getdate() as MakeDate ";
             strSQL += "from tmp" + Session["username"].ToString() + "SaleQuan,TB_CustomerOrg,TB_ProdInfo ";

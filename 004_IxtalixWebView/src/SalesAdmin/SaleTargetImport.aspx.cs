@@ -271,7 +271,7 @@ namespace Ixtalix.Web.View.SalesAdmin
                 this.pWriteTDZBar.UpdateProgress(1, "已成功完成！");
 
                 Session["ProgressCheckData"] = 0;
-                ThreadPool.QueueUserWorkItem(this.ActionCheckData);
+                this.ActionCheckData(null);
                 this.MainResourceMgr.AddScript("{0}.startTask('taskCheckData');", this.tmWriteTDZ.ClientID);
             }
         }
@@ -296,7 +296,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             string strsqlCheck = "";
             strsqlCheck += "select distinct isnull(hos.rn,isnull(psn.rn,prod.rn)) rm,c2,c3,c4 ";
             strsqlCheck += "from (select c2,rn from " + strTable + " a where not exists ";
-            strsqlCheck += "(select EP_Code from TB_CustomerOrg where a.c2=EP_Code))hos ";
+            strsqlCheck += "(select EP_Code from TB_CustomerOrg where a.c2=EP_UserNo))hos ";
             strsqlCheck += "full join ";
             strsqlCheck += "(select c3,rn from " + strTable + " a where not exists ";
             strsqlCheck += "(select c3 from TB_Person where a.c3=PS_Code))psn ";
@@ -410,7 +410,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             bool bYearValid = int.TryParse(this.txtYear.Text, out nYear);
             strsql = "delete from TB_CustomerOrgTarget where year(COT_TargetDate)=" + nYear.ToString();
             cmdList.Add(strsql);
-            strsql = @"insert into TB_CustomerOrgTarget(COT_ProdNo,COT_Organize,COT_TargetQuan, COT_Price,COT_Amount,COT_TargetDate,COT_Sales,COT_Maker,COT_MakeDate) select c4 as ProdNo,EP_Code as Organize,c5 as Quan,PI_SupplyPrice as Price, c5 * PI_SupplyPrice as Amount,dateadd(mm,c1,'2004-12-01') as TargetDate,c3 as Sales, " + Session["currentUserID"].ToString() + " as Maker,getdate() as MakeDate from tmp" + Session["username"].ToString() + "SaleTarget,TB_CustomerOrg,TB_ProdInfo where EP_UserNo=c2 and PI_ProdID=c4 ";
+            strsql = @"insert into TB_CustomerOrgTarget(COT_ProdNo,COT_Organize,COT_TargetQuan, COT_Price,COT_Amount,COT_TargetDate,COT_Sales,COT_Maker,COT_MakeDate) select c4 as ProdNo,EP_Code as Organize,c5 as Quan,PI_SupplyPrice as Price, c5 * PI_SupplyPrice as Amount,dateadd(mm,c1,'" + (nYear - 1) + "-12-01') as TargetDate,c3 as Sales, " + Session["currentUserID"].ToString() + " as Maker,getdate() as MakeDate from tmp" + Session["username"].ToString() + "SaleTarget,TB_CustomerOrg,TB_ProdInfo where EP_UserNo=c2 and PI_ProdID=c4 ";
             cmdList.Add(strsql);
             if (bYearValid)
                 DbHelperSQL.ExecuteSqlTran(cmdList);

@@ -53,7 +53,7 @@ namespace Ixtalix.Web.View.Office.DailyAttend
                 }
             }
 
-            e.Total = tb.GetRecordCount2(filter);
+            e.Total = tb.GetRecordCount2(string.IsNullOrEmpty(filter) ? "PS_Code=" + int.Parse(Session["currentUserID"].ToString()) : filter);
             int iStart = e.Start;
             int iEnd = e.Start + e.Limit;
             if (e.Total < e.Start + e.Limit)
