@@ -15,10 +15,7 @@ namespace Ixtalix.Tests {
 
         Browser Open(string page) {
             Browser b = new Browser(fixture.SiteUrl);
-            b.Get("/View/Login.aspx");
-            b.Set("TxtUserName", "admin");
-            b.Set("TxtPwd", "admin");
-            Assert.NotNull(b.DirectEvent("BtnLogin").Redirect);
+            Assert.NotNull(b.LogIn("admin", "admin").Redirect);
             b.Get(page);
             return b;
         }

@@ -96,6 +96,14 @@ namespace Ixtalix.Tests {
             }
         }
 
+        // Logs in through the login page as a user does; the answer's Redirect is null when refused.
+        public Answer LogIn(string user, string password) {
+            Get("/View/Login.aspx");
+            Set("TxtUserName", user);
+            Set("TxtPwd", password);
+            return DirectEvent("BtnLogin");
+        }
+
         public Answer DirectMethod(string method, params object[] args) {
             return Post(new Dictionary<string, object> { { "method", method }, { "args", args } });
         }

@@ -12,10 +12,7 @@ namespace Ixtalix.Tests {
 
         Browser Open(string user, string pwd, string page) {
             Browser b = new Browser(fixture.SiteUrl);
-            b.Get("/View/Login.aspx");
-            b.Set("TxtUserName", user);
-            b.Set("TxtPwd", pwd);
-            Assert.NotNull(b.DirectEvent("BtnLogin").Redirect);
+            Assert.NotNull(b.LogIn(user, pwd).Redirect);
             b.Get(page);
             return b;
         }

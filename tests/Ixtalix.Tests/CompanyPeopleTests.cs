@@ -17,16 +17,9 @@ namespace Ixtalix.Tests {
         readonly DatabaseFixture fixture;
         public CompanyPeopleTests(DatabaseFixture fixture) { this.fixture = fixture; }
 
-        Answer LogIn(Browser b, string user, string password) {
-            b.Get("/View/Login.aspx");
-            b.Set("TxtUserName", user);
-            b.Set("TxtPwd", password);
-            return b.DirectEvent("BtnLogin");
-        }
-
         Browser Open(string page) {
             Browser b = new Browser(fixture.SiteUrl);
-            Assert.NotNull(LogIn(b, "admin", "admin").Redirect);
+            Assert.NotNull(b.LogIn("admin", "admin").Redirect);
             b.Get(page);
             return b;
         }
@@ -154,8 +147,8 @@ namespace Ixtalix.Tests {
             Assert.Equal(1, Convert.ToInt32(Single("select UR_Role from TB_UserRole where UR_User=" + code)));
 
             Browser person = new Browser(fixture.SiteUrl);
-            Assert.Null(LogIn(person, "qianyi", "qy123").Redirect);
-            Answer ok = LogIn(person, "qianyi", "qy456");
+            Assert.Null(person.LogIn("qianyi", "qy123").Redirect);
+            Answer ok = person.LogIn("qianyi", "qy456");
             Assert.True(ok.Redirect != null, ok.Messages);
             Assert.Contains("欢迎您：钱一", person.Get(ok.Redirect));
         }
@@ -166,7 +159,7 @@ namespace Ixtalix.Tests {
             SaveNewPerson(b, "李二", "lier", "le123", "4", "2");
             SaveNewPerson(b, "刘三", "liusan", "ls123", "4", "2");
             int lier = PersonCode("lier"), liusan = PersonCode("liusan");
-            Assert.NotNull(LogIn(new Browser(fixture.SiteUrl), "lier", "le123").Redirect);
+            Assert.NotNull(new Browser(fixture.SiteUrl).LogIn("lier", "le123").Redirect);
 
             // PersonInfo: the row's delete command asks first, its yes deletes.
             Answer ask = b.DirectEvent("tb_person_Grid", "Command", new Dictionary<string, object> { { "id", lier.ToString() }, { "command", "Delete" }, { "deptName", "技术部" } });
@@ -184,7 +177,7 @@ namespace Ixtalix.Tests {
 
             foreach (string user in new[] { "lier", "liusan" }) {
                 Assert.Equal(0, Convert.ToInt32(Single("select count(1) from TB_Person where PS_User=@u", new SqlParameter("@u", user))));
-                Answer refused = LogIn(new Browser(fixture.SiteUrl), user, user == "lier" ? "le123" : "ls123");
+                Answer refused = new Browser(fixture.SiteUrl).LogIn(user, user == "lier" ? "le123" : "ls123");
                 Assert.Null(refused.Redirect);
                 Assert.Contains("登录失败", refused.Messages);
             }

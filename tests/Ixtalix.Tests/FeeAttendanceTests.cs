@@ -22,10 +22,7 @@ namespace Ixtalix.Tests {
 
         Browser Open(string user, string password, string page) {
             Browser b = new Browser(fixture.SiteUrl);
-            b.Get("/View/Login.aspx");
-            b.Set("TxtUserName", user);
-            b.Set("TxtPwd", password);
-            Assert.NotNull(b.DirectEvent("BtnLogin").Redirect);
+            Assert.NotNull(b.LogIn(user, password).Redirect);
             b.Get("/View/backMgr.aspx");
             if (page != null) b.Get(page);
             return b;

@@ -20,10 +20,7 @@ namespace Ixtalix.Tests {
 
         Browser Open(string user, string password, string page) {
             Browser b = new Browser(fixture.SiteUrl);
-            b.Get("/View/Login.aspx");
-            b.Set("TxtUserName", user);
-            b.Set("TxtPwd", password);
-            Answer login = b.DirectEvent("BtnLogin");
+            Answer login = b.LogIn(user, password);
             Assert.NotNull(login.Redirect);
             b.Get(login.Redirect);
             b.Get(page);

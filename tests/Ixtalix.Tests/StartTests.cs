@@ -11,10 +11,7 @@ namespace Ixtalix.Tests {
 
         Browser LogIn(string user, string password) {
             Browser b = new Browser(fixture.SiteUrl);
-            b.Get("/View/Login.aspx");
-            b.Set("TxtUserName", user);
-            b.Set("TxtPwd", password);
-            Answer a = b.DirectEvent("BtnLogin");
+            Answer a = b.LogIn(user, password);
             Assert.True(a.Redirect != null, "login refused: " + a.Messages);
             Assert.EndsWith("/view/backMgr.aspx", a.Redirect);
             b.Get(a.Redirect);
