@@ -256,7 +256,7 @@ Ext.net = Ext.net || {};
             // A column with an editor shows it in each row; a change marks the record dirty and raises the grid's AfterEdit.
             Array.prototype.forEach.call(tr.querySelectorAll('td[data-editor]'), function (td) {
                 var f = td.getAttribute('data-editor'), ed = g.columns.filter(function (c) { return c.dataIndex === f; })[0].editor, v = r[f], box;
-                if (ed.type === 'select') { box = document.createElement('select'); (ed.options || []).forEach(function (o) { var op = document.createElement('option'); op.value = o[0]; op.textContent = o[1]; box.appendChild(op); }); }
+                if (ed.type === 'select') { box = document.createElement('select'); (ed.options || []).forEach(function (o) { box.appendChild(N.option(box, o[0], o[1])); }); }
                 else { box = document.createElement('input'); box.type = ed.type; }
                 box.className = 'x-cell-editor';
                 box.value = v === null || v === undefined ? '' : ed.type === 'date' ? String(v).substring(0, 10) : ed.type === 'time' && String(v).length > 8 ? String(v).substring(11, 16) : String(v);
