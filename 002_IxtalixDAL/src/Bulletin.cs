@@ -240,6 +240,7 @@ namespace Ixtalix.DAL {
             strSql.Append("select '0' as flag,AN_Code as id,AN_Title as title,AN_StartDate as sortdate from TB_Announcement ");
             strSql.Append(" where AN_StartDate<=getdate() and datediff(day,getdate(),AN_ExpDate)>=0 ");
             strSql.Append(" and (AN_IsAllPerson=1 or exists (select 1 from TB_AnnouncementReceiver where AR_Announce=AN_Code and AR_Receiver=@UserID)) ");
+            strSql.Append(" and not exists (select 1 from TB_AnnouncementReadRec where ARR_Announce=AN_Code and ARR_User=@UserID) ");
             strSql.Append("union all ");
             strSql.Append("select '2' as flag,TK_Code as id,TK_Name as title,TK_StartDate as sortdate from TB_Assign ");
             strSql.Append(" where TK_Status in (0,1,5) and exists (select 1 from TB_AssignPerson where TP_Task=TK_Code and TP_Person=@UserID) ");

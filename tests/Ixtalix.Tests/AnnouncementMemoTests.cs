@@ -76,6 +76,9 @@ namespace Ixtalix.Tests {
             Browser zs = Open("zhangsan", "123456", "/View/Welcome.aspx");
             Assert.Contains("Announcement/AnnouncementView.aspx?bRet=2&id=" + id + "&bRd=0", zs.Html.Replace("&amp;", "&"));
             Assert.Contains(title, zs.Get("/View/Announcement/AnnouncementView.aspx?bRet=2&id=" + id + "&bRd=0"));
+            // Once read, the notice leaves his to-do list, not the other receiver's.
+            Assert.DoesNotContain(title, zs.Get("/View/Welcome.aspx"));
+            Assert.Contains(title, Open("lisi", "234567", "/View/Welcome.aspx").Html);
             zs.Get("/View/Announcement/AnnouncementSign.aspx?id=" + id);
             Assert.Contains("操作成功", zs.DirectEvent("BtnSave").Messages);
 
