@@ -43,7 +43,7 @@ namespace Ixtalix.Tests {
             string web = Path.Combine(dir, "web");
             Directory.CreateDirectory(Path.Combine(web, "UploadFile"));
             string source = Path.Combine(Root, "004_IxtalixWebView");
-            foreach (string name in new[] { "bin", "View", "FileUpload.ashx" }) {
+            foreach (string name in new[] { "bin", "View", "FileUpload.ashx", "Global.asax" }) {
                 Process.Start("ln", string.Format("-s \"{0}\" \"{1}\"", Path.Combine(source, name), Path.Combine(web, name))).WaitForExit();
             }
             File.WriteAllText(Path.Combine(web, "web.config"), File.ReadAllText(Path.Combine(source, "web.config")).Replace("127.0.0.1,14330", "127.0.0.1," + Port));

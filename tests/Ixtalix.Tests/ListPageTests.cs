@@ -72,6 +72,37 @@ namespace Ixtalix.Tests {
         }
 
         [Fact]
+        public void LoginHistoryWithNoDatesFindsAllTheUsersLogins() {
+            DbHelperSQL.ExecuteSql("insert into TB_LoginHistory(LH_User,LH_LoginTime,LH_ExitTime) values (2,@t,@t)",
+                new SqlParameter("@t", new DateTime(2024, 6, 3, 9, 0, 0)));
+            Browser b = Open("/View/Safe/LoginHistory.aspx");
+            b.Set("TxtNumlh_user", "张三");
+            b.Set("Dtlh_logintime", "");
+            b.Set("Dtlh_endLogintime", "");
+            b.DirectEvent("BtnFind");
+            int total;
+            List<Dictionary<string, object>> found = b.Refresh("tb_loginhistory_MainStore", 0, 100).Rows("tb_loginhistory_MainStore", out total);
+            Assert.Equal(Convert.ToInt32(DbHelperSQL.GetSingle("select count(1) from TB_LoginHistory where LH_User=2")), total);
+            Assert.All(found, r => Assert.Equal("张三", r["PS_Name"]));
+        }
+
+        [Fact]
+        public void OperateLogWithNoDatesOrTodayFindsWhatWasDoneToday() {
+            string name = "今日" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            DbHelperSQL.ExecuteSql("insert into TB_OperateLog(OL_Date,OL_User,OL_ObjectName,OL_ParentObjectName,OL_Event,OL_SQL) values (@d,3,@n,'我的系统','更新','')",
+                new SqlParameter("@d", DateTime.Now), new SqlParameter("@n", name));
+            Browser b = Open("/View/Safe/OperateLog.aspx");
+            foreach (string day in new[] { "", DateTime.Today.ToString("yyyy-MM-dd") }) {
+                b.Set("txtUser", "李四");
+                b.Set("dtStartDate", day);
+                b.Set("dtEndDate", day);
+                b.DirectEvent("BtnFind");
+                int total;
+                Assert.Contains(b.Refresh("tb_operatelog_MainStore", 0, 100000).Rows("tb_operatelog_MainStore", out total), r => (string)r["OL_ObjectName"] == name);
+            }
+        }
+
+        [Fact]
         public void MyInformationIsSaved() {
             Browser b = Open("/View/MySystem/UserCenter.aspx");
             Assert.Equal("127.0.0.1", b.Field("txtSmtp"));

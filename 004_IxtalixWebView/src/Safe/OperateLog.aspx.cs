@@ -116,7 +116,7 @@ namespace Ixtalix.Web.View.Safe
 
             strVal = "";
             strVal = "PS_Name like '%" + (strName ?? "").Replace("'", "''") + "%'" + " and OL_Date between " + "'" + strDateStart + "'" +  //查询姓名一样，且操作时间位于两日期之间的记录
-                " and " + "'" + strDateEnd + "'";
+                " and " + "'" + strDateEnd + " 23:59:59'";
             HVal.Text = strVal;                       //把查询条件传到隐藏字段中去
             tb_operatelog_Win.Hide();                  //隐藏查询窗口
             tb_operatelog_Grid.Reload();                    //重新执行tb_operatelog_DataBind方法，即查询
