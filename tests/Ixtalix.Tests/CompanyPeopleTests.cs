@@ -233,8 +233,16 @@ namespace Ixtalix.Tests {
             int before = Directory.Exists(saved) ? Directory.GetFiles(saved).Length : 0;
             Assert.Contains("组织结构和人员数据初始化成功", b.DirectEvent("SaveButton", "UploadOrgPsnFile", "init.xls", sheet).Messages);
             Assert.Contains(Directory.GetFiles(saved, "*.xls"), f => File.ReadAllBytes(f).SequenceEqual(sheet));
+            Assert.Equal("技术部", Single("select DE_DeptName from TB_Person inner join TB_Dept on PS_Dept=DE_DeptID where PS_User='chenyi'"));
+            Assert.Equal("普通员工", Single("select RI_Name from TB_Person inner join TB_UserRole on UR_User=PS_Code inner join TB_RoleInfo on RI_Code=UR_Role where PS_User='chenyi'"));
             Assert.Contains("请选择XLS,XLSX格式", b.DirectEvent("SaveButton", "UploadOrgPsnFile", "init.csv", new byte[] { 65, 66 }).Messages);
             Assert.Equal(before + 1, Directory.GetFiles(saved).Length);
+
+            int people = Convert.ToInt32(Single("select count(1) from TB_Person"));
+            string msg = b.DirectEvent("SaveButton", "UploadOrgPsnFile", "init.xls", PeopleSheet(new[] { "", "技术部", "男", "", "noname", "nn1", "", "", "", "", "", "普通员工" })).Messages;
+            Assert.Contains("第 1 行的姓名项为空", msg);
+            Assert.DoesNotContain("初始化成功", msg);
+            Assert.Equal(people, Convert.ToInt32(Single("select count(1) from TB_Person")));
         }
 
         [Fact]

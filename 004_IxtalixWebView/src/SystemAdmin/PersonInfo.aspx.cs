@@ -554,7 +554,7 @@ namespace Ixtalix.Web.View.SystemAdmin
             }
         }
 
-        private bool InitSystemOrgPsn(string strFileName)
+        internal static bool InitSystemOrgPsn(string strFileName)
         {
             bool bResult = true;
 

@@ -54,8 +54,10 @@ namespace Ixtalix.Web.View.SystemAdmin
                 {
                     this.UploadOrgPsnFile.PostedFile.SaveAs(strFilePath);
                     //初始化系统组织机构和人员数据
-                    InitSystemOrgPsn(strFilePath);
-                    Ext.Net.ExtNet.Msg.Alert("提示信息", "组织结构和人员数据初始化成功！").Show();
+                    if (PersonInfo.InitSystemOrgPsn(strFilePath))
+                    {
+                        Ext.Net.ExtNet.Msg.Alert("提示信息", "组织结构和人员数据初始化成功！").Show();
+                    }
 
                 }
                 catch (Exception ex)
