@@ -137,25 +137,28 @@ namespace Ixtalix.Tests {
         }
 
         [Fact]
-        public void SubmittedAndMissingReportsOfThisMonthAreShownForEachKind() {
-            DateTime today = DateTime.Today, first = new DateTime(today.Year, today.Month, 1);
+        public void SubmittedAndMissingReportsOfTheChosenYearOrMonthAreShownForEachKind() {
+            Day(4, "2035-01-09");
+            Week(4, "2035-01-08");
+            Week(4, "2035-01-15");
+            Week(4, "2035-03-05");
+            Month(4, "2035-01-01");
             Browser b = Open("admin", "admin", "/View/Report/rptBulletinFinish.aspx");
-            Assert.Equal(today.Year.ToString(), b.Field("txtYear"));
-            Dictionary<string, object> before = Person(Rows(b), "王五");
-            Day(4, today.ToString("yyyy-MM-dd"));
-            Month(4, first.ToString("yyyy-MM-dd"));
-            Dictionary<string, object> after = Person(Rows(b), "王五");
-            Assert.Equal(N(before, "DaySubmitedNum") + 1, N(after, "DaySubmitedNum"));
-            Assert.Equal(N(before, "MonthSubmitedNum") + 1, N(after, "MonthSubmitedNum"));
-            Assert.Equal(N(before, "WeekSubmitedNum"), N(after, "WeekSubmitedNum"));
-            int weekdays = 0, mondays = 0;
-            for (DateTime d = first; d <= today; d = d.AddDays(1)) {
-                if (d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday) weekdays++;
-                if (d.DayOfWeek == DayOfWeek.Monday) mondays++;
-            }
-            Assert.Equal(Math.Max(weekdays - N(after, "DaySubmitedNum"), 0), N(after, "DaySubmitNum"));
-            Assert.Equal(Math.Max(mondays - N(after, "WeekSubmitedNum"), 0), N(after, "WeekSubmitNum"));
-            Assert.Equal(Math.Max(1 - N(after, "MonthSubmitedNum"), 0), N(after, "MonthSubmitNum"));
+            Assert.Equal(DateTime.Today.Year.ToString(), b.Field("txtYear"));
+            b.Set("txtYear", "2035");
+            // Submitted and missing day, week and month reports: 2035-01 has 23 weekdays and 5 Mondays,
+            // 2035-03 has 22 and 4, the year 261 and 53.
+            b.Set("cbDateType", "3");
+            b.Set("cbMonth", "1");
+            Assert.Equal(new[] { 1, 22, 2, 3, 1, 0 }, Counts(Person(Rows(b), "王五")));
+            b.Set("cbMonth", "3");
+            Assert.Equal(new[] { 0, 22, 1, 3, 0, 1 }, Counts(Person(Rows(b), "王五")));
+            b.Set("cbDateType", "1");
+            Assert.Equal(new[] { 1, 260, 3, 50, 1, 11 }, Counts(Person(Rows(b), "王五")));
+        }
+
+        static int[] Counts(Dictionary<string, object> row) {
+            return new[] { "DaySubmitedNum", "DaySubmitNum", "WeekSubmitedNum", "WeekSubmitNum", "MonthSubmitedNum", "MonthSubmitNum" }.Select(c => N(row, c)).ToArray();
         }
 
         [Fact]

@@ -110,8 +110,15 @@ namespace Ixtalix.Web.View.Report
                 Response.Redirect("/View/Login.aspx");
             }
             {
-                string StrBeginDate = "";
-                string StrEndtDate = "";
+                //按年、按季度取全年，按月取所选月份
+                string StrBeginDate = this.txtYear.Text + "-01-01";
+                string StrEndtDate = this.txtYear.Text + "-12-31";
+                if (cbDateType.Value.ToString() == "3")
+                {
+                    DateTime StartMonth = new DateTime(int.Parse(this.txtYear.Text), int.Parse(cbMonth.Value.ToString()), 1);
+                    StrBeginDate = StartMonth.ToShortDateString();
+                    StrEndtDate = StartMonth.AddMonths(1).AddDays(-1).ToShortDateString();
+                }
                 
                 String currentUserID = Session["currentUserID"].ToString();
                
