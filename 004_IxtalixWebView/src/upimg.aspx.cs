@@ -44,7 +44,7 @@ namespace Ixtalix.Web.View
                 Directory.CreateDirectory(System.IO.Path.GetDirectoryName(newFileName));
             }
             this.FU_indexIMG.PostedFile.SaveAs(newFileName);
-            string imgString = "<img src='/UploadFile/" + strAttName + "'/>";
+            string imgString = "<img src=\"/UploadFile/" + strAttName + "\"/>";
             string jsString = "window.parent.upimg('" + imgString + "');"; //必须得带引号
             ResponseScript(jsString);
         }

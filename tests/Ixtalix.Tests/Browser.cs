@@ -30,6 +30,7 @@ namespace Ixtalix.Tests {
                 string name = Attr(m.Value, "name");
                 if (name == null) continue;
                 string type = Attr(m.Value, "type") ?? "text";
+                if (type == "submit") continue;
                 if ((type == "checkbox" || type == "radio") && !m.Value.Contains(" checked")) continue;
                 form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" || type == "radio" ? "on" : ""));
             }
@@ -115,15 +116,31 @@ namespace Ixtalix.Tests {
 
         // What a page's plain file input sends to an upload handler: the file as multipart field Filedata, in this session.
         public string Upload(string path, string fileName, byte[] content) {
+            string type;
+            byte[] body = Multipart(new Dictionary<string, string>(), "Filedata", fileName, content, out type);
+            HttpWebResponse r = Send("POST", path, body, type, false);
+            if (r.StatusCode != HttpStatusCode.OK) throw new InvalidOperationException(r.StatusCode + ": " + Read(r));
+            return Read(r);
+        }
+
+        // A plain form's submit button pressed with a file chosen in its file input; returns the page.
+        public string Submit(string button, string fileField, string fileName, byte[] content) {
+            Dictionary<string, string> data = new Dictionary<string, string>(form);
+            data[button] = "";
+            string type;
+            return Read(Send("POST", Url, Multipart(data, fileField, fileName, content, out type), type, false));
+        }
+
+        static byte[] Multipart(Dictionary<string, string> fields, string fileField, string fileName, byte[] content, out string contentType) {
             string boundary = "----ixtalix" + Guid.NewGuid().ToString("N");
             MemoryStream body = new MemoryStream();
             Action<string> write = t => { byte[] b = Encoding.UTF8.GetBytes(t); body.Write(b, 0, b.Length); };
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"Filedata\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            foreach (KeyValuePair<string, string> p in fields) write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + p.Key + "\"\r\n\r\n" + p.Value + "\r\n");
+            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
             body.Write(content, 0, content.Length);
             write("\r\n--" + boundary + "--\r\n");
-            HttpWebResponse r = Send("POST", path, body.ToArray(), "multipart/form-data; boundary=" + boundary, false);
-            if (r.StatusCode != HttpStatusCode.OK) throw new InvalidOperationException(r.StatusCode + ": " + Read(r));
-            return Read(r);
+            contentType = "multipart/form-data; boundary=" + boundary;
+            return body.ToArray();
         }
 
         Answer Post(Dictionary<string, object> argument, string fileField = null, string fileName = null, byte[] content = null) {
@@ -135,14 +152,9 @@ namespace Ixtalix.Tests {
             if (fileField == null) {
                 r = Send("POST", Url, string.Join("&", data.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value ?? ""))), true);
             } else {
-                string boundary = "----ixtalix" + Guid.NewGuid().ToString("N");
-                MemoryStream body = new MemoryStream();
-                Action<string> write = t => { byte[] b = Encoding.UTF8.GetBytes(t); body.Write(b, 0, b.Length); };
-                foreach (KeyValuePair<string, string> p in data) write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + p.Key + "\"\r\n\r\n" + p.Value + "\r\n");
-                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-                body.Write(content, 0, content.Length);
-                write("\r\n--" + boundary + "--\r\n");
-                r = Send("POST", Url, body.ToArray(), "multipart/form-data; boundary=" + boundary, true);
+                string type;
+                byte[] body = Multipart(data, fileField, fileName, content, out type);
+                r = Send("POST", Url, body, type, true);
             }
             string text = Read(r);
             if (r.StatusCode == HttpStatusCode.Redirect || r.StatusCode == HttpStatusCode.Found) {

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
 using Ixtalix.DBUtility;
 using Xunit;
 
@@ -101,6 +103,19 @@ namespace Ixtalix.Tests {
             string home = b.Get("/View/Welcome.aspx");
             Assert.Contains("Announcement/AnnouncementView.aspx?bRet=2&id=" + ann, home);
             Assert.Contains("【通知】首页公告", home);
+        }
+
+        [Fact]
+        public void UploadedImageIsHandedToTheParentPage() {
+            byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x42 };
+            Browser b = new Browser(fixture.SiteUrl);
+            b.Get("/View/upimg.aspx");
+            // The answer calls the parent's upimg with one JavaScript string: the img tag.
+            Match call = Regex.Match(b.Submit("Button1", "FU_indexIMG", "pic.png", png), @"window\.parent\.upimg\('([^'\\]*)'\);");
+            Assert.True(call.Success);
+            Match img = Regex.Match(call.Groups[1].Value, "^<img src=\"(/UploadFile/[0-9]+\\.png)\"/>$");
+            Assert.True(img.Success, call.Groups[1].Value);
+            using (WebClient c = new WebClient()) Assert.Equal(png, c.DownloadData(fixture.SiteUrl + img.Groups[1].Value));
         }
 
         [Fact]
