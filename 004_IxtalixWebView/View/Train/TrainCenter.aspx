@@ -95,7 +95,7 @@
                                 <Items>
                                     <ext:Button ID="Button2" runat="server" Text="下载">
                                         <Listeners>
-                                            <Click Handler="var r=#{FileGridPanel}.getSelectionModel().getSelected();if(!r){Ext.net.alert('提示','请先选择文件！');return;}window.open('../DownLoad.aspx?FileName='+encodeURIComponent(r.data.TLDA_FilePath)+'&amp;FilePath=/UploadFile/');" />
+                                            <Click Handler="var r=#{FileGridPanel}.getSelectionModel().getSelected();if(!r){Ext.net.alert('提示','请先选择文件！');return;}var p=r.data.TLDA_FilePath;window.open('../DownLoad.aspx?'+(p.charAt(0)=='/'?'ty=1&amp;FileName='+encodeURIComponent(r.data.TLDA_FileName)+'&amp;FilePath='+encodeURIComponent(p):'FileName='+encodeURIComponent(p)+'&amp;FilePath=/UploadFile/'));" />
                                         </Listeners>
                                     </ext:Button>
                                 </Items>
