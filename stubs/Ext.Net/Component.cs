@@ -130,7 +130,7 @@ namespace Ext.Net {
         }
 
         public virtual string Title { get { return Get<string>("Title", null); } set { Put("Title", value); } }
-        public virtual string Html { get { return Get<string>("Html", null); } set { Put("Html", value); } }
+        public virtual string Html { get { return Get<string>("Html", null); } set { Put("Html", value); ResourceManager.Touch(this, "html"); } }
         public string Layout { get; set; }
         public bool Border { get; set; }
         public bool Closable { get; set; }

@@ -51,7 +51,10 @@ namespace Ixtalix.Tests {
             Assert.Equal(id, Code("日程-改过"));
 
             Assert.Contains("日程-改过", b.DirectEvent("FireEventBtn").State("MyCalendarPanel", "events") as string);
-            Assert.Contains("MyCalendarEdit.aspx?id=" + id, (string)b.DirectEvent("MyCalendarPanel", "EventClick", new Dictionary<string, object> { { "id", id } }).State("PopupWin", "html"));
+            // Each click on the entry opens its editor anew, the same one as before too.
+            for (int i = 0; i < 2; i++) {
+                Assert.Contains("MyCalendarEdit.aspx?id=" + id, (string)b.DirectEvent("MyCalendarPanel", "EventClick", new Dictionary<string, object> { { "id", id } }).State("PopupWin", "html"));
+            }
 
             Assert.Contains("日程-改过", edit.Get("/View/Calendar/MyCalendarView.aspx?id=" + id));
 
