@@ -21,7 +21,10 @@ if ! pgrep -f "MailServer.exe" > /dev/null; then
     nohup mono stubs/MailServer/bin/Debug/net48/MailServer.exe > "$RUN/mailserver.log" 2>&1 &
 fi
 if ! pgrep -f "fastcgi-mono-server4.*$FCGI_PORT" > /dev/null; then
-    nohup fastcgi-mono-server4 /applications=/:"$ROOT/004_IxtalixWebView" /socket=tcp:127.0.0.1:$FCGI_PORT /printlog=false > "$RUN/fastcgi.log" 2>&1 &
+    # A copy of the packaged server, so that Mono reads host/'s .config beside it.
+    cp -L /usr/lib/mono/4.5/fastcgi-mono-server4.exe "$RUN/"
+    cp host/fastcgi-mono-server4.exe.config "$RUN/"
+    nohup mono "$RUN/fastcgi-mono-server4.exe" /applications=/:"$ROOT/004_IxtalixWebView" /socket=tcp:127.0.0.1:$FCGI_PORT /printlog=false > "$RUN/fastcgi.log" 2>&1 &
 fi
 sed -e "s|@RUN@|$RUN|g" -e "s|@WEBROOT@|$ROOT/004_IxtalixWebView|g" -e "s|@WEB_PORT@|$WEB_PORT|g" -e "s|@FCGI_PORT@|$FCGI_PORT|g" host/nginx.conf > "$RUN/nginx.conf"
 if [ -f "$RUN/nginx.pid" ] && kill -0 "$(cat "$RUN/nginx.pid")" 2>/dev/null; then
