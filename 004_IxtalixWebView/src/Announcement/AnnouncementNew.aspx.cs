@@ -82,7 +82,7 @@ namespace Ixtalix.Web.View.Announcement
                                     foreach (DataRow row in dsReceiver.Tables[0].Rows)
                                     {
                                         ss = ss + "<span runat='server' id='s" + row["PS_Code"].ToString() + "'>";
-                                        ss += row["PS_Name"].ToString();
+                                        ss += HttpUtility.HtmlEncode(row["PS_Name"].ToString());
                                         ss = ss + "<img runat='server' id='img" + row["PS_Code"].ToString();
                                         ss += "' class='addfile' onclick='removePsnLink(this,";
                                         ss = ss + row["PS_Code"].ToString() + ");' /></span>";
@@ -103,7 +103,7 @@ namespace Ixtalix.Web.View.Announcement
                                     foreach (DataRow row in dsReceiver.Tables[0].Rows)
                                     {
                                         ss = ss + "<span runat='server' id='s" + row["PS_Code"].ToString() + "'>";
-                                        ss += row["PS_Name"].ToString();
+                                        ss += HttpUtility.HtmlEncode(row["PS_Name"].ToString());
                                         ss = ss + "<img runat='server' id='img" + row["PS_Code"].ToString();
                                         ss += "' class='addfile' onclick='removePsnLink2(this,";
                                         ss = ss + row["PS_Code"].ToString() + ");' /></span>";
@@ -163,7 +163,7 @@ namespace Ixtalix.Web.View.Announcement
                                     foreach (DataRow row in dsReceiver.Tables[0].Rows)
                                     {
                                         ss = ss + "<span runat='server' id='s" + row["PS_Code"].ToString() + "'>";
-                                        ss += row["PS_Name"].ToString();
+                                        ss += HttpUtility.HtmlEncode(row["PS_Name"].ToString());
                                         ss = ss + "<img runat='server' id='img" + row["PS_Code"].ToString();
                                         ss += "' class='addfile' onclick='removePsnLink(this,";
                                         ss = ss + row["PS_Code"].ToString() + ");' /></span>";
@@ -185,7 +185,7 @@ namespace Ixtalix.Web.View.Announcement
                                     foreach (DataRow row in dsReceiver.Tables[0].Rows)
                                     {
                                         ss = ss + "<span runat='server' id='s" + row["PS_Code"].ToString() + "'>";
-                                        ss += row["PS_Name"].ToString();
+                                        ss += HttpUtility.HtmlEncode(row["PS_Name"].ToString());
                                         ss = ss + "<img runat='server' id='img" + row["PS_Code"].ToString();
                                         ss += "' class='addfile' onclick='removePsnLink2(this,";
                                         ss = ss + row["PS_Code"].ToString() + ");' /></span>";
@@ -557,12 +557,15 @@ namespace Ixtalix.Web.View.Announcement
                 Ixtalix.Model.AnnouncementAttach announcementAttachModel = null;
 
                 //若新增，id 为新增公告 id；若修改，id 为修改公告 id
-                announcementAttach.DeleteByAnnouncementID(id);
+                if (Request["id"] == null)
+                {
+                    announcementAttach.DeleteByAnnouncementID(id);
+                }
 
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     //文件已被选择
-                    if (!string.IsNullOrEmpty(Request.Files[i].FileName))
+                    if (!string.IsNullOrEmpty(Request.Files[i].FileName) && !IsServerExecutableFile(Request.Files[i].FileName))
                     {
                         strFilePath = strPath + "\\" + System.IO.Path.GetFileName(Request.Files[i].FileName);
                         Request.Files[i].SaveAs(strFilePath);
@@ -609,6 +612,13 @@ namespace Ixtalix.Web.View.Announcement
 
         }
          
+        private static bool IsServerExecutableFile(string fileName)
+        {
+            string ext = System.IO.Path.GetExtension(fileName.TrimEnd('.', ' ')).ToLowerInvariant();
+            string[] blocked = { ".aspx", ".ashx", ".asmx", ".axd", ".config" };
+            return blocked.Contains(ext);
+        }
+
         //数据库操作
         public void StoreAnnType_DataBind()
         {
