@@ -70,7 +70,7 @@ namespace Ixtalix.Web.View.Article
             if (!string.IsNullOrEmpty(strNodeID) && int.TryParse(strNodeID, out nodeID))
             {
                 Ixtalix.BLL.ArticleInfo b = new Ixtalix.BLL.ArticleInfo();
-                string strWhere = e.Parameters[this.articleFilter.ParamPrefix];
+                string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.articleFilter.ParamPrefix]);
                 if (string.IsNullOrEmpty(strWhere))
                 {
                     strWhere = " AI_Dir = " + nodeID;
