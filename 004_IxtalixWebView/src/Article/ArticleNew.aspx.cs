@@ -111,13 +111,18 @@ namespace Ixtalix.Web.View.Article
                 {
                     if (!String.IsNullOrEmpty(Request.Files[i].FileName))
                     {
+                        string strExt = Path.GetExtension(Path.GetFileName(Request.Files[i].FileName).TrimEnd('.', ' ')).ToLowerInvariant();
+                        if (Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".axd", ".config" }, strExt) >= 0)
+                        {
+                            continue;
+                        }
                         strServerName = sServerFilePath + "\\" + Path.GetFileName(Request.Files[i].FileName);
                         Request.Files[i].SaveAs(strServerName);
 
                         strClientName = sClientFilePath + "/" + Path.GetFileName(Request.Files[i].FileName);
 
                         atttachModel = new Ixtalix.Model.ArticleAttach();
-                        atttachModel.AA_Article = newId;
+                        atttachModel.AA_Article = Request["id"] != null ? Int32.Parse(Request["id"]) : newId;
                         atttachModel.AA_FileName = Path.GetFileName(Request.Files[i].FileName);
                         atttachModel.AA_FilePath = strClientName;
                         atttachModel.AA_FileSize = Request.Files[i].ContentLength.ToString();
