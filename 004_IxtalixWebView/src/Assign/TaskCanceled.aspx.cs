@@ -134,6 +134,10 @@ namespace Ixtalix.Web.View.Assign
                     {
                         strTemp = "已推迟";
                     }
+                    else if (strTemp == "6")
+                    {
+                        strTemp = "作废";
+                    }
                     dr["TK_Status"] = strTemp;
 
                     strTemp = dr["TK_Priority"].ToString();
