@@ -268,6 +268,11 @@ namespace Ixtalix.Web.View.Assign
             Ixtalix.BLL.AssignAccomplish bll = new Ixtalix.BLL.AssignAccomplish();
             Ixtalix.Model.AssignAccomplish model = new Ixtalix.Model.AssignAccomplish();
             model = bll.GetModelByTask(int.Parse(sID));
+            if (model == null)
+            {
+                Ext.Net.ExtNet.Msg.Notify("失败", "<font color='red'>操作失败，请您重试！</font>").Show();
+                return;
+            }
             model.TA_LeaderStatus = 4;
             if (this.NumWorktime.Value != null)
             {
