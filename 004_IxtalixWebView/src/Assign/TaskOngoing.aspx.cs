@@ -456,6 +456,17 @@ namespace Ixtalix.Web.View.Assign
     [DirectMethod]
     public void DeleteSelectedTask(int nTask)
     {
+      //验证用户合法性
+      if ((Session["currentUserID"] == null) || (Session["userpwd"] == null) || (Session["role"] == null))
+      {
+        return;
+      }
+      Dictionary<string, string> dicList = (Dictionary<string, string>)Session["MenuList"];
+      string sAuth;
+      if (dicList != null && dicList.TryGetValue("进行中的交办任务", out sAuth) && !String.IsNullOrEmpty(sAuth) && sAuth[3] == '0')
+      {
+        return;
+      }
       DeleteCurrTask(nTask);
     }
 
