@@ -301,6 +301,11 @@ namespace Ixtalix.Web.View.Assign
             Ixtalix.BLL.AssignAccomplish bll = new BLL.AssignAccomplish();
             Ixtalix.Model.AssignAccomplish model = new Model.AssignAccomplish();
             model = bll.GetModelByTask(int.Parse(id));
+            if (model == null)
+            {
+                Ext.Net.ExtNet.Msg.Notify("失败", "<font color='red'>操作失败，请您重试！</font>").Show();
+                return;
+            }
             model.TA_LeaderStatus = 4;
             //考核工时
             if (this.NumWorktime.Value != null)
