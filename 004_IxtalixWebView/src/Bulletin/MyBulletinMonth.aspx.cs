@@ -37,35 +37,35 @@ namespace Ixtalix.Web.View.Bulletin
                     {
                         for (int i = 0; i < mystr.Length; i++)
                         {
-                            if (mystr[0].Equals('0'))
+                            if (i == 0 && mystr[i].Equals('0'))
                             {
                                 BtnAdd.Visible = false;
                             }
-                            else if (mystr[1].Equals('0'))
+                            else if (i == 1 && mystr[i].Equals('0'))
                             {
                                 BtnAdd.Visible = false;
                             }
-                            else if (mystr[2].Equals('0'))
+                            else if (i == 2 && mystr[i].Equals('0'))
                             {
 
                             }
-                            else if (mystr[3].Equals('0'))
+                            else if (i == 3 && mystr[i].Equals('0'))
                             {
                                 BtnDel.Visible = false;
                             }
-                            else if (mystr[4].Equals('0'))
+                            else if (i == 4 && mystr[i].Equals('0'))
                             {
 
                             }
-                            else if (mystr[5].Equals('0'))
+                            else if (i == 5 && mystr[i].Equals('0'))
                             {
 
                             }
-                            else if (mystr[6].Equals('0'))
+                            else if (i == 6 && mystr[i].Equals('0'))
                             {
 
                             }
-                            else
+                            else if (i > 6)
                             {
                                 break;
                             }
