@@ -75,7 +75,7 @@ namespace Ixtalix.Web.View.Bulletin
         }
         protected void ChangeEndDate(object sender, DirectEventArgs e)
         {
-            dtEndDate.SelectedDate = dtStartDate.SelectedDate.AddDays(1 - dtStartDate.SelectedDate.Day).AddMonths(1);
+            dtEndDate.SelectedDate = dtStartDate.SelectedDate.AddDays(1 - dtStartDate.SelectedDate.Day).AddMonths(1).AddDays(-1);
         }
         #endregion
         #region
@@ -123,7 +123,7 @@ namespace Ixtalix.Web.View.Bulletin
             {
                 Ixtalix.BLL.BulletinReportMonth bulletinMonthBLL = new Ixtalix.BLL.BulletinReportMonth();
                 Ixtalix.Model.BulletinReportMonth bulletinMonthMod = new Ixtalix.Model.BulletinReportMonth();
-                if (HidSel.Text.Length > 0) //修改
+                if (Hid.Text.Length > 0) //更新简报状态
                 {
                     bulletinMonthMod = bulletinMonthBLL.GetModel(Int32.Parse(Hid.Text));
                     bulletinMonthMod.BRM_BulletinStatus = 1;
