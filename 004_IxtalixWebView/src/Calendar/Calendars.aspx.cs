@@ -68,7 +68,7 @@ namespace Ixtalix.Web.View.Calendar
             }
             EventCollection ec = new EventCollection();   
 
-            whereSt = " CP_Maker=" + Session["currentUserID"].ToString();
+            string whereSt = " CP_Maker=" + Session["currentUserID"].ToString();
             Ixtalix.BLL.CalendarPerson cp = new CalendarPerson();
           
             DataSet MyDataSet = cp.GetListByPerson(whereSt);
@@ -191,12 +191,19 @@ namespace Ixtalix.Web.View.Calendar
             int id = int.Parse(e.ExtraParams[0].Value.ToString());
             Ixtalix.BLL.CalendarPerson cp = new CalendarPerson();
 
+            DataSet ownSet = cp.GetListByPerson(" CP_Maker=" + Session["currentUserID"].ToString() + " AND CP_Code=" + id);
+            if (ownSet.Tables[0].Rows.Count == 0)
+            {
+                return;
+            }
+
             Ixtalix.Model.CalendarPerson cm = cp.GetModel(id);
+            var duration = cm.CP_EndDate - cm.CP_StartDate;
 
             cm.CP_StartDate = DateTime.Parse(e.ExtraParams[1].Value.ToString());
 
 
-            cm.CP_EndDate = DateTime.Parse(e.ExtraParams[1].Value.ToString());
+            cm.CP_EndDate = cm.CP_StartDate + duration;
            
             cp.Update(cm);
 
