@@ -73,7 +73,7 @@ namespace Ixtalix.Web.View.Calendar
                     this.BuildEmployeeTree(tnRoot, "0");
                     EmployeeTree.ExpandAll();
 
-                    strSelectUser = Session["currentUserID"].ToString();
+                    Session["SelectUser"] = Session["currentUserID"].ToString();
 
                     EmployeeTree.SelectNode("PSN" + Session["currentUserID"].ToString());
 
@@ -122,8 +122,8 @@ namespace Ixtalix.Web.View.Calendar
             if (Session["currentUserID"] == null || Session["userpwd"] == null || Session["role"] == null) { Response.Redirect("/View/Login.aspx"); }
 
             strNodeID = strNodeID.Replace("PSN", "");
-            strSelectUser = strNodeID;
-            if (strSelectUser != Session["currentUserID"].ToString())
+            Session["SelectUser"] = strNodeID;
+            if (strNodeID != Session["currentUserID"].ToString())
             {
                 Session["IsEdit"] = "0";
             }
@@ -140,7 +140,7 @@ namespace Ixtalix.Web.View.Calendar
             this.MyCalendarPanel.EventStore.Events.Clear();
             string curwhere = "";
             int makerId;
-            int.TryParse(strSelectUser, out makerId);
+            int.TryParse(Convert.ToString(Session["SelectUser"] ?? Session["currentUserID"]), out makerId);
             curwhere = " CP_Maker=" + makerId;
             Ixtalix.BLL.CalendarPerson bll = new Ixtalix.BLL.CalendarPerson();
             DataSet ds = bll.GetListByPerson(curwhere);
@@ -288,8 +288,14 @@ namespace Ixtalix.Web.View.Calendar
                 int eventId = int.Parse(e.ExtraParams[0].Value.ToString());
                 Ixtalix.BLL.CalendarPerson bll = new Ixtalix.BLL.CalendarPerson();
                 Ixtalix.Model.CalendarPerson model = bll.GetModel(eventId);
-                model.CP_StartDate = DateTime.Parse(e.ExtraParams[1].Value.ToString());
-                model.CP_EndDate = DateTime.Parse(e.ExtraParams[1].Value.ToString());
+                if (model.CP_Maker != int.Parse(Session["currentUserID"].ToString()))
+                {
+                    return;
+                }
+                DateTime newStart = DateTime.Parse(e.ExtraParams[1].Value.ToString());
+                var span = model.CP_EndDate - model.CP_StartDate;
+                model.CP_StartDate = newStart;
+                model.CP_EndDate = newStart + span;
                 bll.Update(model);
 
                 Ixtalix.BLL.OperateLog OperateLogBLL = new Ixtalix.BLL.OperateLog();
@@ -311,6 +317,11 @@ namespace Ixtalix.Web.View.Calendar
             if (Session["currentUserID"] == null || Session["userpwd"] == null || Session["role"] == null) { Response.Redirect("/View/Login.aspx"); }
             int eventId = int.Parse(Hid.Text);
             Ixtalix.BLL.CalendarPerson bll = new Ixtalix.BLL.CalendarPerson();
+            IsEdit = Convert.ToString(Session["IsEdit"]);
+            if (IsEdit != "1" || bll.GetListByPerson(" CP_Maker=" + int.Parse(Session["currentUserID"].ToString()) + " and CP_Code=" + eventId).Tables[0].Rows.Count == 0)
+            {
+                return;
+            }
             bll.Delete(eventId);
 
             Ixtalix.BLL.OperateLog OperateLogBLL = new Ixtalix.BLL.OperateLog();
