@@ -32,6 +32,7 @@ namespace Ixtalix.Web.View.Calendar
 
             if (!X.IsAjaxRequest)
             {
+                Session["Hid"] = "";
                 if (Request["id"] != null)
                 {
                     this.strHid = Request["id"].ToString();
@@ -41,6 +42,10 @@ namespace Ixtalix.Web.View.Calendar
                     #region 编辑
                     CalendarPerson obj = new CalendarPerson();
                     Ixtalix.Model.CalendarPerson model = obj.GetModel(int.Parse(strHid));
+                    if (model.CP_Maker != int.Parse(Session["currentUserID"].ToString()))
+                    {
+                        return;
+                    }
                     this.txtTitle.Text = model.CP_Title;
                     this.txtAddr.Text = model.CP_Addr;
                     this.dtStartDate.Value = model.CP_StartDate.ToShortDateString();
@@ -116,7 +121,6 @@ namespace Ixtalix.Web.View.Calendar
             if (Session["Hid"] != null)
             {
                 strHid = Session["Hid"].ToString();
-                Session["Hid"] = "";
             }
 
             CalendarPerson obj = new CalendarPerson();
