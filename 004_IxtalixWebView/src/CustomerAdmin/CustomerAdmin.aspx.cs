@@ -39,29 +39,22 @@ namespace Ixtalix.Web.View.CustomerAdmin
                             {
                                 BtnAdd.Visible = false;
                             }
-                            else if (sysMenuSubStr[1].Equals('0'))
+                            if (sysMenuSubStr[1].Equals('0'))
                             {
                                 BtnAdd.Visible = false;
                             }
-                            else if (sysMenuSubStr[2].Equals('0'))
+                            if (sysMenuSubStr[2].Equals('0'))
                             {
                                 BtnEdit.Visible = false;
                                 BtnSave.Visible = false;
                             }
-                            else if (sysMenuSubStr[3].Equals('0'))
+                            if (sysMenuSubStr[3].Equals('0'))
                             {
                                 BtnDel.Visible = false;
                             }
-                            else if (!sysMenuSubStr[4].Equals('0'))
+                            if (sysMenuSubStr[5].Equals('0'))
                             {
-                                if (sysMenuSubStr[5].Equals('0'))
-                                {
-                                    BtnToExcel.Visible = false;
-                                }
-                                else if (!sysMenuSubStr[6].Equals('0'))
-                                {
-                                    break;
-                                }
+                                BtnToExcel.Visible = false;
                             }
                         }
                     }
