@@ -36,7 +36,7 @@ namespace Ixtalix.Web.View.CustomerAdmin
                             }
                             else
                             {
-                                if (userRight[1].Equals('0')) { BtnAdd.Visible = false; } else if (userRight[2].Equals('0')) { BtnEdit.Visible = false; BtnSave.Visible = false; } else if (userRight[3].Equals('0')) { BtnDel.Visible = false; } else if (!userRight[4].Equals('0')) { if (userRight[5].Equals('0')) { BtnToExcel.Visible = false; } else if (!userRight[6].Equals('0')) { break; } }
+                                if (userRight[1].Equals('0')) { BtnAdd.Visible = false; } if (userRight[2].Equals('0')) { BtnEdit.Visible = false; BtnSave.Visible = false; } if (userRight[3].Equals('0')) { BtnDel.Visible = false; } if (userRight[5].Equals('0')) { BtnToExcel.Visible = false; }
                             }
                         }
                     }
