@@ -212,9 +212,7 @@ namespace Ixtalix.Web.View.Goal
 
             Ixtalix.BLL.OrgPsnGoal ol = new Ixtalix.BLL.OrgPsnGoal();
             Ixtalix.Model.OrgPsnGoal olmodle = null;
-
-            //先删除该人员此年的目标数据
-            ol.DeleteGialByUserAndYear(opg_Person,year);
+            List<Ixtalix.Model.OrgPsnGoal> goals = new List<Ixtalix.Model.OrgPsnGoal>();
 
             //循环插入新数据
             string store = this.AllotGridData.Value.ToString();
@@ -245,7 +243,15 @@ namespace Ixtalix.Web.View.Goal
                 olmodle.OPG_GoalAmount = Convert.ToDecimal(dr["OPG_GoalAmount"].ToString());
                 olmodle.OPG_GoalCustomers = Convert.ToDecimal(dr["OPG_GoalCustomers"].ToString());
                 olmodle.OPG_GoalMS = Convert.ToDecimal(dr["OPG_GoalMS"].ToString());
-                isSucceed = Convert.ToBoolean(ol.Add(olmodle));
+                goals.Add(olmodle);
+            }
+
+            //先删除该人员此年的目标数据
+            ol.DeleteGialByUserAndYear(opg_Person,year);
+
+            foreach (Ixtalix.Model.OrgPsnGoal goal in goals)
+            {
+                isSucceed = Convert.ToBoolean(ol.Add(goal));
                 if (!isSucceed)
                 {
                     break;
