@@ -58,7 +58,8 @@ namespace Ixtalix.Web.View.HandPaper
             string strWhere = e.Parameters[draftboxFilter.ParamPrefix];
             if (String.IsNullOrEmpty(strWhere))
                 strWhere = "";
-            e.Total = bll.GetRecordCount(strWhere);
+            DataSet allDs = bll.GetListDetailByPage(strWhere, "Edittime", 0, int.MaxValue, Session["currentUserID"].ToString(), "3", Session["usertruename"].ToString()+";");
+            e.Total = allDs.Tables[0].Rows.Count;
             DataSet ds = bll.GetListDetailByPage(strWhere, "Edittime", e.Start, (e.Start + e.Limit), Session["currentUserID"].ToString(), "3", Session["usertruename"].ToString()+";");
             draftboxStore.DataSource = ds.Tables[0];
             draftboxStore.DataBind();
