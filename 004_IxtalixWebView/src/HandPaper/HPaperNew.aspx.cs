@@ -97,11 +97,19 @@ namespace Ixtalix.Web.View.HandPaper
                             this.btnReturn.Visible = true;
                             Ixtalix.BLL.HandPaperMain bll = new Ixtalix.BLL.HandPaperMain();
                             Ixtalix.Model.HandPaperMain model = null;
-                            int nMainID = Convert.ToInt32(strID);
-                            model = bll.GetModel(nMainID);
+                            int nMainID;
+                            if (int.TryParse(strID, out nMainID))
+                            {
+                                model = bll.GetModel(nMainID);
+                            }
+                            string strUserName = Session["usertruename"] == null ? "" : Session["usertruename"].ToString();
+                            if (model != null && model.Sender != _Session && !IsPaperRecipient(model.Receivers, strUserName) && !IsPaperRecipient(model.CsReceivers, strUserName))
+                            {
+                                model = null;
+                            }
 
                             string strType = Request.QueryString["ty"];
-                            if (!string.IsNullOrEmpty(strType))
+                            if (model != null && !string.IsNullOrEmpty(strType))
                             {
                                 string strTemp = "";
 
@@ -257,7 +265,7 @@ namespace Ixtalix.Web.View.HandPaper
             string strVirtualFile = "";
             for (int i = 0; i < Request.Files.Count; i++)
             {
-                if (!string.IsNullOrEmpty(Request.Files[i].FileName))
+                if (!string.IsNullOrEmpty(Request.Files[i].FileName) && !IsBlockedFileType(Request.Files[i].FileName))
                 {
                     //如果目录不存在，则新建目录
                     if (!strPersonalDir.Exists)
@@ -282,7 +290,7 @@ namespace Ixtalix.Web.View.HandPaper
 
             for (int i = 0; i < Request.Files.Count; i++)
             {
-                if (!string.IsNullOrEmpty(Request.Files[i].FileName))
+                if (!string.IsNullOrEmpty(Request.Files[i].FileName) && strArrayVirtual[i] != null)
                 {
                     modelAttachment = new Ixtalix.Model.HandPaperAttachment();
                     modelAttachment.HPA_MainID = nMainID;
@@ -331,6 +339,29 @@ namespace Ixtalix.Web.View.HandPaper
             #endregion
         }
         #endregion
+
+        private static bool IsPaperRecipient(string strList, string strName)
+        {
+            if (string.IsNullOrEmpty(strList) || string.IsNullOrEmpty(strName))
+            {
+                return false;
+            }
+            foreach (string s in strList.Split(';'))
+            {
+                if (s.Trim() == strName)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private static bool IsBlockedFileType(string strFileName)
+        {
+            string strExt = Path.GetExtension(Path.GetFileName(strFileName).TrimEnd('.', ' ')).ToLowerInvariant();
+            string[] blocked = { ".aspx", ".ashx", ".asmx", ".axd", ".config" };
+            return Array.IndexOf(blocked, strExt) >= 0;
+        }
 
         #region 弹出窗口事件
 
