@@ -107,6 +107,16 @@ namespace Ixtalix.Web.View.HandPaper
             Ixtalix.BLL.HandPaperMain bllMain = new Ixtalix.BLL.HandPaperMain();
             Ixtalix.Model.HandPaperMain modelMain = null;
 
+            System.Collections.Generic.Dictionary<string, string> rights = (System.Collections.Generic.Dictionary<string, string>)Session["MenuList"];
+            if (rights != null)
+            {
+                string strRight = rights["已删除纸条"];
+                if (!string.IsNullOrEmpty(strRight) && strRight[3].Equals('0'))
+                {
+                    return;
+                }
+            }
+
             RowSelectionModel sm = this.trashGrid.SelectionModel.Primary as RowSelectionModel;
             int mainID = 0;
             foreach (SelectedRow row in sm.SelectedRows)
