@@ -150,6 +150,17 @@ namespace Ixtalix.Web.View.KB
                 Response.Redirect("/View/Login.aspx");
             }
 
+            //删除权限控制
+            Dictionary<string, string> dicMenu = (Dictionary<string, string>)Session["MenuList"];
+            if (dicMenu != null)
+            {
+                string strSQL = dicMenu["知识中心"];
+                if (!string.IsNullOrEmpty(strSQL) && strSQL[3].Equals('0'))
+                {
+                    return;
+                }
+            }
+
             int selectRowId = 0;
 
             BaseDetail bi = new BaseDetail();
