@@ -33,6 +33,10 @@ namespace Ixtalix.Web.View.Message.Mail
                         for (int i = 0; i < controlAuth.Length; i++)
                         {
                             char[] CA = controlAuth.ToCharArray();
+                            if (CA[3].Equals('0'))     //删除
+                            {
+                                BtnDel.Visible = false;
+                            }
                             if (!CA[0].Equals('0'))     //增加
                             {
                                 if (!CA[1].Equals('0')) //修改
