@@ -36,7 +36,7 @@ namespace Ixtalix.Web.View.Message.Mail
                             if (strMenu.Substring(0, 1).Equals("0")) { }
                             else if (strMenu.Substring(1, 1).Equals("0")) { }
                             else if (strMenu.Substring(2, 1).Equals("0")) { }
-                            else if (strMenu.Substring(3, 1).Equals("0")) { BtnDel.Visible = false; }
+                            if (strMenu.Length > 3 && strMenu.Substring(3, 1).Equals("0")) { BtnDel.Visible = false; }
                             else if (strMenu.Substring(4, 1).Equals("0")) { }
                             else if (strMenu.Substring(5, 1).Equals("0")) { }
                             else if (strMenu.Substring(6, 1).Equals("0")) { }
