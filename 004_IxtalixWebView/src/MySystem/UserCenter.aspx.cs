@@ -95,9 +95,9 @@ namespace Ixtalix.Web.View.MySystem
                 model.PSC_Code = int.Parse(userId);
                 model.PSC_EMail = txtEMail.Text;
                 model.PSC_Smtp = txtSmtp.Text;
-                model.PSC_SmtpPort = Convert.ToInt32(numSmtpPort.Text);
+                if (!string.IsNullOrEmpty(numSmtpPort.Text)) { model.PSC_SmtpPort = Convert.ToInt32(numSmtpPort.Text); }
                 model.PSC_Pop3 = txtPop3.Text;
-                model.PSC_Pop3Port = Convert.ToInt32(numPop3Port.Text);
+                if (!string.IsNullOrEmpty(numPop3Port.Text)) { model.PSC_Pop3Port = Convert.ToInt32(numPop3Port.Text); }
                 model.PSC_MailUserName = txtMailUserName.Text;
                 model.PSC_MailPassword = Ixtalix.DBUtility.DESEncrypt.Encrypt(txtMailPassword.Text);
                 model.PSC_IsSSL = Convert.ToInt32(checkBoxIsSSL.Checked);
@@ -111,9 +111,9 @@ namespace Ixtalix.Web.View.MySystem
             {
                 model.PSC_EMail = txtEMail.Text;
                 model.PSC_Smtp = txtSmtp.Text;
-                model.PSC_SmtpPort = Convert.ToInt32(numSmtpPort.Text);
+                if (!string.IsNullOrEmpty(numSmtpPort.Text)) { model.PSC_SmtpPort = Convert.ToInt32(numSmtpPort.Text); }
                 model.PSC_Pop3 = txtPop3.Text;
-                model.PSC_Pop3Port = Convert.ToInt32(numPop3Port.Text);
+                if (!string.IsNullOrEmpty(numPop3Port.Text)) { model.PSC_Pop3Port = Convert.ToInt32(numPop3Port.Text); }
                 model.PSC_MailUserName = txtMailUserName.Text;
                 model.PSC_MailPassword = Ixtalix.DBUtility.DESEncrypt.Encrypt(txtMailPassword.Text);
                 model.PSC_IsSSL = Convert.ToInt32(checkBoxIsSSL.Checked);
