@@ -104,7 +104,8 @@ namespace Ixtalix.Web.View.Office.BusinessTrip
                 iCID = int.Parse(row.RecordID);
                 strStatus0 = arStatus[xx];
                 xx++;
-                if (strStatus0 == "0")
+                Ixtalix.Model.BusinessTripApply stored = businesstripapplyservice.GetModel(iCID);
+                if (stored != null && stored.BTA_Status == 0)
                 {
                     if (businesstripapplyservice.Delete(iCID)) //删除选中的行
                     {
@@ -326,8 +327,13 @@ namespace Ixtalix.Web.View.Office.BusinessTrip
         [DirectMethod]
         public void DeleteTrip(int nID, int nStatus)
         {
+            if (Session["currentUserID"] == null)
+            {
+                return;
+            }
             Ixtalix.BLL.BusinessTripApply businesstripapplyservice = new Ixtalix.BLL.BusinessTripApply();
-            if (nStatus == 0)
+            Ixtalix.Model.BusinessTripApply stored = businesstripapplyservice.GetModel(nID);
+            if (stored != null && stored.BTA_Status == 0 && (stored.BTA_Filler == int.Parse(Session["currentUserID"].ToString()) || stored.BTA_Person == int.Parse(Session["currentUserID"].ToString())))
             {
                 if (businesstripapplyservice.Delete(nID)) //删除选中的行
                 {
