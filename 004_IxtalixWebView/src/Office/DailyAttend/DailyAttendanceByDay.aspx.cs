@@ -42,7 +42,7 @@ namespace Ixtalix.Web.View.Office.DailyAttend
                 {
                     filter = this.ViewState["FilterValue"].ToString();
                 }
-                if (!string.IsNullOrEmpty(HVal.Text))
+                if (!string.IsNullOrEmpty(HVal.Text) && HVal.Text == (Session["DailyAttendanceByDay_Filter"] as string))
                 {
                     filter = HVal.Text;
                 }
@@ -83,6 +83,7 @@ namespace Ixtalix.Web.View.Office.DailyAttend
             string endTime = selDate.Year + "-" + selDate.Month + "-" + selDate.Day + " 23:59:59";
             filter = " DA_SignInTime between '" + startTime + "' and '" + endTime + "'";
             this.ViewState["FilterValue"] = filter;
+            Session["DailyAttendanceByDay_Filter"] = filter;
             HVal.Text =  filter;
             DailyAttendance_Grid.Reload();
 
