@@ -105,6 +105,14 @@ namespace Ixtalix.Web.View.Office.Fee
             this.StorefeeapplyAudited.DataBind();
         }
 
+        //审批权限判断
+        private bool HasAuditRight()
+        {
+            System.Collections.Generic.Dictionary<string, string> dic = Session["MenuList"] as System.Collections.Generic.Dictionary<string, string>;
+            string strRight;
+            return dic != null && dic.TryGetValue("借款单审批", out strRight) && !string.IsNullOrEmpty(strRight);
+        }
+
         //借款单同意
         [DirectMethod]
         public void FeeApplyAgree()
@@ -121,6 +129,10 @@ namespace Ixtalix.Web.View.Office.Fee
                 return;
             }
             Ixtalix.BLL.FeeAudit feeauditBLL = new Ixtalix.BLL.FeeAudit();
+            if (!HasAuditRight())
+            {
+                return;
+            }
             Ixtalix.Model.FeeAudit feeauditMode = feeauditBLL.GetModelByBill(int.Parse(this.Hid.Text));
             if (feeauditMode ==null)
             {
@@ -168,6 +180,10 @@ namespace Ixtalix.Web.View.Office.Fee
                 return;
             }
             Ixtalix.BLL.FeeAudit feeauditBLL = new Ixtalix.BLL.FeeAudit();
+            if (!HasAuditRight())
+            {
+                return;
+            }
             Ixtalix.Model.FeeAudit feeauditMode = feeauditBLL.GetModelByBill(int.Parse(this.Hid.Text));
             if (feeauditMode == null)
             {
