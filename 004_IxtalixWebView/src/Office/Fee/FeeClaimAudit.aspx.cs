@@ -131,6 +131,14 @@ namespace Ixtalix.Web.View.Office.Fee
         #endregion
 
         #region 审核
+        //审批权限判断
+        private bool HasAuditRight()
+        {
+            Dictionary<string, string> dic = Session["MenuList"] as Dictionary<string, string>;
+            string strRight;
+            return dic != null && dic.TryGetValue("报销单审批", out strRight) && !string.IsNullOrEmpty(strRight);
+        }
+
         [DirectMethod]
         public void FeeClaimAgree()   //审核通过
         {
@@ -145,6 +153,10 @@ namespace Ixtalix.Web.View.Office.Fee
             }
 
             FeeAudit bll = new FeeAudit();
+            if (!HasAuditRight())
+            {
+                return;
+            }
             Ixtalix.Model.FeeAudit model = bll.GetModelByBill(int.Parse(this.Hid.Text));
             if (model == null)
             {
@@ -195,6 +207,10 @@ namespace Ixtalix.Web.View.Office.Fee
                 return;
             }
             FeeAudit bll = new FeeAudit();
+            if (!HasAuditRight())
+            {
+                return;
+            }
             Ixtalix.Model.FeeAudit model = bll.GetModelByBill(int.Parse(this.Hid.Text));
             if (model == null)
             {
