@@ -158,7 +158,9 @@ namespace Ixtalix.Web.View.Office.Vacation
             int i = 0;
             foreach (SelectedRow row in sm.SelectedRows)
             {
-                sVaiStauts = arrStatus[i];
+                vai_Code = int.Parse(row.RecordID);
+                Ixtalix.Model.VacationApplyInfo delModel = Payment.GetModel(vai_Code);
+                sVaiStauts = (delModel != null && delModel.VAI_Person.ToString() == Session["currentUserID"].ToString()) ? delModel.VAI_Status.ToString() : "";
                 i++;
                 if (sVaiStauts == "0")
                 {
@@ -188,6 +190,11 @@ namespace Ixtalix.Web.View.Office.Vacation
             if (this.Hid.Text.Length > 0)
             {
                 model = bll.GetModel(int.Parse(this.Hid.Text));
+                if (model == null || model.VAI_Person.ToString() != Session["currentUserID"].ToString())
+                {
+                    ExtNet.Msg.Notify("失败", "<font color='red'>操作失败，请您重试！</font>").Show();
+                    return;
+                }
             }
 
             //申请人
@@ -402,6 +409,8 @@ namespace Ixtalix.Web.View.Office.Vacation
         public void DeleteVacation(int nID, int nStatus)
         {
             VacationApplyInfo bll = new VacationApplyInfo();
+            Ixtalix.Model.VacationApplyInfo delModel = bll.GetModel(nID);
+            nStatus = (delModel != null && delModel.VAI_Person.ToString() == Session["currentUserID"].ToString() && delModel.VAI_Status.ToString() == "0") ? 0 : 1;
             if (nStatus == 0)
             {
                 if (bll.Delete(nID))
