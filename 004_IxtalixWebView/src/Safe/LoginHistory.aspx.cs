@@ -72,7 +72,7 @@ namespace Ixtalix.Web.View.Safe
         {
             Ixtalix.BLL.LoginHistory myBll = new Ixtalix.BLL.LoginHistory();
 
-            string TextFilter = e.Parameters[this.tb_loginhistory_Filter.ParamPrefix];
+            string TextFilter = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.tb_loginhistory_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(TextFilter))
             {
                 TextFilter = "";
