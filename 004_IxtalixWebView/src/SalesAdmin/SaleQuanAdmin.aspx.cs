@@ -100,6 +100,20 @@ namespace Ixtalix.Web.View.SalesAdmin
         #region 按钮事件
 
         /// <summary>
+        /// [方法]判断当前用户在销量管理中指定位置的权限是否未被禁止
+        /// </summary>
+        private bool HasRight(int index)
+        {
+            Dictionary<string, string> dict = Session["MenuList"] as Dictionary<string, string>;
+            string temp;
+            if (dict == null)
+            {
+                return true;
+            }
+            return dict.TryGetValue("销量管理", out temp) && temp.Length > index && !temp[index].Equals('0');
+        }
+
+        /// <summary>
         /// [事件]BtnDel_Click(删除记录)
         /// </summary>
         protected void BtnDel_Click(object sender, DirectEventArgs e)
@@ -107,6 +121,12 @@ namespace Ixtalix.Web.View.SalesAdmin
             if (Session["currentUserID"] == null || Session["userpwd"] == null || Session["role"] == null)
             {
                 Response.Redirect("/View/Login.aspx");
+            }
+
+            if (!HasRight(3))
+            {
+                Ext.Net.X.Msg.Notify("失败", "<font color='red'>您没有此操作权限！</font>").Show();
+                return;
             }
 
             Ixtalix.BLL.CustomerOrgSales tRealE = new Ixtalix.BLL.CustomerOrgSales();
@@ -150,6 +170,12 @@ namespace Ixtalix.Web.View.SalesAdmin
             if (Session["currentUserID"] == null || Session["userpwd"] == null || Session["role"] == null)
             {
                 Response.Redirect("/View/Login.aspx");
+            }
+
+            if (!HasRight(2) || (this.Hid.Text.Length == 0 && !HasRight(1)))
+            {
+                Ext.Net.X.Msg.Notify("失败", "<font color='red'>您没有此操作权限！</font>").Show();
+                return;
             }
 
             Ixtalix.BLL.CustomerOrgSales tRealE = new Ixtalix.BLL.CustomerOrgSales();
