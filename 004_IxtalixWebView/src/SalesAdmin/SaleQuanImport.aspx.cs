@@ -174,6 +174,7 @@ namespace Ixtalix.Web.View.SalesAdmin
                 for (int i = (sheet.FirstRowNum + 1); i <= sheet.LastRowNum; i++)
                 {
                     HSSFRow row = (HSSFRow)sheet.GetRow(i);
+                    if (row == null || row.FirstCellNum < 0) continue;
                     DataRow dataRow = dt.NewRow();
 
                     for (int j = row.FirstCellNum; j < cellCount; j++)
