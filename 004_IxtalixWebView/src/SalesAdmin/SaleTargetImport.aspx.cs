@@ -129,6 +129,7 @@ namespace Ixtalix.Web.View.SalesAdmin
                 }
 
             }
+                Session.Remove("SaleTargetImportFailed");
                 Session["ProgressWriteTDZ"] = 0;
                 ThreadPool.QueueUserWorkItem(ActionWriteTDZ);
                 this.MainResourceMgr.AddScript("{0}.startTask('taskWriteTDZ');", this.tmWriteTDZ.ClientID);
@@ -147,18 +148,26 @@ namespace Ixtalix.Web.View.SalesAdmin
                 Session.Remove("ProgressWriteTDZ");
                 return;
             }
-            if (Session["SaleTargetImportFile"] == null) return;
+            if (Session["SaleTargetImportFile"] == null) { EndWriteTDZFailed(); return; }
             string strFileName = Session["SaleTargetImportFile"].ToString();
-            if (string.IsNullOrEmpty(strFileName)) return;
+            if (string.IsNullOrEmpty(strFileName)) { EndWriteTDZFailed(); return; }
             string strUploadPath = ConfigurationManager.AppSettings["UploadPath"];
             strFileName = Server.MapPath(strUploadPath + "/" + strFileName);
 
             int nProg = 0;
             DataTable dt = new DataTable();
             HSSFWorkbook WorkbookHSSF;
-            using (FileStream file = new FileStream(strFileName, FileMode.Open, FileAccess.Read))
+            try
             {
-                WorkbookHSSF = new HSSFWorkbook(file);
+                using (FileStream file = new FileStream(strFileName, FileMode.Open, FileAccess.Read))
+                {
+                    WorkbookHSSF = new HSSFWorkbook(file);
+                }
+            }
+            catch (Exception)
+            {
+                EndWriteTDZFailed();
+                return;
             }
             HSSFSheet sheet = (HSSFSheet)WorkbookHSSF.GetSheetAt(0);
             System.Collections.IEnumerator rows = sheet.GetRowEnumerator();
@@ -176,6 +185,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             for (int i = (sheet.FirstRowNum + 1); i <= sheet.LastRowNum; i++)
             {
                 HSSFRow row = (HSSFRow)sheet.GetRow(i);
+                if (row == null || row.FirstCellNum < 0) continue;
                 DataRow dataRow = dt.NewRow();
                 for (int j = row.FirstCellNum; j < cellCount; j++)
                 {
@@ -203,7 +213,7 @@ namespace Ixtalix.Web.View.SalesAdmin
 
             //关键代码 判断创建的表是多少个列
               DataSet dsTableStruct = DbHelperSQL.Query("select TIEC_SQL from TB_TemplateImportExcelCol where TIEC_ID='SaleTarget'");
-              if (dsTableStruct.Tables[0].Rows.Count == 0) return;
+              if (dsTableStruct.Tables[0].Rows.Count == 0) { EndWriteTDZFailed(); return; }
               string strTableExcelCol = dsTableStruct.Tables[0].Rows[0]["TIEC_SQL"].ToString();
 
               string strSql = "if object_id(N'" + strTable + "',N'U') is null create table " + strTable;
@@ -240,6 +250,12 @@ namespace Ixtalix.Web.View.SalesAdmin
             Session.Remove("ProgressWriteTDZ");
         }
 
+        private void EndWriteTDZFailed()
+        {
+            Session["SaleTargetImportFailed"] = 1;
+            Session.Remove("ProgressWriteTDZ");
+        }
+
         //指定行插入时调用
         protected void OnSqlRowsCopied(object sender, SqlRowsCopiedEventArgs e)
         {
@@ -268,6 +284,14 @@ namespace Ixtalix.Web.View.SalesAdmin
             else
             {
                 this.MainResourceMgr.AddScript("{0}.stopTask('taskWriteTDZ');", this.tmWriteTDZ.ClientID);
+                if (Session["SaleTargetImportFailed"] != null)
+                {
+                    Session.Remove("SaleTargetImportFailed");
+                    this.pWriteTDZBar.UpdateProgress(1, "数据读取失败！");
+                    this.txtStatus.Text = "数据读取失败！";
+                    X.Msg.Alert("提示信息", "数据读取失败！").Show();
+                    return;
+                }
                 this.pWriteTDZBar.UpdateProgress(1, "已成功完成！");
 
                 Session["ProgressCheckData"] = 0;
