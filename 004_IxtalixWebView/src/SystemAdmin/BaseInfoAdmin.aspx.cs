@@ -333,6 +333,16 @@ namespace Ixtalix.Web.View.SystemAdmin
         [Ext.Net.DirectMethod]
         public void DeleteSelectedBaseDetail(int nBaseDetail)
         {
+            if (Session["currentUserID"] == null || Session["userpwd"] == null || Session["role"] == null)
+            {
+                return;
+            }
+            Dictionary<string, string> menulist = (Dictionary<string, string>)Session["MenuList"];
+            string strQX;
+            if (menulist != null && (!menulist.TryGetValue("数据字典", out strQX) || strQX.Length <= 3 || strQX[3].Equals('0')))
+            {
+                return;
+            }
 
             BaseDetail bll = new BaseDetail();
             if (bll.Delete(nBaseDetail))
