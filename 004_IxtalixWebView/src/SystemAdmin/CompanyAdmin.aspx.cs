@@ -316,7 +316,7 @@ namespace Ixtalix.Web.View.SystemAdmin
             }
             else
             {
-                strCondition = " DE_CompanyID=1 AND " + strCondition;
+                strCondition = " DE_CompanyID=1 AND DE_DeptName like '%" + strCondition.Replace("'", "''") + "%' ";
             }
             Ixtalix.BLL.Dept bp = new Ixtalix.BLL.Dept();
             DataSet ds = bp.GetList(strCondition);
@@ -558,14 +558,17 @@ namespace Ixtalix.Web.View.SystemAdmin
                 {
                     //更新人员可经历信息
                     //生成新的校验码
-                    Ixtalix.BLL.PersonSystemConfigure bps = new Ixtalix.BLL.PersonSystemConfigure();
-                    Ixtalix.Model.PersonSystemConfigure mps = bps.GetModel(int.Parse(strValue));
+                    if (Txtps_password.Text.Trim() != bp.GetModel(int.Parse(strValue)).PS_Password)
+                    {
+                        Ixtalix.BLL.PersonSystemConfigure bps = new Ixtalix.BLL.PersonSystemConfigure();
+                        Ixtalix.Model.PersonSystemConfigure mps = bps.GetModel(int.Parse(strValue));
 
-                    mps.PSC_System = Guid.NewGuid().ToString();
-                    bps.Update(mps);
+                        mps.PSC_System = Guid.NewGuid().ToString();
+                        bps.Update(mps);
 
-                    string passwordconfirm = md5(Txtps_password.Text.Trim() + strValue + mps.PSC_System);
-                    mp.PS_Password = passwordconfirm;
+                        string passwordconfirm = md5(Txtps_password.Text.Trim() + strValue + mps.PSC_System);
+                        mp.PS_Password = passwordconfirm;
+                    }
                     result = bp.Update(mp);
                     strEvent = "更新";
 
