@@ -121,6 +121,7 @@ namespace Ixtalix.Web.View.SystemAdmin
 
             model.PS_Name = this.Txtps_name.Text.Trim();
             model.PS_User = this.Txtps_user.Text.Trim();
+            string strOldPassword = model.PS_Password;
             model.PS_Password = this.Txtps_password.Text.Trim();
 
             model.PS_Sex = int.Parse(this.CbSex.SelectedItem.Value);
@@ -153,10 +154,14 @@ namespace Ixtalix.Web.View.SystemAdmin
                 //第一步：获得人员个性化配置信息
                 Ixtalix.BLL.PersonSystemConfigure psc_bll = new Ixtalix.BLL.PersonSystemConfigure();
                 Ixtalix.Model.PersonSystemConfigure psc_model = psc_bll.GetModel(int.Parse(strID));
+                bool bPwdChanged = psc_model == null || this.Txtps_password.Text.Trim() != strOldPassword;
                 if (psc_model != null)
                 {
-                    psc_model.PSC_System = System.Guid.NewGuid().ToString();
-                    psc_bll.Update(psc_model);
+                    if (bPwdChanged)
+                    {
+                        psc_model.PSC_System = System.Guid.NewGuid().ToString();
+                        psc_bll.Update(psc_model);
+                    }
                 }
                 else
                 {
@@ -170,8 +175,11 @@ namespace Ixtalix.Web.View.SystemAdmin
                 }
                 //第二步：根据个性化配置信息生成MD5code
 
-                string code = md5(this.Txtps_password.Text.Trim() + strID + psc_model.PSC_System);
-                model.PS_Password = code;
+                if (bPwdChanged)
+                {
+                    string code = md5(this.Txtps_password.Text.Trim() + strID + psc_model.PSC_System);
+                    model.PS_Password = code;
+                }
                 bRight = bll.Update(model);
 
                 strEvent = "更新";
