@@ -223,8 +223,8 @@ namespace Ixtalix.Web.View.Tasks
                 txtName.Text = model.TK_Name;
                 txtStartdate.Value = model.TK_StartDate.ToShortDateString() + " " + model.TK_StartDate.ToShortTimeString();
                 txtEnddate.Value = model.TK_EndDate.ToShortDateString() + " " + model.TK_EndDate.ToShortTimeString();
-                txtDeadline.Text = model.TK_DeadLine.Value.ToShortDateString();
-                txtWorkTime.Text = model.TK_WorkTime.Value.ToString();
+                txtDeadline.Text = model.TK_DeadLine.HasValue ? model.TK_DeadLine.Value.ToShortDateString() : "";
+                txtWorkTime.Text = model.TK_WorkTime.HasValue ? model.TK_WorkTime.Value.ToString() : "";
                 string strStatus = "";
                 switch (model.TK_Status)
                 {
@@ -306,8 +306,8 @@ namespace Ixtalix.Web.View.Tasks
                 txtName.Text = model.TK_Name;
                 txtStartdate.Value = model.TK_StartDate.ToShortDateString() + " " + model.TK_StartDate.ToShortTimeString();
                 txtEnddate.Value = model.TK_EndDate.ToShortDateString() + " " + model.TK_EndDate.ToShortTimeString();
-                txtDeadline.Text = model.TK_DeadLine.Value.ToShortDateString();
-                txtWorkTime.Text = model.TK_WorkTime.Value.ToString();
+                txtDeadline.Text = model.TK_DeadLine.HasValue ? model.TK_DeadLine.Value.ToShortDateString() : "";
+                txtWorkTime.Text = model.TK_WorkTime.HasValue ? model.TK_WorkTime.Value.ToString() : "";
                 string strStatus = "";
                 switch (model.TK_Status)
                 {
