@@ -171,8 +171,8 @@ namespace Ixtalix.Web.View.Tasks
                 this.txtName.Text = tkModel.TK_Name;
                 this.txtStartdate.Value = tkModel.TK_StartDate.ToShortDateString() + " " + tkModel.TK_StartDate.ToShortTimeString();
                 this.txtEnddate.Value = tkModel.TK_EndDate.ToShortDateString() + " " + tkModel.TK_EndDate.ToShortTimeString();
-                this.txtDeadline.Text = tkModel.TK_DeadLine.Value.ToShortDateString();
-                this.txtWorkTime.Text = tkModel.TK_WorkTime.Value.ToString();
+                this.txtDeadline.Text = tkModel.TK_DeadLine.HasValue ? tkModel.TK_DeadLine.Value.ToShortDateString() : "";
+                this.txtWorkTime.Text = tkModel.TK_WorkTime.HasValue ? tkModel.TK_WorkTime.Value.ToString() : "";
 
                 //任务状态
                 string tkStatus = "";
@@ -322,8 +322,8 @@ namespace Ixtalix.Web.View.Tasks
                 this.txtName.Text = tkModel.TK_Name;
                 this.txtStartdate.Value = tkModel.TK_StartDate.ToShortDateString() + " " + tkModel.TK_StartDate.ToShortTimeString();
                 this.txtEnddate.Value = tkModel.TK_EndDate.ToShortDateString() + " " + tkModel.TK_EndDate.ToShortTimeString();
-                this.txtDeadline.Text = tkModel.TK_DeadLine.Value.ToShortDateString();
-                this.txtWorkTime.Text = tkModel.TK_WorkTime.Value.ToString();
+                this.txtDeadline.Text = tkModel.TK_DeadLine.HasValue ? tkModel.TK_DeadLine.Value.ToShortDateString() : "";
+                this.txtWorkTime.Text = tkModel.TK_WorkTime.HasValue ? tkModel.TK_WorkTime.Value.ToString() : "";
 
                 //任务状态
                 string tkStatus = "";
