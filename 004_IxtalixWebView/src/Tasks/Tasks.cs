@@ -328,7 +328,7 @@ namespace Ixtalix.Web.View.Tasks
       }
       else
       {
-        if (!(text == "TSAll"))
+        if (!(text == "TSAll" || text == "TSQuarter" || text == "TSYear"))
           return;
         this.PopupWin.Html = "<iframe id='editorframe' width='590' height='520' frameborder='0' scrolling='no' src='MyTasksView.aspx?id=" + e.ExtraParams["Editid"].ToString() + "' />";
         this.PopupWin.Show();
@@ -357,7 +357,7 @@ namespace Ixtalix.Web.View.Tasks
       }
       else
       {
-        if (!(text == "TSAll"))
+        if (!(text == "TSAll" || text == "TSQuarter" || text == "TSYear"))
           return;
         this.PopupWin.Html = "<iframe id='editorframe' width='590' height='520' frameborder='0' scrolling='no' src='MyTasksView.aspx?id=" + e.ExtraParams["RowViewID1"].ToString() + "' />";
         this.PopupWin.Show();
