@@ -12,6 +12,7 @@ namespace Ixtalix.Web.View.Train
     public class FileUpload : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         public readonly string filePath = ConfigurationManager.AppSettings["UploadPath"];
+        private static readonly string[] blockedExtensions = { ".aspx", ".ashx", ".asmx", ".axd", ".config" };
         public void ProcessRequest(HttpContext context)
         {
             try
@@ -23,11 +24,14 @@ namespace Ixtalix.Web.View.Train
                     System.Web.HttpPostedFile file = context.Request.Files[i];
                     if (file != null && file.ContentLength != 0 && !string.IsNullOrEmpty(file.FileName))
                     {
+                        string extension = System.IO.Path.GetExtension(file.FileName).Trim().TrimEnd('.', ' ').ToLowerInvariant();
+                        if (Array.IndexOf(blockedExtensions, extension) >= 0)
+                        {
+                            throw new InvalidOperationException("不允许上传该类型的文件");
+                        }
                         string namePostfix = System.Guid.NewGuid().ToString() + System.IO.Path.GetExtension(file.FileName);
                         string savePath = HttpContext.Current.Server.MapPath(filePath + "/" + namePostfix);
                         file.SaveAs(savePath);
-                        context.Response.Write(namePostfix);
-                        context.Response.Flush();  
 
                         //执行成功以后插入数据库
 
@@ -58,8 +62,10 @@ namespace Ixtalix.Web.View.Train
                         modelAttach.TLDA_LessonDoc = resultStr1;
 
                         int result3 = bllAttach.Add(modelAttach);
+                        context.Response.Write(namePostfix);
                     }
                 }
+                context.Response.Flush();  
             }
             catch (Exception ex)
             {
