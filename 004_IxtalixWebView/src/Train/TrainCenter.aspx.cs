@@ -53,7 +53,7 @@ namespace Ixtalix.Web.View.Train
             if (string.IsNullOrEmpty(strWhere)) {
                 strWhere = "";
             }
-            e.Total = bll.GetRecordCount(strWhere);
+            e.Total = bll.GetListDetailByPage(strWhere, "", 0, int.MaxValue, this.HidStatus.Text, "").Tables[0].Rows.Count;
             DataSet ds = bll.GetListDetailByPage(strWhere, "", e.Start, e.Start + e.Limit,this.HidStatus.Text, "");
             this.trainStore.DataSource = ds.Tables[0];
             this.trainStore.DataBind();
@@ -70,7 +70,7 @@ namespace Ixtalix.Web.View.Train
             if (string.IsNullOrEmpty(strWhere)) {
                 strWhere = "";
             }
-            e.Total = bll.GetRecordCount(strWhere);
+            e.Total = bll.GetListDetailByTrainID(strWhere, "", 0, int.MaxValue, this.Hid.Text).Tables[0].Rows.Count;
             DataSet ds = bll.GetListDetailByTrainID(strWhere, "", e.Start, e.Start + e.Limit, this.Hid.Text);
             this.fileStore.DataSource = ds.Tables[0];
             this.fileStore.DataBind();
