@@ -92,7 +92,9 @@ namespace Ixtalix.Web.View.Train
             }            
             //获取分页后数据
 
-            e.Total = ctrl.GetRecordCount(condition);
+            int trainId;
+            int.TryParse(Hid.Text, out trainId);
+            e.Total = ctrl.GetRecordCount("TL_Train=" + trainId);
             DataSet ds = ctrl.GetListDetailByTrainID(condition, "", e.Start, e.Start + e.Limit, Hid.Text);
             lessonStore.DataSource = ds.Tables[0];
             lessonStore.DataBind();
@@ -356,7 +358,9 @@ namespace Ixtalix.Web.View.Train
             }                     
             //获取分页后数据
 
-            e.Total = ctrl.GetRecordCount(condition);
+            int lessonId;
+            int.TryParse(HidLsn.Text, out lessonId);
+            e.Total = ctrl.GetRecordCount("TS_Lesson=" + lessonId);
             DataSet ds = ctrl.GetPersonDetailList(condition, "", e.Start, e.Start + e.Limit, HidLsn.Text);
             PopupPersonStore.DataSource = ds.Tables[0];
             PopupPersonStore.DataBind();
@@ -376,7 +380,9 @@ namespace Ixtalix.Web.View.Train
 
             //获取分页后数据
 
-            e.Total = ctrl.GetRecordCount(condition);
+            int trainId;
+            int.TryParse(Hid.Text, out trainId);
+            e.Total = ctrl.GetRecordCount("TL_Train=" + trainId);
             DataSet ds = ctrl.GetListDetailByTrainID(condition, "", e.Start, e.Start + e.Limit, Hid.Text);
             PopupLessonStore.DataSource = ds.Tables[0];
             PopupLessonStore.DataBind();
@@ -635,7 +641,7 @@ namespace Ixtalix.Web.View.Train
                         string status = "";
                         Ixtalix.BLL.TrainCheckin ctrlChkIn = new Ixtalix.BLL.TrainCheckin();
                         Ixtalix.Model.TrainCheckin modelChkIn = null;
-                        ctrlChkIn.DeleteByProject(int.Parse(HidLsn.Text));
+                        List<Ixtalix.Model.TrainCheckin> lstChkIn = new List<Ixtalix.Model.TrainCheckin>();
                         DataTable dtCheckin = ds.Tables[0];
                         foreach (DataRow dr in dtCheckin.Rows)
                         {
@@ -670,8 +676,13 @@ namespace Ixtalix.Web.View.Train
                             status = dr["CheckinTime"].ToString();
                             status = status.Replace("T", " ");
                             modelChkIn.TC_CheckinTime = DateTime.Parse(status);
-                            ctrlChkIn.Add(modelChkIn);
+                            lstChkIn.Add(modelChkIn);
                         }                       
+                        ctrlChkIn.DeleteByProject(int.Parse(HidLsn.Text));
+                        foreach (Ixtalix.Model.TrainCheckin item in lstChkIn)
+                        {
+                            ctrlChkIn.Add(item);
+                        }
                         #endregion
                     }                  
                 }
