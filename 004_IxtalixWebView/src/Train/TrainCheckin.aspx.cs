@@ -352,6 +352,7 @@ namespace Ixtalix.Web.View.Train
             catch (Exception oe)
             {
                 String strErrorMessage = oe.Message;
+                ExtNet.Msg.Alert("提示信息", strErrorMessage).Show();
             }
 
 
