@@ -271,6 +271,7 @@ namespace Ixtalix.Web.View.Train
             catch (Exception err)
             {
                 System.Diagnostics.Debug.WriteLine(err.Message);
+                ExtNet.Msg.Alert("提示信息", err.Message).Show();
             }
         }
         [DirectMethod(Namespace = "CompanyX")]
