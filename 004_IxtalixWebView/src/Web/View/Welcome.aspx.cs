@@ -168,8 +168,28 @@ namespace Web.View
         [Ext.Net.DirectMethod]
         public void RefreshFrame(string path, int id)
         {
-            this.PopupWin.Html = "<iframe id='editorframe' width='800' height='900' frameborder='0' scrolling='yes' src='" + path + "?bRet=2&id=" + id.ToString() + "'/>";
+            if (!IsLocalPath(path))
+            {
+                return;
+            }
+            this.PopupWin.Html = "<iframe id='editorframe' width='800' height='900' frameborder='0' scrolling='yes' src='" + HttpUtility.HtmlAttributeEncode(path) + "?bRet=2&id=" + id.ToString() + "'/>";
             this.PopupWin.Show();
+        }
+
+        private static bool IsLocalPath(string path)
+        {
+            if (string.IsNullOrEmpty(path))
+            {
+                return false;
+            }
+            foreach (char c in path)
+            {
+                if (char.IsControl(c) || c == ':')
+                {
+                    return false;
+                }
+            }
+            return !path.TrimStart().Replace('\\', '/').StartsWith("//");
         }
     }
 }
