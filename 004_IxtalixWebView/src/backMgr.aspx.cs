@@ -514,9 +514,15 @@ namespace Ixtalix.Web.View
                 m.PSC_Code = int.Parse(strCurUserID);
                 m.PSC_EMail = this.txtEMail.Text;
                 m.PSC_Smtp = this.txtSmtp.Text;
-                m.PSC_SmtpPort = System.Convert.ToInt32(this.numSmtpPort.Text);
+                if (this.numSmtpPort.Text.Trim().Length > 0)
+                {
+                    m.PSC_SmtpPort = System.Convert.ToInt32(this.numSmtpPort.Text);
+                }
                 m.PSC_Pop3 = this.txtPop3.Text;
-                m.PSC_Pop3Port = System.Convert.ToInt32(this.numPop3Port.Text);
+                if (this.numPop3Port.Text.Trim().Length > 0)
+                {
+                    m.PSC_Pop3Port = System.Convert.ToInt32(this.numPop3Port.Text);
+                }
                 m.PSC_MailUserName = this.txtMailUserName.Text;
                 m.PSC_MailPassword = Ixtalix.DBUtility.DESEncrypt.Encrypt(this.txtMailPassword.Text);
                 m.PSC_IsSSL = System.Convert.ToInt32(this.checkBoxIsSSL.Checked);
@@ -530,9 +536,15 @@ namespace Ixtalix.Web.View
             {
                 m.PSC_EMail = this.txtEMail.Text;
                 m.PSC_Smtp = this.txtSmtp.Text;
-                m.PSC_SmtpPort = System.Convert.ToInt32(this.numSmtpPort.Text);
+                if (this.numSmtpPort.Text.Trim().Length > 0)
+                {
+                    m.PSC_SmtpPort = System.Convert.ToInt32(this.numSmtpPort.Text);
+                }
                 m.PSC_Pop3 = this.txtPop3.Text;
-                m.PSC_Pop3Port = System.Convert.ToInt32(this.numPop3Port.Text);
+                if (this.numPop3Port.Text.Trim().Length > 0)
+                {
+                    m.PSC_Pop3Port = System.Convert.ToInt32(this.numPop3Port.Text);
+                }
                 m.PSC_MailUserName = this.txtMailUserName.Text;
                 m.PSC_MailPassword = Ixtalix.DBUtility.DESEncrypt.Encrypt(this.txtMailPassword.Text);
                 m.PSC_IsSSL = System.Convert.ToInt32(this.checkBoxIsSSL.Checked);
