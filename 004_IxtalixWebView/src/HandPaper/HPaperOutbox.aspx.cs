@@ -53,7 +53,7 @@ namespace Ixtalix.Web.View.HandPaper
             Ixtalix.BLL.HandPaperMain bll = new Ixtalix.BLL.HandPaperMain();
             string strWhere = e.Parameters[this.outboxFilter.ParamPrefix];
             if (string.IsNullOrEmpty(strWhere)) { strWhere = ""; }
-            e.Total = bll.GetRecordCount(strWhere);
+            e.Total = bll.GetListDetailByPage(strWhere, "Edittime", 0, int.MaxValue, Session["currentUserID"].ToString(), "2", Session["usertruename"].ToString() + ";").Tables[0].Rows.Count;
 
             DataSet ds = bll.GetListDetailByPage(strWhere, "Edittime", e.Start, e.Start + e.Limit, Session["currentUserID"].ToString(), "2", Session["usertruename"].ToString() + ";");
             this.outboxStore.DataSource = ds.Tables[0];

@@ -87,7 +87,7 @@ namespace Ixtalix.Web.View.HandPaper
             {
                 condition = "";
             }
-            e.Total = bllMain.GetRecordCount(condition);
+            e.Total = bllMain.GetListDetailByPage(condition, "Edittime", 0, int.MaxValue, Session["currentUserID"].ToString(), "4", Session["usertruename"].ToString() + ";").Tables[0].Rows.Count;
             DataSet ds = bllMain.GetListDetailByPage(condition, "Edittime", e.Start, e.Start + e.Limit, Session["currentUserID"].ToString(), "4", Session["usertruename"].ToString() + ";");
             this.trashStore.DataSource = ds.Tables[0];
             this.trashStore.DataBind();

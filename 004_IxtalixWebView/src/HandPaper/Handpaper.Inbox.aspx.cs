@@ -62,7 +62,7 @@ namespace Ixtalix.Web.View.HandPaper
                 TextFilter = "";
             }
 
-            e.Total = bll.GetRecordCount(TextFilter);
+            e.Total = bll.GetListDetailByPage(TextFilter, "Edittime", 0, int.MaxValue, Session["currentUserID"].ToString(), "1", Session["usertruename"].ToString() + ";").Tables[0].Rows.Count;
 
             DataSet ds = bll.GetListDetailByPage(TextFilter, "Edittime",
                   e.Start, e.Start + e.Limit, Session["currentUserID"].ToString(), "1",
