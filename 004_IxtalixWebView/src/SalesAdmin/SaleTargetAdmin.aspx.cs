@@ -297,6 +297,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             #region gridpanel数据绑定
 
             Ixtalix.BLL.Person saleManDAL = new Ixtalix.BLL.Person();
+            strCondition = string.IsNullOrEmpty(strCondition) ? "" : "PS_Name like '%" + strCondition.Replace("'", "''") + "%'";
             DataSet ds = saleManDAL.GetPersonDetailList(strCondition);
             PopupPersonStore.DataSource = ds.Tables[0];
             PopupPersonStore.DataBind();
@@ -343,6 +344,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             #region gridpanel数据绑定
 
             Ixtalix.BLL.CustomerOrg dal = new Ixtalix.BLL.CustomerOrg();
+            strCondition = string.IsNullOrEmpty(strCondition) ? "" : "EP_Name like '%" + strCondition.Replace("'", "''") + "%'";
             DataSet ds = dal.GetList(strCondition);
             PopupOrgStore.DataSource = ds.Tables[0];
             PopupOrgStore.DataBind();
@@ -388,6 +390,7 @@ namespace Ixtalix.Web.View.SalesAdmin
             #region gridpanel数据绑定
 
             Ixtalix.BLL.ProdInfo dal = new Ixtalix.BLL.ProdInfo();
+            strCondition = string.IsNullOrEmpty(strCondition) ? "" : "PI_Name like '%" + strCondition.Replace("'", "''") + "%'";
             DataSet ds = dal.GetList(strCondition);
             PopupProductStore.DataSource = ds.Tables[0];
             PopupProductStore.DataBind();

@@ -404,7 +404,7 @@ namespace Ixtalix.Web.View.SystemAdmin
             }
             else
             {
-                strCondition = " DE_CompanyID=1 AND " + strCondition;
+                strCondition = " DE_CompanyID=1 AND DE_DeptName like '%" + strCondition.Replace("'", "''") + "%' ";
             }
             Ixtalix.BLL.Dept bll = new Ixtalix.BLL.Dept();
             DataSet ds = bll.GetList(strCondition);
