@@ -190,7 +190,7 @@ namespace Ixtalix.Web.View.Message.Mail
             string tempFilePath = "";
             for (int i = 0; i < Request.Files.Count; i++)
             {
-                if (!string.IsNullOrEmpty(Request.Files[i].FileName))
+                if (!string.IsNullOrEmpty(Request.Files[i].FileName) && Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".axd", ".config" }, System.IO.Path.GetExtension(Request.Files[i].FileName.TrimEnd('.', ' ')).ToLowerInvariant()) < 0)
                 {
 
                     if (!DirFolder.Exists)
@@ -338,7 +338,7 @@ namespace Ixtalix.Web.View.Message.Mail
                 Ixtalix.Model.MailAttachment modelMailAttach = null;
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
-                    if (!string.IsNullOrEmpty(Request.Files[i].FileName))
+                    if (!string.IsNullOrEmpty(Request.Files[i].FileName) && filePathSave[i] != null)
                     {
                         modelMailAttach = new Ixtalix.Model.MailAttachment();
                         modelMailAttach.MA_MainID = result;
