@@ -58,6 +58,11 @@ namespace Ixtalix.Web.View.KB
             {
                 //编辑 
                 DocWebsiteModel = DocWebsiteBll.GetModel(int.Parse(strHid));
+                if (DocWebsiteModel.DW_Creator != int.Parse(Session["currentUserID"].ToString()))
+                {
+                    Ext.Net.X.Msg.Notify("失败", "<font color='red'>操作失败，请您重试！</font>").Show();
+                    return;
+                }
             }
             DocWebsiteModel.DW_Site = this.TxtDW_Site.Text.Trim();
             DocWebsiteModel.DW_Name = this.TxtDW_Name.Text.Trim();
