@@ -35,7 +35,7 @@ namespace Ixtalix.Web.View.Announcement
                 string id = Request["id"];
                 string value = Request["all"];
                 Ixtalix.BLL.Announcement bll = new Ixtalix.BLL.Announcement();
-                string strWhere = e.Parameters[AnnFilter.ParamPrefix];
+                string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[AnnFilter.ParamPrefix]);
                 if (string.IsNullOrEmpty(strWhere))
                 {
                     strWhere = "";

@@ -54,7 +54,7 @@ namespace Ixtalix.Web.View.Assign
             Ixtalix.BLL.Assign bll = new Ixtalix.BLL.Assign();
 
             //Get the filters
-            string conStr = e.Parameters[this.tb_tasks_Filter.ParamPrefix];
+            string conStr = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.tb_tasks_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(conStr))
             {
                 conStr = "";

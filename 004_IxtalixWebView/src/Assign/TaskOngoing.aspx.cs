@@ -72,7 +72,7 @@ namespace Ixtalix.Web.View.Assign
       Ixtalix.BLL.Assign mBLL = new Ixtalix.BLL.Assign();
 
       //搜索过滤条件
-      string mParams = e.Parameters[this.tb_tasks_Filter.ParamPrefix];
+      string mParams = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.tb_tasks_Filter.ParamPrefix]);
       if (string.IsNullOrEmpty(mParams)) { mParams = ""; }
 
       //加载界面数据

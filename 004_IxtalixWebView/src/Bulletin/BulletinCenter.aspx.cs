@@ -41,7 +41,7 @@ namespace Ixtalix.Web.View.Bulletin
             }
             BulletinReport bReport = new BulletinReport();
 
-            string whereSql = e.Parameters[this.tb_bulletinreport_Filter.ParamPrefix];
+            string whereSql = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.tb_bulletinreport_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(whereSql))
                 whereSql = "";
 

@@ -98,7 +98,7 @@ namespace Ixtalix.Web.View.Bulletin
                 Response.Redirect("/View/Login.aspx");
             }
             Ixtalix.BLL.BulletinReport bll = new Ixtalix.BLL.BulletinReport();
-            string strWhere = e.Parameters[tb_bulletinreport_Filter.ParamPrefix];
+            string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_bulletinreport_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(strWhere))
             {
                 strWhere = "";

@@ -46,7 +46,7 @@ namespace Ixtalix.Web.View.Bulletin
             string end = dtEndDate.SelectedDate.ToString("d");
             string currUser = Session["currentUserID"].ToString();
             Ixtalix.BLL.BulletinReportDay bll = new Ixtalix.BLL.BulletinReportDay();
-            string filter = e.Parameters[bbrdFilter.ParamPrefix];
+            string filter = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[bbrdFilter.ParamPrefix]);
             if (string.IsNullOrEmpty(filter))
             {
                 filter = " BRD_BulletinDate between '" + start + "' and '" + end + "'";

@@ -91,7 +91,7 @@ namespace Ixtalix.Web.View.Bulletin
 
             Ixtalix.BLL.BulletinReportMonth target = new Ixtalix.BLL.BulletinReportMonth();
 
-            string filterCondition = e.Parameters[this.brmFilter.ParamPrefix];
+            string filterCondition = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.brmFilter.ParamPrefix]);
             if (string.IsNullOrEmpty(filterCondition))
             {
                 filterCondition = "";

@@ -40,7 +40,7 @@ namespace Ixtalix.Web.View.Bulletin
 
             string currentUser = Session["currentUserID"].ToString();//获取当前用户id
             Ixtalix.BLL.BulletinReportMonth bll = new Ixtalix.BLL.BulletinReportMonth();
-            string sqlWhere = e.Parameters[bbrmFilter.ParamPrefix];
+            string sqlWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[bbrmFilter.ParamPrefix]);
 
             if (String.IsNullOrEmpty(sqlWhere))
             {

@@ -64,7 +64,7 @@ namespace Ixtalix.Web.View.Bulletin
 
             BulletinReportWeek bReport = new BulletinReportWeek();
 
-            string whereSql = e.Parameters[this.brwFilter.ParamPrefix];
+            string whereSql = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.brwFilter.ParamPrefix]);
             if (string.IsNullOrEmpty(whereSql))
                 whereSql = "";
 

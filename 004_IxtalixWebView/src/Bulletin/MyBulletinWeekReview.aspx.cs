@@ -56,7 +56,7 @@ namespace Ixtalix.Web.View.Bulletin
             string dtEnd = this.dtEndDate.SelectedDate.ToString("d");
             string strCurrentUser = Session["currentUserID"].ToString();
             Ixtalix.BLL.BulletinReportWeek bll = new Ixtalix.BLL.BulletinReportWeek();
-            string strWhere = e.Parameters[this.bbrwFilter.ParamPrefix];
+            string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.bbrwFilter.ParamPrefix]);
             if (string.IsNullOrEmpty(strWhere)) { strWhere = " BRW_StartDate between '" + dtBegin + "' and '" + dtEnd + "'"; }
             else { strWhere += " and BRW_StartDate between '" + dtBegin + "' and '" + dtEnd + "'"; }
             e.Total = bll.GetRecordCount(strWhere);

@@ -66,7 +66,7 @@ namespace Ixtalix.Web.View.CustomerAdmin
         {
             Ixtalix.BLL.Customer tb_customer_BLL = new Ixtalix.BLL.Customer();
 
-            string strCondition = e.Parameters[tb_customer_Filter.ParamPrefix];
+            string strCondition = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_customer_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(strCondition))
             {
                 strCondition = "";

@@ -47,7 +47,7 @@ namespace Ixtalix.Web.View.CustomerAdmin
         protected void tb_customerorg_DataBind(object sender, Ext.Net.StoreRefreshDataEventArgs e)
         {
             Ixtalix.BLL.CustomerOrg customerOrgBLL = new Ixtalix.BLL.CustomerOrg();
-            string wherestr = e.Parameters[tb_customerorg_Filter.ParamPrefix];
+            string wherestr = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_customerorg_Filter.ParamPrefix]);
             if (String.IsNullOrEmpty(wherestr)) wherestr = "";
 
             e.Total = customerOrgBLL.GetRecordCount(wherestr);

@@ -55,7 +55,7 @@ namespace Ixtalix.Web.View.HandPaper
                 Response.Redirect("/View/Login.aspx");
             }
             Ixtalix.BLL.HandPaperMain bll = new Ixtalix.BLL.HandPaperMain();
-            string strWhere = e.Parameters[draftboxFilter.ParamPrefix];
+            string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[draftboxFilter.ParamPrefix]);
             if (String.IsNullOrEmpty(strWhere))
                 strWhere = "";
             DataSet allDs = bll.GetListDetailByPage(strWhere, "Edittime", 0, int.MaxValue, Session["currentUserID"].ToString(), "3", Session["usertruename"].ToString()+";");

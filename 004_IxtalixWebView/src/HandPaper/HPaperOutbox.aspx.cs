@@ -51,7 +51,7 @@ namespace Ixtalix.Web.View.HandPaper
             }
 
             Ixtalix.BLL.HandPaperMain bll = new Ixtalix.BLL.HandPaperMain();
-            string strWhere = e.Parameters[this.outboxFilter.ParamPrefix];
+            string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.outboxFilter.ParamPrefix]);
             if (string.IsNullOrEmpty(strWhere)) { strWhere = ""; }
             e.Total = bll.GetListDetailByPage(strWhere, "Edittime", 0, int.MaxValue, Session["currentUserID"].ToString(), "2", Session["usertruename"].ToString() + ";").Tables[0].Rows.Count;
 

@@ -82,7 +82,7 @@ namespace Ixtalix.Web.View.HandPaper
             }
 
             Ixtalix.BLL.HandPaperMain bllMain = new Ixtalix.BLL.HandPaperMain();
-            string condition = e.Parameters[this.trashFilter.ParamPrefix];
+            string condition = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.trashFilter.ParamPrefix]);
             if (string.IsNullOrEmpty(condition))
             {
                 condition = "";

@@ -56,7 +56,7 @@ namespace Ixtalix.Web.View.HandPaper
             }
             Ixtalix.BLL.HandPaperMain bll = new Ixtalix.BLL.HandPaperMain();
 
-            string TextFilter = e.Parameters[this.inboxFilter.ParamPrefix];
+            string TextFilter = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.inboxFilter.ParamPrefix]);
             if (string.IsNullOrEmpty(TextFilter))
             {
                 TextFilter = "";

@@ -64,7 +64,7 @@ namespace Ixtalix.Web.View.KB
 
             Ixtalix.BLL.Documents bllDocument = new Ixtalix.BLL.Documents();
 
-            string strWhere = e.Parameters[tb_documents_Filter.ParamPrefix];
+            string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_documents_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(strWhere))
             {
                 strWhere = "";

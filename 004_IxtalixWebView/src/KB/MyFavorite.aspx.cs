@@ -49,7 +49,7 @@ namespace Ixtalix.Web.View.KB
             }
 
             Ixtalix.BLL.DocWebsite bll = new Ixtalix.BLL.DocWebsite();
-            string strWhere = e.Parameters[tb_docwebsite_Filter.ParamPrefix];
+            string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_docwebsite_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(strWhere)) { strWhere = ""; }
             e.Total = bll.GetRecordCount(strWhere);
 

@@ -56,7 +56,7 @@ namespace Ixtalix.Web.View.Meeting
         protected void OpeningMeetingDataBind(object sender, StoreRefreshDataEventArgs e)
         {
             Ixtalix.BLL.Meetings pBLL = new Ixtalix.BLL.Meetings();
-            string pvCondition = e.Parameters[GFOpening.ParamPrefix];
+            string pvCondition = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[GFOpening.ParamPrefix]);
             if (String.IsNullOrEmpty(pvCondition))
             {
                 pvCondition = "";
@@ -72,7 +72,7 @@ namespace Ixtalix.Web.View.Meeting
         protected void OpenedMeetingDataBind(object sender, StoreRefreshDataEventArgs e)
         {
             Ixtalix.BLL.Meetings pBLL = new Ixtalix.BLL.Meetings();
-            string pvCondition = e.Parameters[GFOpened.ParamPrefix];
+            string pvCondition = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[GFOpened.ParamPrefix]);
 
             if (String.IsNullOrEmpty(pvCondition))
             {
@@ -91,7 +91,7 @@ namespace Ixtalix.Web.View.Meeting
         protected void OpenMeetingDataBind(object sender, StoreRefreshDataEventArgs e)
         {
             Ixtalix.BLL.Meetings pBLL = new Ixtalix.BLL.Meetings();
-            string pvCondition = e.Parameters[GFOpen.ParamPrefix];
+            string pvCondition = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[GFOpen.ParamPrefix]);
 
             if (String.IsNullOrEmpty(pvCondition))
             {

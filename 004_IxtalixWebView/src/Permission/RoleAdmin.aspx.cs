@@ -78,7 +78,7 @@ namespace Ixtalix.Web.View.Permission
             //--实例化Bll类
             Ixtalix.BLL.RoleInfo bll = new Ixtalix.BLL.RoleInfo();
             //--取出查询参数
-            string condition = e.Parameters[this.tb_roleinfo_Filter.ParamPrefix];
+            string condition = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.tb_roleinfo_Filter.ParamPrefix]);
 
             if (string.IsNullOrEmpty(condition))
             {

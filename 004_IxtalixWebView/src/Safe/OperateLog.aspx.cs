@@ -68,7 +68,7 @@ namespace Ixtalix.Web.View.Safe
         {
             Ixtalix.BLL.OperateLog BLL = new Ixtalix.BLL.OperateLog();//调用该方法的BLL层类  
 
-            string strWhere = e.Parameters[tb_operatelog_Filter.ParamPrefix]; //查询筛选的字符串
+            string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_operatelog_Filter.ParamPrefix]); //查询筛选的字符串
             if (string.IsNullOrEmpty(strWhere)) strWhere = "";
             if (!string.IsNullOrEmpty(HVal.Text))
             {

@@ -55,7 +55,7 @@ namespace Ixtalix.Web.View.SystemAdmin
         {
 
             Ixtalix.BLL.Person bll = new Ixtalix.BLL.Person();
-            string strPersonType = e.Parameters[this.tb_person_Filter.ParamPrefix];
+            string strPersonType = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[this.tb_person_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(strPersonType))
             {
                 strPersonType = "";

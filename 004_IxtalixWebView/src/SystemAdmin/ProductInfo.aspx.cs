@@ -42,7 +42,7 @@ namespace Ixtalix.Web.View.SystemAdmin
 
         protected void tb_prodinfo_DataBind(object sender, Ext.Net.StoreRefreshDataEventArgs e) {
             Ixtalix.BLL.ProdInfo attributeBll = new Ixtalix.BLL.ProdInfo();
-            string strWhere = e.Parameters[tb_prodinfo_Filter.ParamPrefix];
+            string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_prodinfo_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(strWhere)) {
                 strWhere = "";
             }

@@ -52,7 +52,7 @@ namespace Ixtalix.Web.View.Tasks
 
             Ixtalix.BLL.Tasks bll = new Ixtalix.BLL.Tasks();
             //过滤条件
-            string strFilter = e.Parameters[tb_tasks_Filter.ParamPrefix];
+            string strFilter = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_tasks_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(strFilter))
             {
                 strFilter = "";

@@ -63,7 +63,7 @@ namespace Ixtalix.Web.View.Tasks
             string userid = Session["currentUserID"].ToString();
    
             BLL.Tasks bll = new BLL.Tasks();
-            string filter = e.Parameters[tb_tasks_Filter.ParamPrefix];  //取过滤条件的参数
+            string filter = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_tasks_Filter.ParamPrefix]);  //取过滤条件的参数
             if (String.IsNullOrEmpty(filter))
             {
                 filter = "";

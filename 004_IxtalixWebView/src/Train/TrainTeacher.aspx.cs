@@ -29,7 +29,7 @@ namespace Ixtalix.Web.View.Train
         protected void teacherDataBind(object sender, StoreRefreshDataEventArgs e)
         {
             Ixtalix.BLL.TrainTeacher BLL = new Ixtalix.BLL.TrainTeacher();
-            string param = e.Parameters[teacherFilter.ParamPrefix];
+            string param = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[teacherFilter.ParamPrefix]);
             if (string.IsNullOrEmpty(param))
             {
                 param = "";

@@ -101,7 +101,7 @@ namespace Ixtalix.Web.View.Message.Mail
             }
 
             MailInbox bll = new MailInbox();
-            string strWhere = e.Parameters[tb_mailinbox_Filter.ParamPrefix];
+            string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_mailinbox_Filter.ParamPrefix]);
             
             if (string.IsNullOrEmpty(strWhere))
                 strWhere = "";

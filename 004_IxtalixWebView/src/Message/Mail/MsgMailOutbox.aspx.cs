@@ -75,7 +75,7 @@ namespace Ixtalix.Web.View.Message.Mail
                 Response.Redirect("/View/Login.aspx");
             }
             Ixtalix.BLL.MailOutbox tbll = new Ixtalix.BLL.MailOutbox();
-            string filter = e.Parameters[tb_mailoutbox_Filter.ParamPrefix];
+            string filter = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_mailoutbox_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(filter)) { filter = ""; }
             e.Total = tbll.GetRecordCount(filter);
 

@@ -53,7 +53,7 @@ namespace Ixtalix.Web.View.Message.Mail
                 Response.Redirect("/View/Login.aspx");
             }
             MailTrash mailtrashservice = new MailTrash();
-            string filter = e.Parameters[tb_mailtrash_Filter.ParamPrefix];
+            string filter = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_mailtrash_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(filter))
             {
                 filter = "";

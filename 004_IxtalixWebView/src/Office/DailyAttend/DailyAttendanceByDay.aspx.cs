@@ -30,7 +30,7 @@ namespace Ixtalix.Web.View.Office.DailyAttend
         {
             string personCode = Session["currentUserID"].ToString();
             Ixtalix.BLL.DailyAttendance bll = new Ixtalix.BLL.DailyAttendance();
-            string filter = e.Parameters[DailyAttendance_Filter.ParamPrefix];
+            string filter = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[DailyAttendance_Filter.ParamPrefix]);
 
             if (string.IsNullOrEmpty(filter))
             {

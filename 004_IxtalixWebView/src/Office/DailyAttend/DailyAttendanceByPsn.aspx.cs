@@ -126,7 +126,7 @@ namespace Ixtalix.Web.View.Office.DailyAttend
         {
             string user = Session["currentUserID"].ToString();
             Ixtalix.BLL.DailyAttendance bll = new Ixtalix.BLL.DailyAttendance();
-            string strWhere = e.Parameters[DailyAttendance_Filter.ParamPrefix];
+            string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[DailyAttendance_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(strWhere))
             {
                 strWhere = "";

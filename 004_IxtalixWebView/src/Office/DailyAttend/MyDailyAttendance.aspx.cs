@@ -37,7 +37,7 @@ namespace Ixtalix.Web.View.Office.DailyAttend
         protected void DailyAttendance_DataBind(object sender, StoreRefreshDataEventArgs e)
         {
             Ixtalix.BLL.DailyAttendance tb = new Ixtalix.BLL.DailyAttendance();
-            string filter = e.Parameters[DailyAttendance_Filter.ParamPrefix];
+            string filter = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[DailyAttendance_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(filter)) { filter = ""; }
 
             if (string.IsNullOrEmpty(filter))
