@@ -51,6 +51,10 @@ namespace Ixtalix.Web.View.Bulletin
                     string mylist = list["我的简报"];
                     if (!string.IsNullOrEmpty(mylist))
                     {
+                        if (mylist[3].Equals('0'))
+                        { this.BtnDel.Visible = false; }
+                        if (mylist[5].Equals('0'))
+                        { this.BtnToExcel.Visible = false; }
                         for (int i = 0; i < mylist.Length; i++)
                         {
                             if (mylist[0].Equals('0'))

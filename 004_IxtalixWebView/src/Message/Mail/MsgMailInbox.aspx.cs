@@ -41,6 +41,10 @@ namespace Ixtalix.Web.View.Message.Mail
                             int i;
                             for (i = 0; i < menu_Power.Length; i++)
                             {
+                                if (menu_Power[3] == '0')     //删除
+                                {
+                                    BtnDel.Visible = false;
+                                }
                                 if (menu_Power[0] != '0')
                                 {
                                     if (menu_Power[1] != '0')
