@@ -77,6 +77,16 @@ namespace Ixtalix.Web.View.HandPaper
                 Response.Redirect("/View/Login.aspx");
             }
 
+            System.Collections.Generic.Dictionary<string, string> rights = (System.Collections.Generic.Dictionary<string, string>)Session["MenuList"];
+            if (rights != null)
+            {
+                string strRight = rights["纸条草稿箱"];
+                if (!string.IsNullOrEmpty(strRight) && strRight[3].Equals('0'))
+                {
+                    return;
+                }
+            }
+
             Ixtalix.BLL.OperateLog logbll = new Ixtalix.BLL.OperateLog();
             Ixtalix.BLL.HandPaperMain handbll = new Ixtalix.BLL.HandPaperMain();
             Ixtalix.Model.HandPaperMain model = null;

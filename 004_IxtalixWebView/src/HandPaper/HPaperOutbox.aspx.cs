@@ -66,6 +66,16 @@ namespace Ixtalix.Web.View.HandPaper
                 Response.Redirect("/View/Login.aspx");
             }
 
+            System.Collections.Generic.Dictionary<string, string> rights = (System.Collections.Generic.Dictionary<string, string>)Session["MenuList"];
+            if (rights != null)
+            {
+                string strRight = rights["已发送纸条"];
+                if (!string.IsNullOrEmpty(strRight) && strRight[3].Equals('0'))
+                {
+                    return;
+                }
+            }
+
             Ixtalix.BLL.OperateLog ologBll = new Ixtalix.BLL.OperateLog();
             Ixtalix.BLL.HandPaperMain outBLL = new Ixtalix.BLL.HandPaperMain();
             Ixtalix.Model.HandPaperMain modelHandPaperMain = null;

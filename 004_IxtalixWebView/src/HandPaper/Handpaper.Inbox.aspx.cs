@@ -16,6 +16,16 @@ namespace Ixtalix.Web.View.HandPaper
             {
                 Response.Redirect("/View/Login.aspx");
             }
+            System.Collections.Generic.Dictionary<string, string> rights = (System.Collections.Generic.Dictionary<string, string>)Session["MenuList"];
+            if (rights != null)
+            {
+                string strRight = rights["纸条收件箱"];
+                if (!string.IsNullOrEmpty(strRight) && strRight[3].Equals('0'))
+                {
+                    return;
+                }
+            }
+
             Ixtalix.BLL.OperateLog logBll = new Ixtalix.BLL.OperateLog();
             Ixtalix.BLL.HandPaperReceiver hRBll = new Ixtalix.BLL.HandPaperReceiver();
             Ixtalix.Model.HandPaperReceiver hRModel = null;
