@@ -91,6 +91,12 @@ namespace Ixtalix.Web.View.Assign
       {
         Response.Redirect("/View/Login.aspx");
       }
+      Dictionary<string, string> dicList = (Dictionary<string, string>)Session["MenuList"];
+      string sAuth;
+      if (dicList != null && dicList.TryGetValue("进行中的交办任务", out sAuth) && !String.IsNullOrEmpty(sAuth) && sAuth[3] == '0')
+      {
+        return;
+      }
 
       Ixtalix.BLL.Assign mBLL = new Ixtalix.BLL.Assign();
       Ixtalix.BLL.AssignPerson mBLLPer = new Ixtalix.BLL.AssignPerson();

@@ -68,11 +68,31 @@ namespace Ixtalix.Web.View.SalesAdmin
             tb_customerorgtarget_MainStore.DataBind();
         }
 
+        /// <summary>
+        /// [方法]判断当前用户在销量指标中指定位置的权限是否未被禁止
+        /// </summary>
+        private bool HasRight(int index)
+        {
+            System.Collections.Generic.Dictionary<string, string> dict = Session["MenuList"] as System.Collections.Generic.Dictionary<string, string>;
+            string temp;
+            if (dict == null)
+            {
+                return true;
+            }
+            return dict.TryGetValue("销量指标", out temp) && temp.Length > index && !temp[index].Equals('0');
+        }
+
         protected void BtnDel_Click(object sender, DirectEventArgs e)
         {
             if (Session["currentUserID"] == null || Session["userpwd"] == null || Session["role"] == null)
             {
                 Response.Redirect("/View/Login.aspx");
+            }
+
+            if (!HasRight(3))
+            {
+                Ext.Net.X.Msg.Notify("失败", "<font color='red'>您没有此操作权限！</font>").Show();
+                return;
             }
             //删除记录
             Ixtalix.BLL.CustomerOrgTarget dal = new Ixtalix.BLL.CustomerOrgTarget();
@@ -113,6 +133,12 @@ namespace Ixtalix.Web.View.SalesAdmin
             if (Session["currentUserID"] == null || Session["userpwd"] == null || Session["role"] == null)
             {
                 Response.Redirect("/View/Login.aspx");
+            }
+
+            if (!HasRight(2) || (this.Hid.Text.Length == 0 && !HasRight(1)))
+            {
+                Ext.Net.X.Msg.Notify("失败", "<font color='red'>您没有此操作权限！</font>").Show();
+                return;
             }
 
             Ixtalix.BLL.CustomerOrgTarget dal = new Ixtalix.BLL.CustomerOrgTarget();

@@ -128,6 +128,12 @@ namespace Ixtalix.Web.View.SystemAdmin
             {
                 Response.Redirect("/View/Login.aspx");
             }
+            Dictionary<string, string> menulist = (Dictionary<string, string>)Session["MenuList"];
+            string strQX;
+            if (menulist != null && (!menulist.TryGetValue("数据字典", out strQX) || strQX.Length <= 3 || strQX[3].Equals('0')))
+            {
+                return;
+            }
             int nBaseDetail = 0;
 
             BaseDetail bll = new BaseDetail();
