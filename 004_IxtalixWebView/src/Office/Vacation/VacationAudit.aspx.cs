@@ -45,6 +45,14 @@ namespace Ixtalix.Web.View.Office.Vacation
             this.StoreVacationApplyAudited.DataSource = ds.Tables[0];
             this.StoreVacationApplyAudited.DataBind();
         }
+        //审批权限判断
+        private bool HasAuditRight()
+        {
+            System.Collections.Generic.Dictionary<string, string> dic = Session["MenuList"] as System.Collections.Generic.Dictionary<string, string>;
+            string strRight;
+            return dic != null && dic.TryGetValue("请假单审批", out strRight) && !string.IsNullOrEmpty(strRight);
+        }
+
         [DirectMethod]
         public void VacationApplyAgree()
         {
@@ -52,7 +60,7 @@ namespace Ixtalix.Web.View.Office.Vacation
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            if (this.Hid.Text.Length == 0)
+            if (this.Hid.Text.Length == 0 || !HasAuditRight())
             {
                 return;
             }
@@ -96,7 +104,7 @@ namespace Ixtalix.Web.View.Office.Vacation
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            if (this.Hid.Text.Length == 0)
+            if (this.Hid.Text.Length == 0 || !HasAuditRight())
             {
                 return;
             }
@@ -139,7 +147,7 @@ namespace Ixtalix.Web.View.Office.Vacation
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            if (this.Hid.Text.Length == 0)
+            if (this.Hid.Text.Length == 0 || !HasAuditRight())
             {
                 return;
             }
