@@ -72,7 +72,7 @@ namespace Ixtalix.Web.View.Train
             }                     
             //获取分页后数据
 
-            e.Total = ctrl.GetRecordCount(condition);
+            e.Total = ctrl.GetListDetailByPage(condition, "", 0, int.MaxValue, HidStatus.Text, "").Tables[0].Rows.Count;
             DataSet ds = ctrl.GetListDetailByPage(condition, "", e.Start, e.Start + e.Limit, HidStatus.Text,"");
             trainStore.DataSource = ds.Tables[0];
             trainStore.DataBind();
