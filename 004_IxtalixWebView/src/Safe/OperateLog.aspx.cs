@@ -70,7 +70,7 @@ namespace Ixtalix.Web.View.Safe
 
             string strWhere = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_operatelog_Filter.ParamPrefix]); //查询筛选的字符串
             if (string.IsNullOrEmpty(strWhere)) strWhere = "";
-            if (!string.IsNullOrEmpty(HVal.Text))
+            if (!string.IsNullOrEmpty(HVal.Text) && HVal.Text == (Session["OperateLog_Filter"] as string))
             {
                 if (!string.IsNullOrEmpty(strWhere))
                 {
@@ -117,6 +117,7 @@ namespace Ixtalix.Web.View.Safe
             strVal = "";
             strVal = "PS_Name like '%" + (strName ?? "").Replace("'", "''") + "%'" + " and OL_Date between " + "'" + strDateStart + "'" +  //查询姓名一样，且操作时间位于两日期之间的记录
                 " and " + "'" + strDateEnd + " 23:59:59'";
+            Session["OperateLog_Filter"] = strVal;
             HVal.Text = strVal;                       //把查询条件传到隐藏字段中去
             tb_operatelog_Win.Hide();                  //隐藏查询窗口
             tb_operatelog_Grid.Reload();                    //重新执行tb_operatelog_DataBind方法，即查询

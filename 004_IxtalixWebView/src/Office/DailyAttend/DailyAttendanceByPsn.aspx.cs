@@ -137,7 +137,7 @@ namespace Ixtalix.Web.View.Office.DailyAttend
                 {
                     strWhere = this.ViewState["FilterValue"].ToString();
                 }
-                if (!string.IsNullOrEmpty(this.HVal.Text))
+                if (!string.IsNullOrEmpty(this.HVal.Text) && this.HVal.Text == (Session["DailyAttendanceByPsn_Filter"] as string))
                 {                    // 如果选一个个人，就只显示这个人的信息
                     strWhere = this.HVal.Text;
                 }
@@ -220,6 +220,7 @@ namespace Ixtalix.Web.View.Office.DailyAttend
           
 
             this.ViewState["FilterValue"] = strWhere;
+            Session["DailyAttendanceByPsn_Filter"] = strWhere;
             this.HVal.Text = strWhere;
             this.DailyAttendance_Grid.Reload();
         }
