@@ -38,13 +38,13 @@ namespace Ixtalix.Web.View.SalesAdmin
                         string funcList = menuFuncList["销量指标"];
                         if (!string.IsNullOrEmpty(funcList))
                         {
-                            char isAdd = funcList[0]; isAdd.Equals('0');
-                            char isUpdate = funcList[1]; if (isUpdate.Equals('0')) { BtnAdd.Visible = false; }
-                            char isDelete = funcList[2]; if (isDelete.Equals('0')) { BtnSave.Visible = false; }
-                            char isCheck = funcList[3]; if (isCheck.Equals('0')) { BtnDel.Visible = false; }
-                            char isAudit = funcList[4]; isAudit.Equals('0');
+                            char isView = funcList[0]; isView.Equals('0');
+                            char isAdd = funcList[1]; if (isAdd.Equals('0')) { BtnAdd.Visible = false; }
+                            char isUpdate = funcList[2]; if (isUpdate.Equals('0')) { BtnSave.Visible = false; }
+                            char isDelete = funcList[3]; if (isDelete.Equals('0')) { BtnDel.Visible = false; }
+                            char isImport = funcList[4]; isImport.Equals('0');
                             char isExport = funcList[5]; if (isExport.Equals('0')) { BtnToExcel.Visible = false; }
-                            char isOther = funcList[6]; isOther.Equals('0');
+                            char isPrint = funcList[6]; isPrint.Equals('0');
                         }
                     }
                 }
