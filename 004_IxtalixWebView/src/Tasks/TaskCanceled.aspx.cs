@@ -59,7 +59,7 @@ namespace Ixtalix.Web.View.Tasks
             }
             DataSet ds = null;
 
-            ds = bll.GetAllTaskDetailByPage(e.Start, e.Start + e.Limit, 4, userID);//待评分
+            ds = bll.GetAllTaskDetailByPage(e.Start, e.Start + e.Limit, 4, userID);//作废
 
             this.MainStoreMyTasks.DataSource = ds.Tables[0];
             this.MainStoreMyTasks.DataBind();
