@@ -54,6 +54,11 @@ namespace Ixtalix.Tests {
             DataRow file = Row("select * from TB_AnnouncementAttach where AA_Announcement=" + id);
             Assert.Equal("纪要.txt", file["AA_FileName"]);
             Assert.Equal(Note, File.ReadAllBytes(fixture.WebRoot + (string)file["AA_FilePath"]));
+            // Editing the notice keeps its attachment.
+            Browser edit = Open("admin", "admin", "/View/Announcement/AnnouncementNew.aspx?id=" + id);
+            edit.Set("txtTitle", title + "改");
+            Assert.Contains("操作成功", edit.DirectEvent("BtnSave").Messages);
+            Assert.Equal("纪要.txt", Row("select * from TB_AnnouncementAttach where AA_Announcement=" + id)["AA_FileName"]);
             Assert.Contains(title, Open("wangwu", "345678", "/View/Welcome.aspx").Html);
         }
 

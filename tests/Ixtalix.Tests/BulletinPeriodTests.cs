@@ -260,6 +260,7 @@ namespace Ixtalix.Tests {
             r.Set("taContent", "客户名单再补充");
             Assert.Contains("操作成功", r.DirectEvent("BtnReview").Messages);
             Assert.Equal("客户名单再补充", Scalar("select BRR_ScoreInfo from TB_BulletinReportReview where BRR_Bulletin=" + id + " and BRR_ScoreStatus=2"));
+            Assert.Equal(1, Convert.ToInt32(Scalar("select BRM_BulletinStatus from TB_BulletinReportMonth where BRM_Code=" + id)));
 
             row = Rows(r, "bbrmStore").Single(x => Convert.ToInt32(x["BRM_Code"]) == id);
             Assert.Equal("客户名单再补充", row["BRR_ScoreInfo"]);

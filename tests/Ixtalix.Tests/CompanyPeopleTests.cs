@@ -151,6 +151,12 @@ namespace Ixtalix.Tests {
             Answer ok = person.LogIn("qianyi", "qy456");
             Assert.True(ok.Redirect != null, ok.Messages);
             Assert.Contains("欢迎您：钱一", person.Get(ok.Redirect));
+
+            // Saving the person again with the password as loaded keeps it.
+            b.DirectEvent("tb_person_Grid", "Command", new Dictionary<string, object> { { "id", code.ToString() }, { "command", "Edit" }, { "deptName", "销售部" } });
+            b.Set("Txtps_position", "销售经理");
+            Assert.Contains("操作成功", b.DirectEvent("BtnSave").Messages);
+            Assert.NotNull(new Browser(fixture.SiteUrl).LogIn("qianyi", "qy456").Redirect);
         }
 
         [Fact]
