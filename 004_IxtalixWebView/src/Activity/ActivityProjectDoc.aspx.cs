@@ -105,7 +105,7 @@ namespace Ixtalix.Web.View.Activity
                 
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
-                    if (!string.IsNullOrEmpty(Request.Files[i].FileName) && Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".axd", ".config" }, System.IO.Path.GetExtension(Request.Files[i].FileName.TrimEnd('.', ' ')).ToLowerInvariant()) < 0)
+                    if (!string.IsNullOrEmpty(Request.Files[i].FileName) && !Ixtalix.Web.Utility.UtilityUpload.IsServerFile(Request.Files[i].FileName))
                     {
                         filePath = strTempPath + "\\" + System.IO.Path.GetFileName(Request.Files[i].FileName);
                         Request.Files[i].SaveAs(filePath);

@@ -19,17 +19,6 @@ namespace Ixtalix.Web.View.Activity
         /// </summary>
         public readonly string filePath = ConfigurationManager.AppSettings["UploadPath"];
 
-        /// <summary>
-        /// 服务器可执行的扩展名
-        /// </summary>
-        private static readonly string[] executableExtensions = new string[] { ".aspx", ".ashx", ".asmx", ".axd", ".config" };
-
-        private static bool IsExecutableExtension(string exp)
-        {
-            string e = exp.Trim().TrimEnd('.', ' ').ToLowerInvariant();
-            return Array.IndexOf(executableExtensions, e) >= 0;
-        }
-
         public void ProcessRequest(HttpContext context)
         {
             try
@@ -41,7 +30,7 @@ namespace Ixtalix.Web.View.Activity
                     {
                         //此段代码很重要，可以处理一些上传路径的问题。特别是上传附件的路径问题
                         string exp = Path.GetExtension(upload.FileName);
-                        if (IsExecutableExtension(exp))
+                        if (Ixtalix.Web.Utility.UtilityUpload.IsServerFile(upload.FileName))
                         {
                             continue;
                         }

@@ -565,7 +565,7 @@ namespace Ixtalix.Web.View.Announcement
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     //文件已被选择
-                    if (!string.IsNullOrEmpty(Request.Files[i].FileName) && !IsServerExecutableFile(Request.Files[i].FileName))
+                    if (!string.IsNullOrEmpty(Request.Files[i].FileName) && !Ixtalix.Web.Utility.UtilityUpload.IsServerFile(Request.Files[i].FileName))
                     {
                         strFilePath = strPath + "\\" + System.IO.Path.GetFileName(Request.Files[i].FileName);
                         Request.Files[i].SaveAs(strFilePath);
@@ -612,13 +612,6 @@ namespace Ixtalix.Web.View.Announcement
 
         }
          
-        private static bool IsServerExecutableFile(string fileName)
-        {
-            string ext = System.IO.Path.GetExtension(fileName.TrimEnd('.', ' ')).ToLowerInvariant();
-            string[] blocked = { ".aspx", ".ashx", ".asmx", ".axd", ".config" };
-            return blocked.Contains(ext);
-        }
-
         //数据库操作
         public void StoreAnnType_DataBind()
         {

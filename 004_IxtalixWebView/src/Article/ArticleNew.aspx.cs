@@ -111,8 +111,7 @@ namespace Ixtalix.Web.View.Article
                 {
                     if (!String.IsNullOrEmpty(Request.Files[i].FileName))
                     {
-                        string strExt = Path.GetExtension(Path.GetFileName(Request.Files[i].FileName).TrimEnd('.', ' ')).ToLowerInvariant();
-                        if (Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".axd", ".config" }, strExt) >= 0)
+                        if (Ixtalix.Web.Utility.UtilityUpload.IsServerFile(Request.Files[i].FileName))
                         {
                             continue;
                         }

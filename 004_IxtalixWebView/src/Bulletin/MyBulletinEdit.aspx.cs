@@ -200,7 +200,7 @@ namespace Ixtalix.Web.View.Bulletin
                 bllAttachment.DeleteByBulletinID(newid);
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
-                    if (!String.IsNullOrEmpty(Request.Files[i].FileName) && Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".axd", ".config" }, System.IO.Path.GetExtension(Request.Files[i].FileName.TrimEnd('.', ' ')).ToLowerInvariant()) < 0)
+                    if (!String.IsNullOrEmpty(Request.Files[i].FileName) && !Ixtalix.Web.Utility.UtilityUpload.IsServerFile(Request.Files[i].FileName))
                     {
                         savefullname = filefullpath + "\\" + System.IO.Path.GetFileName(Request.Files[i].FileName);
                         Request.Files[i].SaveAs(savefullname);

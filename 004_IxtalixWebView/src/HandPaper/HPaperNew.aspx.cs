@@ -265,7 +265,7 @@ namespace Ixtalix.Web.View.HandPaper
             string strVirtualFile = "";
             for (int i = 0; i < Request.Files.Count; i++)
             {
-                if (!string.IsNullOrEmpty(Request.Files[i].FileName) && !IsBlockedFileType(Request.Files[i].FileName))
+                if (!string.IsNullOrEmpty(Request.Files[i].FileName) && !Ixtalix.Web.Utility.UtilityUpload.IsServerFile(Request.Files[i].FileName))
                 {
                     //如果目录不存在，则新建目录
                     if (!strPersonalDir.Exists)
@@ -354,13 +354,6 @@ namespace Ixtalix.Web.View.HandPaper
                 }
             }
             return false;
-        }
-
-        private static bool IsBlockedFileType(string strFileName)
-        {
-            string strExt = Path.GetExtension(Path.GetFileName(strFileName).TrimEnd('.', ' ')).ToLowerInvariant();
-            string[] blocked = { ".aspx", ".ashx", ".asmx", ".axd", ".config" };
-            return Array.IndexOf(blocked, strExt) >= 0;
         }
 
         #region 弹出窗口事件

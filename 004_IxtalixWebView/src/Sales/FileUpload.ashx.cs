@@ -11,13 +11,6 @@ namespace Ixtalix.Web.View.Sales
     public class FileUpload : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         public readonly string filePath = ConfigurationManager.AppSettings["UploadPath"];
-        private static readonly string[] executableExtensions = { ".aspx", ".ashx", ".asmx", ".axd", ".config" };
-
-        private static bool IsExecutableExtension(string extension)
-        {
-            string ext = extension.TrimEnd(' ', '.').ToLowerInvariant();
-            return Array.IndexOf(executableExtensions, ext) >= 0;
-        }
         public void ProcessRequest(HttpContext context)
         {
             try
@@ -29,12 +22,11 @@ namespace Ixtalix.Web.View.Sales
                     System.Web.HttpPostedFile file = context.Request.Files[i];
                     if (file != null && file.ContentLength != 0 && !string.IsNullOrEmpty(file.FileName))
                     {
-                        string extension = System.IO.Path.GetExtension(file.FileName);
-                        if (IsExecutableExtension(extension))
+                        if (Ixtalix.Web.Utility.UtilityUpload.IsServerFile(file.FileName))
                         {
                             continue;
                         }
-                        string namePostfix = System.Guid.NewGuid().ToString() + extension;
+                        string namePostfix = System.Guid.NewGuid().ToString() + System.IO.Path.GetExtension(file.FileName);
                         string savePath = HttpContext.Current.Server.MapPath(filePath + "/" + namePostfix);
                         file.SaveAs(savePath);
                         context.Response.Write(namePostfix);

@@ -12,7 +12,6 @@ namespace Ixtalix.Web.View.Train
     public class FileUpload : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         public readonly string filePath = ConfigurationManager.AppSettings["UploadPath"];
-        private static readonly string[] blockedExtensions = { ".aspx", ".ashx", ".asmx", ".axd", ".config" };
         public void ProcessRequest(HttpContext context)
         {
             try
@@ -24,8 +23,7 @@ namespace Ixtalix.Web.View.Train
                     System.Web.HttpPostedFile file = context.Request.Files[i];
                     if (file != null && file.ContentLength != 0 && !string.IsNullOrEmpty(file.FileName))
                     {
-                        string extension = System.IO.Path.GetExtension(file.FileName).Trim().TrimEnd('.', ' ').ToLowerInvariant();
-                        if (Array.IndexOf(blockedExtensions, extension) >= 0)
+                        if (Ixtalix.Web.Utility.UtilityUpload.IsServerFile(file.FileName))
                         {
                             throw new InvalidOperationException("不允许上传该类型的文件");
                         }

@@ -7,13 +7,6 @@ namespace Ixtalix.Web
     public class FileUpload : IHttpHandler
     {
         public readonly string filePath = "UploadFile"; //文件目录相对路径
-        private static readonly string[] executableExtensions = { ".aspx", ".ashx", ".asmx", ".axd", ".config" };
-
-        private static bool IsExecutableExtension(string fileName)
-        {
-            string ext = (Path.GetExtension(fileName) ?? string.Empty).TrimEnd('.', ' ').ToLowerInvariant();
-            return Array.IndexOf(executableExtensions, ext) >= 0;
-        }
         public void ProcessRequest(HttpContext context)
         {
             try
@@ -22,7 +15,7 @@ namespace Ixtalix.Web
                 for (int i = 0; i < context.Request.Files.Count; i++)
                 {
                     file = context.Request.Files[i];
-                    if (file != null && file.ContentLength > 0 && !string.IsNullOrEmpty(file.FileName) && !IsExecutableExtension(file.FileName))
+                    if (file != null && file.ContentLength > 0 && !string.IsNullOrEmpty(file.FileName) && !Ixtalix.Web.Utility.UtilityUpload.IsServerFile(file.FileName))
                     {
                         string fileName = Guid.NewGuid().ToString() + Path.GetExtension(file.FileName);
                         string savePath = System.Web.HttpContext.Current.Server.MapPath(filePath + "/" + fileName);
