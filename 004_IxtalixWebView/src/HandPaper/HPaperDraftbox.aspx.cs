@@ -77,14 +77,9 @@ namespace Ixtalix.Web.View.HandPaper
                 Response.Redirect("/View/Login.aspx");
             }
 
-            System.Collections.Generic.Dictionary<string, string> rights = (System.Collections.Generic.Dictionary<string, string>)Session["MenuList"];
-            if (rights != null)
+            if (!HasRight("纸条草稿箱", 3))
             {
-                string strRight = rights["纸条草稿箱"];
-                if (!string.IsNullOrEmpty(strRight) && strRight[3].Equals('0'))
-                {
-                    return;
-                }
+                return;
             }
 
             Ixtalix.BLL.OperateLog logbll = new Ixtalix.BLL.OperateLog();

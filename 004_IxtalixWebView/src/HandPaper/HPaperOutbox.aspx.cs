@@ -66,14 +66,9 @@ namespace Ixtalix.Web.View.HandPaper
                 Response.Redirect("/View/Login.aspx");
             }
 
-            System.Collections.Generic.Dictionary<string, string> rights = (System.Collections.Generic.Dictionary<string, string>)Session["MenuList"];
-            if (rights != null)
+            if (!HasRight("已发送纸条", 3))
             {
-                string strRight = rights["已发送纸条"];
-                if (!string.IsNullOrEmpty(strRight) && strRight[3].Equals('0'))
-                {
-                    return;
-                }
+                return;
             }
 
             Ixtalix.BLL.OperateLog ologBll = new Ixtalix.BLL.OperateLog();

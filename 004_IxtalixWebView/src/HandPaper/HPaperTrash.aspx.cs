@@ -107,14 +107,9 @@ namespace Ixtalix.Web.View.HandPaper
             Ixtalix.BLL.HandPaperMain bllMain = new Ixtalix.BLL.HandPaperMain();
             Ixtalix.Model.HandPaperMain modelMain = null;
 
-            System.Collections.Generic.Dictionary<string, string> rights = (System.Collections.Generic.Dictionary<string, string>)Session["MenuList"];
-            if (rights != null)
+            if (!HasRight("已删除纸条", 3))
             {
-                string strRight = rights["已删除纸条"];
-                if (!string.IsNullOrEmpty(strRight) && strRight[3].Equals('0'))
-                {
-                    return;
-                }
+                return;
             }
 
             RowSelectionModel sm = this.trashGrid.SelectionModel.Primary as RowSelectionModel;

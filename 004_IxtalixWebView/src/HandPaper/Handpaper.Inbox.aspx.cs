@@ -16,14 +16,9 @@ namespace Ixtalix.Web.View.HandPaper
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            System.Collections.Generic.Dictionary<string, string> rights = (System.Collections.Generic.Dictionary<string, string>)Session["MenuList"];
-            if (rights != null)
+            if (!HasRight("纸条收件箱", 3))
             {
-                string strRight = rights["纸条收件箱"];
-                if (!string.IsNullOrEmpty(strRight) && strRight[3].Equals('0'))
-                {
-                    return;
-                }
+                return;
             }
 
             Ixtalix.BLL.OperateLog logBll = new Ixtalix.BLL.OperateLog();

@@ -100,20 +100,6 @@ namespace Ixtalix.Web.View.SalesAdmin
         #region 按钮事件
 
         /// <summary>
-        /// [方法]判断当前用户在销量管理中指定位置的权限是否未被禁止
-        /// </summary>
-        private bool HasRight(int index)
-        {
-            Dictionary<string, string> dict = Session["MenuList"] as Dictionary<string, string>;
-            string temp;
-            if (dict == null)
-            {
-                return true;
-            }
-            return dict.TryGetValue("销量管理", out temp) && temp.Length > index && !temp[index].Equals('0');
-        }
-
-        /// <summary>
         /// [事件]BtnDel_Click(删除记录)
         /// </summary>
         protected void BtnDel_Click(object sender, DirectEventArgs e)
@@ -123,7 +109,7 @@ namespace Ixtalix.Web.View.SalesAdmin
                 Response.Redirect("/View/Login.aspx");
             }
 
-            if (!HasRight(3))
+            if (!HasRight("销量管理", 3))
             {
                 Ext.Net.X.Msg.Notify("失败", "<font color='red'>您没有此操作权限！</font>").Show();
                 return;
@@ -172,7 +158,7 @@ namespace Ixtalix.Web.View.SalesAdmin
                 Response.Redirect("/View/Login.aspx");
             }
 
-            if (!HasRight(2) || (this.Hid.Text.Length == 0 && !HasRight(1)))
+            if (!HasRight("销量管理", 2) || (this.Hid.Text.Length == 0 && !HasRight("销量管理", 1)))
             {
                 Ext.Net.X.Msg.Notify("失败", "<font color='red'>您没有此操作权限！</font>").Show();
                 return;

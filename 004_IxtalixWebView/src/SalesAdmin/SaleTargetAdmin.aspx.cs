@@ -68,20 +68,6 @@ namespace Ixtalix.Web.View.SalesAdmin
             tb_customerorgtarget_MainStore.DataBind();
         }
 
-        /// <summary>
-        /// [方法]判断当前用户在销量指标中指定位置的权限是否未被禁止
-        /// </summary>
-        private bool HasRight(int index)
-        {
-            System.Collections.Generic.Dictionary<string, string> dict = Session["MenuList"] as System.Collections.Generic.Dictionary<string, string>;
-            string temp;
-            if (dict == null)
-            {
-                return true;
-            }
-            return dict.TryGetValue("销量指标", out temp) && temp.Length > index && !temp[index].Equals('0');
-        }
-
         protected void BtnDel_Click(object sender, DirectEventArgs e)
         {
             if (Session["currentUserID"] == null || Session["userpwd"] == null || Session["role"] == null)
@@ -89,7 +75,7 @@ namespace Ixtalix.Web.View.SalesAdmin
                 Response.Redirect("/View/Login.aspx");
             }
 
-            if (!HasRight(3))
+            if (!HasRight("销量指标", 3))
             {
                 Ext.Net.X.Msg.Notify("失败", "<font color='red'>您没有此操作权限！</font>").Show();
                 return;
@@ -135,7 +121,7 @@ namespace Ixtalix.Web.View.SalesAdmin
                 Response.Redirect("/View/Login.aspx");
             }
 
-            if (!HasRight(2) || (this.Hid.Text.Length == 0 && !HasRight(1)))
+            if (!HasRight("销量指标", 2) || (this.Hid.Text.Length == 0 && !HasRight("销量指标", 1)))
             {
                 Ext.Net.X.Msg.Notify("失败", "<font color='red'>您没有此操作权限！</font>").Show();
                 return;

@@ -128,9 +128,7 @@ namespace Ixtalix.Web.View.SystemAdmin
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            Dictionary<string, string> menulist = (Dictionary<string, string>)Session["MenuList"];
-            string strQX;
-            if (menulist != null && (!menulist.TryGetValue("数据字典", out strQX) || strQX.Length <= 3 || strQX[3].Equals('0')))
+            if (!HasRight("数据字典", 3))
             {
                 return;
             }
@@ -343,9 +341,7 @@ namespace Ixtalix.Web.View.SystemAdmin
             {
                 return;
             }
-            Dictionary<string, string> menulist = (Dictionary<string, string>)Session["MenuList"];
-            string strQX;
-            if (menulist != null && (!menulist.TryGetValue("数据字典", out strQX) || strQX.Length <= 3 || strQX[3].Equals('0')))
+            if (!HasRight("数据字典", 3))
             {
                 return;
             }

@@ -61,14 +61,6 @@ namespace Ixtalix.Web.View.Office.BusinessTrip
             StorebusinesstripAudited.DataSource = ds.Tables[0];
             StorebusinesstripAudited.DataBind();
         }
-        //审批权限判断
-        private bool HasAuditRight()
-        {
-            System.Collections.Generic.Dictionary<string, string> dic = Session["MenuList"] as System.Collections.Generic.Dictionary<string, string>;
-            string strRight;
-            return dic != null && dic.TryGetValue("外出申请审批", out strRight) && !string.IsNullOrEmpty(strRight);
-        }
-
         [DirectMethod]
         public void BusinessTripAgree()
         {
@@ -76,7 +68,7 @@ namespace Ixtalix.Web.View.Office.BusinessTrip
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            if (Hid.Text.Length == 0 || !HasAuditRight())
+            if (Hid.Text.Length == 0 || !HasMenu("外出申请审批"))
             {
                 return;
             }
@@ -122,7 +114,7 @@ namespace Ixtalix.Web.View.Office.BusinessTrip
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            if (Hid.Text.Length == 0 || !HasAuditRight())
+            if (Hid.Text.Length == 0 || !HasMenu("外出申请审批"))
             {
                 return;
             }
@@ -167,7 +159,7 @@ namespace Ixtalix.Web.View.Office.BusinessTrip
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            if (Hid.Text.Length == 0 || !HasAuditRight())
+            if (Hid.Text.Length == 0 || !HasMenu("外出申请审批"))
             {
                 return;
             }

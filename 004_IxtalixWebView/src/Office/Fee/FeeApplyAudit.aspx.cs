@@ -105,14 +105,6 @@ namespace Ixtalix.Web.View.Office.Fee
             this.StorefeeapplyAudited.DataBind();
         }
 
-        //审批权限判断
-        private bool HasAuditRight()
-        {
-            System.Collections.Generic.Dictionary<string, string> dic = Session["MenuList"] as System.Collections.Generic.Dictionary<string, string>;
-            string strRight;
-            return dic != null && dic.TryGetValue("借款单审批", out strRight) && !string.IsNullOrEmpty(strRight);
-        }
-
         //借款单同意
         [DirectMethod]
         public void FeeApplyAgree()
@@ -129,7 +121,7 @@ namespace Ixtalix.Web.View.Office.Fee
                 return;
             }
             Ixtalix.BLL.FeeAudit feeauditBLL = new Ixtalix.BLL.FeeAudit();
-            if (!HasAuditRight())
+            if (!HasMenu("借款单审批"))
             {
                 return;
             }
@@ -180,7 +172,7 @@ namespace Ixtalix.Web.View.Office.Fee
                 return;
             }
             Ixtalix.BLL.FeeAudit feeauditBLL = new Ixtalix.BLL.FeeAudit();
-            if (!HasAuditRight())
+            if (!HasMenu("借款单审批"))
             {
                 return;
             }

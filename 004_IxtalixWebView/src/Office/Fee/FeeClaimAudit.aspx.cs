@@ -131,14 +131,6 @@ namespace Ixtalix.Web.View.Office.Fee
         #endregion
 
         #region 审核
-        //审批权限判断
-        private bool HasAuditRight()
-        {
-            Dictionary<string, string> dic = Session["MenuList"] as Dictionary<string, string>;
-            string strRight;
-            return dic != null && dic.TryGetValue("报销单审批", out strRight) && !string.IsNullOrEmpty(strRight);
-        }
-
         [DirectMethod]
         public void FeeClaimAgree()   //审核通过
         {
@@ -153,7 +145,7 @@ namespace Ixtalix.Web.View.Office.Fee
             }
 
             FeeAudit bll = new FeeAudit();
-            if (!HasAuditRight())
+            if (!HasMenu("报销单审批"))
             {
                 return;
             }
@@ -207,7 +199,7 @@ namespace Ixtalix.Web.View.Office.Fee
                 return;
             }
             FeeAudit bll = new FeeAudit();
-            if (!HasAuditRight())
+            if (!HasMenu("报销单审批"))
             {
                 return;
             }

@@ -45,14 +45,6 @@ namespace Ixtalix.Web.View.Office.Vacation
             this.StoreVacationApplyAudited.DataSource = ds.Tables[0];
             this.StoreVacationApplyAudited.DataBind();
         }
-        //审批权限判断
-        private bool HasAuditRight()
-        {
-            System.Collections.Generic.Dictionary<string, string> dic = Session["MenuList"] as System.Collections.Generic.Dictionary<string, string>;
-            string strRight;
-            return dic != null && dic.TryGetValue("请假单审批", out strRight) && !string.IsNullOrEmpty(strRight);
-        }
-
         [DirectMethod]
         public void VacationApplyAgree()
         {
@@ -60,7 +52,7 @@ namespace Ixtalix.Web.View.Office.Vacation
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            if (this.Hid.Text.Length == 0 || !HasAuditRight())
+            if (this.Hid.Text.Length == 0 || !HasMenu("请假单审批"))
             {
                 return;
             }
@@ -104,7 +96,7 @@ namespace Ixtalix.Web.View.Office.Vacation
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            if (this.Hid.Text.Length == 0 || !HasAuditRight())
+            if (this.Hid.Text.Length == 0 || !HasMenu("请假单审批"))
             {
                 return;
             }
@@ -147,7 +139,7 @@ namespace Ixtalix.Web.View.Office.Vacation
             {
                 Response.Redirect("/View/Login.aspx");
             }
-            if (this.Hid.Text.Length == 0 || !HasAuditRight())
+            if (this.Hid.Text.Length == 0 || !HasMenu("请假单审批"))
             {
                 return;
             }
