@@ -38,6 +38,9 @@ namespace Ixtalix.Tests {
             b.Set("txtTitle", title);
             b.Set("txtEditor", "<p>" + title + "</p>");
             b.Set("HidSetPsn", people);
+            // Current at whatever hour the tests run: the page's default is today 08:00 to 23:59.
+            b.Set("tfStartDate", "00:00");
+            b.Set("dtEndDate", DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"));
             b.Check("chkNeedSign", sign);
             Answer a = attach ? b.DirectEvent("BtnSave", "File1", "纪要.txt", Note) : b.DirectEvent("BtnSave");
             Assert.Contains("操作成功", a.Messages);
@@ -55,7 +58,7 @@ namespace Ixtalix.Tests {
             Assert.Equal("纪要.txt", file["AA_FileName"]);
             Assert.Equal(Note, File.ReadAllBytes(fixture.WebRoot + (string)file["AA_FilePath"]));
             // Editing the notice keeps its attachment.
-            Browser edit = Open("admin", "admin", "/View/Announcement/AnnouncementNew.aspx?id=" + id);
+            Browser edit = Open("admin", "admin", "/View/Announcement/AnnouncementNew.aspx?bRet=1&id=" + id);
             edit.Set("txtTitle", title + "改");
             Assert.Contains("操作成功", edit.DirectEvent("BtnSave").Messages);
             Assert.Equal("纪要.txt", Row("select * from TB_AnnouncementAttach where AA_Announcement=" + id)["AA_FileName"]);
