@@ -116,6 +116,8 @@ namespace Ixtalix.Tests {
             Browser b = Open("zhangsan", "123456", "/View/Bulletin/MyBulletinWeek.aspx");
             Assert.EndsWith("MyBulletinWeekEdit.aspx", b.DirectEvent("BtnAdd").Redirect);
             b.Get("/View/Bulletin/MyBulletinWeekEdit.aspx");
+            int total;
+            Assert.Contains(b.DirectMethod("BuildSalesSet", "李").Rows("PopupPersonStore", out total), r => (string)r["PS_Name"] == "李四");
             string task = Rows(b, "StoreTask").Select(r => (string)r["TK_Name"]).Single(n => n == "周报来源任务");
             Answer a = SaveWeek(b, "2025-03-12",
                 new[] { RecRow("2025-03-11", task, true, "已交付"), RecRow("2025-03-13", "整理档案", false, "") },
@@ -194,6 +196,8 @@ namespace Ixtalix.Tests {
             DateTime last = Month(1), current = Month(0);
             Browser b = Open("zhangsan", "123456", "/View/Bulletin/MyBulletinMonthEdit.aspx");
             Assert.Contains("本月（", b.Html);
+            int total;
+            Assert.Contains(b.DirectMethod("BuildSalesSet", "李").Rows("PopupPersonStore", out total), r => (string)r["PS_Name"] == "李四");
             Dictionary<string, object> oldRec = AddMonthRec(b, last.AddDays(9).ToString("yyyy-MM-dd"), "上月整理合同", 2);
             Dictionary<string, object> oldPlan = AddMonthPlan(b, "本月完成审计", 3);
             Assert.Contains("操作成功", SaveMonth(b, last, new[] { oldRec }, new[] { oldPlan }, "上月").Messages);

@@ -155,6 +155,7 @@ namespace Ixtalix.Web.View.Assign
         [DirectMethod]
         public void BuildSalesSet(string strCondition)
         {
+            strCondition = string.IsNullOrEmpty(strCondition) ? "" : "PS_Name like '%" + strCondition.Replace("'", "''") + "%'";
             DataSet ds = new Ixtalix.BLL.Person().GetPersonDetailList(strCondition);
             PopupPersonStore.DataSource = ds.Tables[0];
             PopupPersonStore.DataBind();
@@ -163,7 +164,7 @@ namespace Ixtalix.Web.View.Assign
         [DirectMethod]
         public void QueryPopupWinInfo(string strCondition)
         {
-            BuildSalesSet("PS_Name like '%" + (strCondition ?? "").Replace("'", "''") + "%'");
+            BuildSalesSet(strCondition);
         }
     }
 }

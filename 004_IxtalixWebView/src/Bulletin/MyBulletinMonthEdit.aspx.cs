@@ -290,6 +290,7 @@ namespace  Ixtalix.Web.View.Bulletin
 
 
             Ixtalix.BLL.Person sale = new Ixtalix.BLL.Person();
+            strCondition = string.IsNullOrEmpty(strCondition) ? "" : "PS_Name like '%" + strCondition.Replace("'", "''") + "%'";
             DataSet ds = sale.GetPersonDetailList(strCondition); ;
             this.PopupPersonStore.DataSource = ds.Tables[0];
             this.PopupPersonStore.DataBind();

@@ -213,6 +213,7 @@ namespace Ixtalix.Web.View.Bulletin
             GridSelectWin.ColumnModel.Columns.Add(new Column { DataIndex = "PS_EmployeeNo", Header = "工号" });
 
             Ixtalix.BLL.Person b = new Ixtalix.BLL.Person();
+            strCondition = string.IsNullOrEmpty(strCondition) ? "" : "PS_Name like '%" + strCondition.Replace("'", "''") + "%'";
             DataSet ds = b.GetPersonDetailList(strCondition);
 
             this.PopupPersonStore.DataSource = ds.Tables[0];

@@ -362,6 +362,7 @@ namespace Ixtalix.Web.View.HandPaper
         public void BuildSalesSet(string strCondition)
         {
             Ixtalix.BLL.Person bllPerson = new Ixtalix.BLL.Person();
+            strCondition = string.IsNullOrEmpty(strCondition) ? "" : "PS_Name like '%" + strCondition.Replace("'", "''") + "%'";
             DataSet ds= bllPerson.GetPersonDetailList(strCondition);
             PopupPersonStore.DataSource = ds.Tables[0];
             PopupPersonStore.DataBind();

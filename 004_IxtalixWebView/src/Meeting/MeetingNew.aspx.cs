@@ -270,6 +270,7 @@ namespace Ixtalix.Web.View.Meeting
         public void BuildMeetingPerson(string strCondition)
         {
             Ixtalix.BLL.Person pBLL = new Ixtalix.BLL.Person();
+            strCondition = string.IsNullOrEmpty(strCondition) ? "" : "PS_Name like '%" + strCondition.Replace("'", "''") + "%'";
             DataSet pDataSet = pBLL.GetPersonDetailList(strCondition);
             PopupPersonStore.DataSource = pDataSet.Tables[0];
             PopupPersonStore.DataBind();

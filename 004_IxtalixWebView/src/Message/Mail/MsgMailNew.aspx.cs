@@ -375,6 +375,7 @@ namespace Ixtalix.Web.View.Message.Mail
         {
             DataSet ds;
             Ixtalix.BLL.Person personBLL = new Ixtalix.BLL.Person();
+            strCondition = string.IsNullOrEmpty(strCondition) ? "" : "PS_Name like '%" + strCondition.Replace("'", "''") + "%'";
             ds = personBLL.GetPersonDetailList(strCondition);
             PopupPersonStore.DataSource = ds.Tables[0];
             PopupPersonStore.DataBind();

@@ -380,6 +380,7 @@ namespace Ixtalix.Web.View.Office.Vacation
             this.GridSelectWin.ColumnModel.Columns.Add(new Ext.Net.Column { DataIndex = "PS_EmployeeNo", Header = "工号" });
 
             Person bll = new Person();
+            strCondition = string.IsNullOrEmpty(strCondition) ? "" : "PS_Name like '%" + strCondition.Replace("'", "''") + "%'";
             DataSet ds = bll.GetPersonDetailList(strCondition);
 
             this.PopupPersonStore.DataSource = ds.Tables[0];
