@@ -27,6 +27,12 @@ namespace Ixtalix.Web.View
                 {
                     xpath = Server.MapPath(FilePath);
                 }
+                if (!System.IO.Path.GetFullPath(xpath).StartsWith(Server.MapPath("~/UploadFile/"), StringComparison.OrdinalIgnoreCase) && !System.IO.Path.GetFullPath(xpath).StartsWith(Server.MapPath("/view/tempFile/"), StringComparison.OrdinalIgnoreCase))
+                {
+                    Response.ClearHeaders();
+                    Response.StatusCode = 404;
+                    Response.End();
+                }
                 Response.TransmitFile(xpath);    
                 Response.End();               
             }
