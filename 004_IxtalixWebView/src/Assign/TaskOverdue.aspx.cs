@@ -176,6 +176,10 @@ namespace Ixtalix.Web.View.Assign
             {
                 Ixtalix.BLL.Assign tb = new Ixtalix.BLL.Assign();
                 Ixtalix.Model.Assign tbmodle = tb.GetModel(int.Parse(id));
+                if (tbmodle.TK_Maker != int.Parse(Session["currentUserID"].ToString()))
+                {
+                    return;
+                }
                 this.txtName.Text = tbmodle.TK_Name;
                 this.txtStartdate.Value = tbmodle.TK_StartDate.ToShortDateString() + " " + tbmodle.TK_StartDate.ToShortTimeString();
                 this.txtEnddate.Value = tbmodle.TK_EndDate.ToShortDateString() + " " + tbmodle.TK_EndDate.ToShortTimeString();
@@ -239,6 +243,10 @@ namespace Ixtalix.Web.View.Assign
             {
                 Ixtalix.BLL.Assign tb = new Ixtalix.BLL.Assign();
                 Ixtalix.Model.Assign tbmodle = tb.GetModel(int.Parse(id));
+                if (tbmodle.TK_Maker != int.Parse(Session["currentUserID"].ToString()))
+                {
+                    return;
+                }
                 this.txtName.Text = tbmodle.TK_Name;
                 this.txtStartdate.Value = tbmodle.TK_StartDate.ToShortDateString() + " " + tbmodle.TK_StartDate.ToShortTimeString();
                 this.txtEnddate.Value = tbmodle.TK_EndDate.ToShortDateString() + " " + tbmodle.TK_EndDate.ToShortTimeString();

@@ -127,7 +127,7 @@ namespace Ixtalix.Web.View.Bulletin
             foreach (SelectedRow row in sm.SelectedRows)
             {
                 cc = int.Parse(row.RecordID);
-                if (bll.Delete(cc))
+                if (bll.GetRecordCount("BR_Code=" + cc + " and BR_Maker=" + int.Parse(Session["currentUserID"].ToString())) > 0 && bll.Delete(cc))
                 {
                     //添加操作日志
                     Ixtalix.Model.OperateLog om = new Ixtalix.Model.OperateLog();

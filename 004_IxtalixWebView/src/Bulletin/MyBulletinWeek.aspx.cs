@@ -151,7 +151,7 @@ namespace Ixtalix.Web.View.Bulletin
         {
             BulletinReportWeek bulletin = new BulletinReportWeek();
 
-            bool K = bulletin.Delete(nBulletin);
+            bool K = bulletin.GetRecordCount("BRW_Code=" + nBulletin + " and BRW_Person=" + int.Parse(Session["currentUserID"].ToString())) > 0 && bulletin.Delete(nBulletin);
             if (K == true)
             {
 

@@ -285,6 +285,12 @@ namespace Ixtalix.Web.View.Bulletin
             if (strHid.Length > 0)
             {
                 reportWeek = brule.GetModel(int.Parse(strHid));
+                if (reportWeek.BRW_Person != int.Parse(Session["currentUserID"].ToString()))
+                {
+                    e.ErrorMessage = "";
+                    e.Success = false;
+                    return;
+                }
             }
             reportWeek.BRW_Problem = txtProblem.Text;
             reportWeek.BRW_Suggest = txtSuggest.Text;

@@ -18,6 +18,10 @@ namespace Ixtalix.Web.View.Calendar
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["currentUserID"] == null || Session["userpwd"] == null || Session["role"] == null)
+            {
+                Response.Redirect("/View/Login.aspx");
+            }
             if (!Ext.Net.ExtNet.IsAjaxRequest)
             {
                 if (Request["id"] != null)
@@ -28,6 +32,10 @@ namespace Ixtalix.Web.View.Calendar
                 {
                     Ixtalix.BLL.CalendarPerson bll = new Ixtalix.BLL.CalendarPerson();
                     Ixtalix.Model.CalendarPerson model = bll.GetModel(int.Parse(strHid));
+                    if (new Ixtalix.BLL.Person().GetDeptEmployeeTreeList(Session["currentUserID"].ToString()).Tables[0].Select("PS_Code=" + model.CP_Maker).Length == 0)
+                    {
+                        return;
+                    }
                     txtTitle.Text = model.CP_Title;
                     txtAddr.Text = model.CP_Addr;
                     dtStartDate.Value = model.CP_StartDate.ToShortDateString();

@@ -110,6 +110,10 @@ namespace Ixtalix.Web.View.Permission
                 ExtNet.Msg.Alert("警告", "<font color='red'>当前用户为系统管理员不允许删除！</font>").Show();
                 return;
             }
+            if (!HasRight("角色授权", 3))
+            {
+                return;
+            }
             
             Ixtalix.BLL.RoleInfo bll = new Ixtalix.BLL.RoleInfo();
             
@@ -193,6 +197,10 @@ namespace Ixtalix.Web.View.Permission
         [DirectMethod]
         public void DoYes(int RoleId)
         {
+            if (RoleId == 1 || !HasRight("角色授权", 3))
+            {
+                return;
+            }
             DeleteRole(RoleId);
             Ext.Net.ExtNet.Msg.Notify("成功", "<font color='green'>已经成功删除选中的记录</font>").Show();
         }
@@ -324,6 +332,10 @@ namespace Ixtalix.Web.View.Permission
         [DirectMethod]
         public void DeleteCurrRole(Int32 nRole)
         {
+            if (nRole == 1 || !HasRight("角色授权", 3))
+            {
+                return;
+            }
             Ixtalix.BLL.RoleInfo bll = new Ixtalix.BLL.RoleInfo();
             if (bll.Delete(nRole))
             {

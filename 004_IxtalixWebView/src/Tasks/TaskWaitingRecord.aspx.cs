@@ -746,6 +746,10 @@ namespace Ixtalix.Web.View.Tasks
         [DirectMethod]
         public void DeleteSelectedTask(int nTask)
         {
+            if (new Ixtalix.BLL.TaskPerson().GetPersonListByTask(nTask).Tables[0].Select("TP_Person=" + int.Parse(Session["currentUserID"].ToString())).Length == 0)
+            {
+                return;
+            }
             DeleteCurrTask(nTask);
         }
 
@@ -753,6 +757,10 @@ namespace Ixtalix.Web.View.Tasks
         [DirectMethod]
         public void CancelSelectedTask(int nTask)
         {
+            if (new Ixtalix.BLL.TaskPerson().GetPersonListByTask(nTask).Tables[0].Select("TP_Person=" + int.Parse(Session["currentUserID"].ToString())).Length == 0)
+            {
+                return;
+            }
             CancelTask(nTask);
         }
 

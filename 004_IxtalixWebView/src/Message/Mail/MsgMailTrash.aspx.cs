@@ -77,7 +77,7 @@ namespace Ixtalix.Web.View.Message.Mail
             foreach (SelectedRow row in sm.SelectedRows)
             {
                 iCID = int.Parse(row.RecordID);
-                if (mailtrashservice.Delete(iCID))
+                if (mailtrashservice.GetRecordCount("MT_Code=" + iCID + " and MT_Sender=" + int.Parse(Session["currentUserID"].ToString())) > 0 && mailtrashservice.Delete(iCID))
                 {
                     Ixtalix.Model.OperateLog log = new Ixtalix.Model.OperateLog();
                     log.OL_Date = DateTime.Now;
