@@ -27,7 +27,8 @@ namespace Ixtalix.Web.View
                 {
                     xpath = Server.MapPath(FilePath);
                 }
-                if (!System.IO.Path.GetFullPath(xpath).StartsWith(Server.MapPath("~/UploadFile/"), StringComparison.OrdinalIgnoreCase) && !System.IO.Path.GetFullPath(xpath).StartsWith(Server.MapPath("/view/tempFile/"), StringComparison.OrdinalIgnoreCase))
+                string fullPath = System.IO.Path.GetFullPath(xpath);
+                if (!fullPath.StartsWith(Server.MapPath("~/UploadFile/"), StringComparison.OrdinalIgnoreCase) && !fullPath.StartsWith(Server.MapPath("/view/tempFile/"), StringComparison.OrdinalIgnoreCase))
                 {
                     Response.ClearHeaders();
                     Response.StatusCode = 404;
