@@ -268,7 +268,7 @@ namespace Ixtalix.Web.View.Assign
             Ixtalix.BLL.AssignAccomplish bll = new Ixtalix.BLL.AssignAccomplish();
             Ixtalix.Model.AssignAccomplish model = new Ixtalix.Model.AssignAccomplish();
             model = bll.GetModelByTask(int.Parse(sID));
-            if (model == null)
+            if (model == null || new Ixtalix.BLL.Assign().GetRecordCount("TK_Code=" + int.Parse(sID) + " and TK_Maker=" + int.Parse(userid)) == 0)
             {
                 Ext.Net.ExtNet.Msg.Notify("失败", "<font color='red'>操作失败，请您重试！</font>").Show();
                 return;

@@ -301,7 +301,7 @@ namespace Ixtalix.Web.View.Assign
             Ixtalix.BLL.AssignAccomplish bll = new BLL.AssignAccomplish();
             Ixtalix.Model.AssignAccomplish model = new Model.AssignAccomplish();
             model = bll.GetModelByTask(int.Parse(id));
-            if (model == null)
+            if (model == null || new Ixtalix.BLL.Assign().GetRecordCount("TK_Code=" + int.Parse(id) + " and TK_Maker=" + int.Parse(strPerson)) == 0)
             {
                 Ext.Net.ExtNet.Msg.Notify("失败", "<font color='red'>操作失败，请您重试！</font>").Show();
                 return;

@@ -216,7 +216,7 @@ namespace Ixtalix.Web.View.Tasks
             }
             string strID = e.ExtraParams["RowViewID1"].ToString();
             this.Hid.Text = strID;
-            if (strID.Length > 0)
+            if (strID.Length > 0 && new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 4, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + int.Parse(strID) + " and SrcType=1").Length > 0)
             {
                 Ixtalix.BLL.Tasks bll = new Ixtalix.BLL.Tasks();
                 Ixtalix.Model.Tasks model = bll.GetModel(int.Parse(strID));
@@ -299,7 +299,7 @@ namespace Ixtalix.Web.View.Tasks
             {
                 return;
             }
-            if (strAction == "Detail")
+            if (strAction == "Detail" && new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 4, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + int.Parse(strID) + " and SrcType=1").Length > 0)
             {
                 Ixtalix.BLL.Tasks bll = new Ixtalix.BLL.Tasks();
                 Ixtalix.Model.Tasks model = bll.GetModel(int.Parse(strID));

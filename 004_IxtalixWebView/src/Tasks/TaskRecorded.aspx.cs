@@ -234,6 +234,7 @@ namespace Ixtalix.Web.View.Tasks
             string strTask = Hid.Text ;
             if (strTask.Length == 0) return;
             string strUserID = Session["currentUserID"].ToString();
+            if (new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 1, strUserID).Tables[0].Select("TK_Code=" + Int32.Parse(strTask) + " and SrcType=1").Length == 0) return;
             //数据更新
             Ixtalix.BLL.TaskAccomplish taBll = new Ixtalix.BLL.TaskAccomplish();
             Ixtalix.Model.TaskAccomplish taModel = new Ixtalix.Model.TaskAccomplish();

@@ -365,6 +365,10 @@ namespace Ixtalix.Web.View.Tasks
             {
                 return;
             }
+            if (new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 0, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + int.Parse(strTaskCode) + " and SrcType=" + int.Parse(strSrcType)).Length == 0)
+            {
+                return;
+            }
             if ("1" == strSrcType)
             {
                 Ixtalix.BLL.TaskAccomplish taskacc = new Ixtalix.BLL.TaskAccomplish();
@@ -632,6 +636,10 @@ namespace Ixtalix.Web.View.Tasks
         [DirectMethod]
         public void AcceptTask(int nTask)
         {
+            if (new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 0, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + nTask + " and SrcType=2").Length == 0)
+            {
+                return;
+            }
             Ixtalix.BLL.Assign as_bll = new Ixtalix.BLL.Assign();
             Ixtalix.BLL.AssignAccomplish aa_bll = new Ixtalix.BLL.AssignAccomplish();
             Ixtalix.Model.AssignAccomplish aa_model = new Ixtalix.Model.AssignAccomplish();
@@ -701,6 +709,10 @@ namespace Ixtalix.Web.View.Tasks
         //接受任务(TB_Tasks 中的任务)
         public void AcceptOwnTask(int nTask)
         {
+            if (new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 0, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + nTask + " and SrcType=1").Length == 0)
+            {
+                return;
+            }
             Ixtalix.BLL.Tasks tasks = new Ixtalix.BLL.Tasks();
             Ixtalix.Model.Tasks model = tasks.GetModel(nTask);
             model.TK_Status = (int)TaskStatus.TASK_ACCEPTED;
@@ -726,6 +738,10 @@ namespace Ixtalix.Web.View.Tasks
         [DirectMethod]
         public void SortTask(int nTask, int nDirect)
         {
+            if (new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 0, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + nTask + " and SrcType=1").Length == 0)
+            {
+                return;
+            }
             Ixtalix.BLL.Tasks tasks = new Ixtalix.BLL.Tasks();
             Ixtalix.Model.Tasks tmpTask = tasks.GetModel(nTask);
 
