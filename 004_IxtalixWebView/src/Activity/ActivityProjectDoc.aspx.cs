@@ -128,6 +128,7 @@ namespace Ixtalix.Web.View.Activity
                     if (!string.IsNullOrEmpty(delFile))
                     {
                         modelTemp = bllTemp.GetModel(Convert.ToInt32(delFile));
+                        if (modelTemp == null || modelTemp.TLDA_LessonDoc != iReult) continue;
                         delPath = modelTemp.TLDA_FilePath;
                         if (!string.IsNullOrEmpty(delPath))
                         {

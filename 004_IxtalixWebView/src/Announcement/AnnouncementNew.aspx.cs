@@ -591,6 +591,7 @@ namespace Ixtalix.Web.View.Announcement
                     if (!string.IsNullOrEmpty(sId))
                     {
                         announcementAttachModel = announcementAttach.GetModel(System.Convert.ToInt32(sId));
+                        if (announcementAttachModel == null || announcementAttachModel.AA_Announcement != id) continue;
                         stfFile = announcementAttachModel.AA_FilePath;
                         if (File.Exists(stfFile))
                         {

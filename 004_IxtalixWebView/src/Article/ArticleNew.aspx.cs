@@ -137,6 +137,7 @@ namespace Ixtalix.Web.View.Article
                     if (!String.IsNullOrEmpty(DelId))
                     {
                         atttachModel = atttachBLL.GetModel(Convert.ToInt32(DelId));
+                        if (atttachModel == null || atttachModel.AA_Article != (Request["id"] != null ? Int32.Parse(Request["id"]) : newId)) continue;
                         strPath = atttachModel.AA_FilePath;
                         if (File.Exists(strPath))
                         {

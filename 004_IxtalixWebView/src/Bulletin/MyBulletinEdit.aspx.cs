@@ -79,6 +79,11 @@ namespace Ixtalix.Web.View.Bulletin
             if (strHid.Length > 0)
             {
                 model = bll.GetModel(int.Parse(strHid));
+                if (model.BR_Maker != int.Parse(Session["currentUserID"].ToString()))
+                {
+                    ExtNet.Msg.Notify("失败", "<font color='red'>" + "操作失败，请您重试！" + "</font>").Show();
+                    return;
+                }
             }
             string strTxt = "";
             model.BR_Type = int.Parse(CbType.SelectedItem.Value);
@@ -225,6 +230,7 @@ namespace Ixtalix.Web.View.Bulletin
                     if (!String.IsNullOrEmpty(n))
                     {
                         modelAttachment = bllAttachment.GetModel(Convert.ToInt32(n));
+                        if (modelAttachment == null || modelAttachment.BPA_Bulletin != newid) continue;
                         deladdress = Server.MapPath(modelAttachment.BPA_FilePath);
                         if (System.IO.File.Exists(deladdress))
                         {

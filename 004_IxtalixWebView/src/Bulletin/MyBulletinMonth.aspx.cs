@@ -133,7 +133,7 @@ namespace Ixtalix.Web.View.Bulletin
             foreach (SelectedRow row in sm.SelectedRows)
             {
                 delID = int.Parse(row.RecordID);
-                if (Target.Delete(delID))
+                if (Target.GetRecordCount("BRM_Code=" + delID + " and BRM_Person=" + int.Parse(Session["currentUserID"].ToString())) > 0 && Target.Delete(delID))
                 {
                     Ixtalix.Model.OperateLog olmodle = new Ixtalix.Model.OperateLog();
                     olmodle.OL_Date = DateTime.Now;

@@ -357,6 +357,12 @@ namespace  Ixtalix.Web.View.Bulletin
             if (strHid.Length > 0)
             {
                 m = brm.GetModel(int.Parse(strHid));
+                if (m.BRM_Person != int.Parse(Session["currentUserID"].ToString()))
+                {
+                    e.ErrorMessage = "";
+                    e.Success = false;
+                    return;
+                }
             }
             DateTime StartDate = CurrentMonth.AddDays(0-CurrentMonth.Day+1);
             DateTime EndDate = CurrentMonth.AddDays(0 - CurrentMonth.Day + 1).AddMonths(1).AddDays(-1); 

@@ -237,6 +237,7 @@ namespace Ixtalix.Web.View.KB
                     if (!string.IsNullOrEmpty(tmp))
                     {
                         modelDocAttach = bllDocAttach.GetModel(Convert.ToInt32(tmp));
+                        if (modelDocAttach == null || modelDocAttach.DA_Doc != instId) continue;
                         deleteFilePath = modelDocAttach.DA_FilePath;
                         if (File.Exists(deleteFilePath))
                         {

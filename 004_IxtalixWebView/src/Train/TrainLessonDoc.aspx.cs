@@ -143,6 +143,7 @@ namespace Ixtalix.Web.View.Train
                     if (!string.IsNullOrEmpty(item))
                     {
                         model_Attach = bll_Attach.GetModel(Convert.ToInt32(item));
+                        if (model_Attach == null || model_Attach.TLDA_LessonDoc != newID) continue;
                         filePath = model_Attach.TLDA_FilePath;
                         if (!string.IsNullOrEmpty(filePath))
                         {
