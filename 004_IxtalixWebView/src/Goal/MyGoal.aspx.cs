@@ -29,6 +29,10 @@ namespace Ixtalix.Web.View.Goal
             if (id.Length > 0)
             {
                 orgPsnGoalModel = orgPsnGoalBll.GetModel(int.Parse(id));
+                if (orgPsnGoalModel.OPG_IsPerson != 1 || orgPsnGoalModel.OPG_Object != int.Parse(Session["currentUserID"].ToString()))
+                {
+                    return;
+                }
             }
 
             orgPsnGoalModel.OPG_FactQuan = Convert.ToDecimal(txtFactQuan.Value);

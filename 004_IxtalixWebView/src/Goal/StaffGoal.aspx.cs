@@ -211,6 +211,10 @@ namespace Ixtalix.Web.View.Goal
             string user = Session["currentUserID"].ToString();
 
             Ixtalix.BLL.OrgPsnGoal ol = new Ixtalix.BLL.OrgPsnGoal();
+            if (ol.GetStaffGoalListByPage(1, int.MaxValue, user, int.Parse(year)).Tables[0].Select("PID=" + int.Parse(opg_Person)).Length == 0)
+            {
+                return;
+            }
             Ixtalix.Model.OrgPsnGoal olmodle = null;
             List<Ixtalix.Model.OrgPsnGoal> goals = new List<Ixtalix.Model.OrgPsnGoal>();
 
