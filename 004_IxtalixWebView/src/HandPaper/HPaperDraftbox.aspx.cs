@@ -93,6 +93,10 @@ namespace Ixtalix.Web.View.HandPaper
                 id = int.Parse(row.RecordID);
                 //记录删除   
                 model = handbll.GetModel(id);
+                if (model == null || model.Sender != Session["currentUserID"].ToString())
+                {
+                    continue;
+                }
                 model.FolderID = -4;
                 if (handbll.Update(model))
                 {

@@ -81,6 +81,10 @@ namespace Ixtalix.Web.View.HandPaper
             {
                 intSelectID = Int32.Parse(row.RecordID);
                 modelHandPaperMain = outBLL.GetModel(intSelectID);
+                if (modelHandPaperMain == null || modelHandPaperMain.Sender != Session["currentUserID"].ToString())
+                {
+                    continue;
+                }
                 modelHandPaperMain.FolderID = -4;
                 if (outBLL.Update(modelHandPaperMain))
                 {

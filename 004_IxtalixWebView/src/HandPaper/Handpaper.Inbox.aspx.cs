@@ -31,6 +31,10 @@ namespace Ixtalix.Web.View.HandPaper
             {
                 id = int.Parse(row.RecordID);
                 hRModel = hRBll.GetModel(id);
+                if (new Ixtalix.BLL.HandPaperMain().GetListDetailByPage("ID=" + id, "Edittime", 0, int.MaxValue, Session["currentUserID"].ToString(), "1", Session["usertruename"].ToString() + ";").Tables[0].Rows.Count == 0)
+                {
+                    continue;
+                }
                 hRModel.FolderID = -4;
                 if (hRBll.Update(hRModel))
                 {
