@@ -108,6 +108,10 @@ namespace Ixtalix.Web.View.SalesAdmin
             {
                 Response.Redirect("/View/Login.aspx");
             }
+            if (!HasRight("竞争对手", 3))
+            {
+                return;
+            }
             Competitor bll = new Competitor();
             RowSelectionModel sm = tb_competitor_Grid.SelectionModel.Primary as RowSelectionModel;
             int i = 0;

@@ -34,7 +34,7 @@ namespace Ixtalix.Web.View.Message.Mail
                 }
 
                 string mailid = Request.QueryString["id"];
-                if (!string.IsNullOrEmpty(mailid))
+                if (!string.IsNullOrEmpty(mailid) && new Ixtalix.BLL.MailInbox().GetRecordCount("MI_Code=" + System.Convert.ToInt32(mailid) + " and MI_Sender=" + int.Parse(userID)) > 0)
                 {
                     string type = Request.QueryString["ty"];
                     Ixtalix.BLL.MailInbox bll = new Ixtalix.BLL.MailInbox();
