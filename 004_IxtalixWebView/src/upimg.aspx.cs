@@ -32,7 +32,7 @@ namespace Ixtalix.Web.View
             }
             string extension = Path.GetExtension(this.FU_indexIMG.PostedFile.FileName).ToUpper();
             extension = extension.ToLower();
-            if (extension != ".jpg" && extension != ".bmp" && extension != ".jpeg" && extension != ".gif" && extension != ".tiff" && extension != ".png" && extension != ".psd" && extension != ".ai" && extension != ".svg")
+            if (extension != ".jpg" && extension != ".bmp" && extension != ".jpeg" && extension != ".gif" && extension != ".tiff" && extension != ".png" && extension != ".psd" && extension != ".ai")
             {
                 return;
             }

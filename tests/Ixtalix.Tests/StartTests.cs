@@ -116,6 +116,9 @@ namespace Ixtalix.Tests {
             Match img = Regex.Match(call.Groups[1].Value, "^<img src=\"(/UploadFile/[0-9]+\\.png)\"/>$");
             Assert.True(img.Success, call.Groups[1].Value);
             using (WebClient c = new WebClient()) Assert.Equal(png, c.DownloadData(fixture.SiteUrl + img.Groups[1].Value));
+            // A vector image, which can carry script, is not taken.
+            b.Get("/View/upimg.aspx");
+            Assert.DoesNotContain("window.parent.upimg(", b.Submit("Button1", "FU_indexIMG", "pic.svg", System.Text.Encoding.UTF8.GetBytes("<svg xmlns=\"http://www.w3.org/2000/svg\"/>")));
         }
 
         [Fact]
