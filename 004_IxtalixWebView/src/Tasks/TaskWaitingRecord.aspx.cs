@@ -365,7 +365,7 @@ namespace Ixtalix.Web.View.Tasks
             {
                 return;
             }
-            if (new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 0, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + int.Parse(strTaskCode) + " and SrcType=" + int.Parse(strSrcType)).Length == 0)
+            if (!IsWaitingTask(int.Parse(strTaskCode), int.Parse(strSrcType)))
             {
                 return;
             }
@@ -636,7 +636,7 @@ namespace Ixtalix.Web.View.Tasks
         [DirectMethod]
         public void AcceptTask(int nTask)
         {
-            if (new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 0, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + nTask + " and SrcType=2").Length == 0)
+            if (!IsWaitingTask(nTask, 2))
             {
                 return;
             }
@@ -709,7 +709,7 @@ namespace Ixtalix.Web.View.Tasks
         //接受任务(TB_Tasks 中的任务)
         public void AcceptOwnTask(int nTask)
         {
-            if (new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 0, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + nTask + " and SrcType=1").Length == 0)
+            if (!IsWaitingTask(nTask, 1))
             {
                 return;
             }
@@ -734,11 +734,17 @@ namespace Ixtalix.Web.View.Tasks
             Ext.Net.X.Msg.Notify("成功", "<font color='green'>您已成功接受当前任务！</font>").Show();
         }
 
+        //任务是否在当前用户的待办列表中
+        private bool IsWaitingTask(int nTask, int nSrcType)
+        {
+            return new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 0, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + nTask + " and SrcType=" + nSrcType).Length > 0;
+        }
+
         //更改任务排序
         [DirectMethod]
         public void SortTask(int nTask, int nDirect)
         {
-            if (new Ixtalix.BLL.Tasks().GetAllTaskDetailByPage(1, int.MaxValue, 0, Session["currentUserID"].ToString()).Tables[0].Select("TK_Code=" + nTask + " and SrcType=1").Length == 0)
+            if (!IsWaitingTask(nTask, 1))
             {
                 return;
             }
