@@ -204,6 +204,8 @@ namespace Ixtalix.Tests {
             outbox.DirectEvent("BtnDel");
             Assert.Equal(0, Convert.ToInt32(DbHelperSQL.GetSingle("select count(1) from TB_MailOutbox where MO_Code=" + sent)));
             Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle("select count(1) from TB_MailTrash where MT_Sender=2 and MT_Title='删除测试'")));
+            // lisi's trash pager counts lisi's own mail only, not the mail zhangsan has just trashed.
+            Assert.Equal(trash.Refresh("tb_mailtrash_MainStore").Rows("tb_mailtrash_MainStore", out total).Count, total);
         }
 
         [Fact]

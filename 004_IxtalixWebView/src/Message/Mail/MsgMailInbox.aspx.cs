@@ -110,7 +110,7 @@ namespace Ixtalix.Web.View.Message.Mail
             if (string.IsNullOrEmpty(strWhere))
                 strWhere = "";
 
-            e.Total = bll.GetRecordCount(strWhere);
+            e.Total = bll.GetListDetailByPage(strWhere, "", 0, int.MaxValue, Session["currentUserID"].ToString()).Tables[0].Rows.Count;
             DataSet ds = bll.GetListDetailByPage(strWhere, "", e.Start, e.Start + e.Limit, Session["currentUserID"].ToString());
             mailinbox_MainStore.DataSource = ds.Tables[0];
             mailinbox_MainStore.DataBind();
@@ -152,6 +152,7 @@ namespace Ixtalix.Web.View.Message.Mail
                 delID = int.Parse(row.RecordID);
                 mt_Model=new Ixtalix.Model.MailTrash();
                 model = bll.GetModel(delID);
+                if (model == null || model.MI_Sender != int.Parse(Session["currentUserID"].ToString())) continue;
 
                 mt_Model.MT_Title=model.MI_Title;
                 mt_Model.MT_Sender=model.MI_Sender;
@@ -203,6 +204,7 @@ namespace Ixtalix.Web.View.Message.Mail
             foreach (SelectedRow row in sm.SelectedRows)
             {
                 delID = int.Parse(row.RecordID);
+                if (bll.GetRecordCount("MI_Code=" + delID + " and MI_Sender=" + int.Parse(Session["currentUserID"].ToString())) == 0) continue;
 
                 if (bll.Delete(delID))
                 {

@@ -77,7 +77,7 @@ namespace Ixtalix.Web.View.Message.Mail
             Ixtalix.BLL.MailOutbox tbll = new Ixtalix.BLL.MailOutbox();
             string filter = Ixtalix.Web.Utility.UtilityFilter.ToWhere(e.Parameters[tb_mailoutbox_Filter.ParamPrefix]);
             if (string.IsNullOrEmpty(filter)) { filter = ""; }
-            e.Total = tbll.GetRecordCount(filter);
+            e.Total = tbll.GetListDetailByPage(filter, "", 0, int.MaxValue, Session["currentUserID"].ToString()).Tables[0].Rows.Count;
 
             DataSet tbds = tbll.GetListDetailByPage(filter, "", e.Start, e.Start + e.Limit, Session["currentUserID"].ToString());
             tb_mailoutbox_MainStore.DataSource = tbds.Tables[0];

@@ -58,7 +58,7 @@ namespace Ixtalix.Web.View.Message.Mail
             {
                 filter = "";
             }
-            e.Total = mailtrashservice.GetRecordCount(filter);
+            e.Total = mailtrashservice.GetListDetailByPage(filter, "", 0, int.MaxValue, Session["currentUserID"].ToString()).Tables[0].Rows.Count;
             DataSet ds = mailtrashservice.GetListDetailByPage(filter, "", e.Start, e.Start + e.Limit, Session["currentUserID"].ToString());
             this.tb_mailtrash_MainStore.DataSource = ds.Tables[0];
             this.tb_mailtrash_MainStore.DataBind();
