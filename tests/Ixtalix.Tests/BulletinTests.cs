@@ -100,6 +100,12 @@ namespace Ixtalix.Tests {
             Assert.Equal(name + "改", r["BR_Name"]);
             Assert.Equal(31, Convert.ToInt32(r["BR_Type"]));
             Assert.Equal("改过的内容", Scalar("select BRC_Content from TB_BulletinReportContent where BRC_Code=@p0", id));
+            // Saved again without a new file, it keeps its attachment until the attachment is marked for removal.
+            int attId = Convert.ToInt32(Scalar("select BRA_Code from TB_BulletinReportAttachment where BPA_Bulletin=@p0", id));
+            edit.Set("HidDelData", attId + ";");
+            Assert.Contains("成功", edit.DirectEvent("BtnSave", "Click", new Dictionary<string, object> { { "myGetEditor", "\"改过的内容\"" } }).Messages);
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(1) from TB_BulletinReportAttachment where BPA_Bulletin=@p0", id)));
+            Assert.False(File.Exists(Path.Combine(fixture.WebRoot, att["BPA_FilePath"].ToString().TrimStart('/'))));
 
             Browser list = Open("zhangsan", "123456", Mine);
             Dictionary<string, object> row = Rows(list, "tb_bulletinreport_MainStore").Single(x => Convert.ToInt32(x["BR_Code"]) == id);
@@ -108,6 +114,17 @@ namespace Ixtalix.Tests {
             list.Select("tb_bulletinreport_Grid", id);
             Assert.Contains("成功", list.DirectEvent("BtnDel").Messages);
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(1) from TB_BulletinReport where BR_Code=@p0", id)));
+        }
+
+        [Fact]
+        public void EditButtonFollowsTheEditRight() {
+            Assert.Contains("id=\"BtnEdit\"", Open("wangwu", "345678", Mine).Html);
+            DbHelperSQL.ExecuteSql("update TB_RoleMenu set RM_Permission='1101010' where RM_Role=2 and RM_Menu=24");
+            try {
+                Assert.DoesNotContain("id=\"BtnEdit\"", Open("wangwu", "345678", Mine).Html);
+            } finally {
+                DbHelperSQL.ExecuteSql("update TB_RoleMenu set RM_Permission='1111010' where RM_Role=2 and RM_Menu=24");
+            }
         }
 
         [Fact]

@@ -86,6 +86,7 @@ namespace Ixtalix.Tests {
             Assert.Contains("成功", edit.DirectEvent("BtnSave", "Click", new Dictionary<string, object> { { "myGetEditor", "\"新正文\"" } }).Messages);
             Assert.Equal(title + "改", DbHelperSQL.GetSingle("select DOC_Title from TB_Documents where DOC_Code=" + id).ToString());
             Assert.Equal("新正文", DbHelperSQL.GetSingle("select DC_Content from TB_DocContent where DC_Code=" + id).ToString());
+            Assert.Equal("att.txt", DbHelperSQL.GetSingle("select DA_FileName from TB_DocAttach where DA_Doc=" + id).ToString());
 
             Browser view = Open("zhangsan", "123456", "/View/KB/MyDocumentsView.aspx?id=" + id);
             view.Get("/View/KB/MyDocumentsView.aspx?id=" + id);

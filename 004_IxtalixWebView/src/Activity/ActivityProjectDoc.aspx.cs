@@ -100,8 +100,11 @@ namespace Ixtalix.Web.View.Activity
                 string DataShow = "";
                 Ixtalix.BLL.TrainLessonDocAttach bllTemp = new Ixtalix.BLL.TrainLessonDocAttach();
                 Ixtalix.Model.TrainLessonDocAttach modelTemp = null;
-                //先删除原附件管理信息
-                 bllTemp.DeleteByLessonID(iReult);
+                //新增时先删除原附件管理信息
+                if (strHid.Length == 0)
+                {
+                    bllTemp.DeleteByLessonID(iReult);
+                }
                 
                 for (int i = 0; i < Request.Files.Count; i++)
                 {

@@ -202,7 +202,10 @@ namespace Ixtalix.Web.View.Bulletin
                 string savefilerelativepath = "";
                 Ixtalix.BLL.BulletinReportAttachment bllAttachment = new Ixtalix.BLL.BulletinReportAttachment();
                 Ixtalix.Model.BulletinReportAttachment modelAttachment=null ;
-                bllAttachment.DeleteByBulletinID(newid);
+                if (strHid.Length == 0)
+                {
+                    bllAttachment.DeleteByBulletinID(newid);
+                }
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     if (!String.IsNullOrEmpty(Request.Files[i].FileName) && !Ixtalix.Web.Utility.UtilityUpload.IsServerFile(Request.Files[i].FileName))

@@ -32,6 +32,11 @@ namespace Ixtalix.Web.View.KB
         /// <param name="e"></param>
         protected void Page_Load(object sender, EventArgs e)
         {
+           if (Session["currentUserID"] == null || Session["userpwd"] == null || Session["role"] == null)
+           {
+               Response.Redirect("/View/Login.aspx");
+               return;
+           }
            if (Request["id"] != null)
            {
                strHid = Request["id"].ToString();
@@ -49,6 +54,10 @@ namespace Ixtalix.Web.View.KB
            if (strHid.Length > 0)
            {
                model = bll.GetModel(Int32.Parse(strHid));
+               if (model.DOC_Creator != int.Parse(Session["currentUserID"].ToString()))
+               {
+                   return;
+               }
                TxtDOC_title.Text=model.DOC_Title;
                TxtDOC_subject.Text=model.DOC_Subject;
                TxtDOC_tag.Text=model.DOC_Tag;
@@ -84,7 +93,11 @@ namespace Ixtalix.Web.View.KB
             if (strHid.Length > 0)
             {
                 model = bll.GetModel(Int32.Parse(strHid));
-
+                if (model.DOC_Creator != int.Parse(Session["currentUserID"].ToString()))
+                {
+                    ExtNet.Msg.Notify("失败", "<font color='red'>操作失败，请您重试！</font>").Show();
+                    return;
+                }
             }
 
             model.DOC_Title = TxtDOC_title.Text.Trim();
@@ -204,7 +217,10 @@ namespace Ixtalix.Web.View.KB
                 string webFilePath = "";
                 DocAttach bllDocAttach = new DocAttach();
                 Ixtalix.Model.DocAttach modelDocAttach = null;
-                bllDocAttach.DeleteByDocID(instId);
+                if (strHid.Length == 0)
+                {
+                    bllDocAttach.DeleteByDocID(instId);
+                }
 
                 for (int i = 0; i < Request.Files.Count; i++)
                 {

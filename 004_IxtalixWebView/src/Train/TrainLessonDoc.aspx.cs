@@ -117,7 +117,10 @@ namespace Ixtalix.Web.View.Train
                 //保存附件
                 Ixtalix.BLL.TrainLessonDocAttach bll_Attach = new Ixtalix.BLL.TrainLessonDocAttach();
                 Ixtalix.Model.TrainLessonDocAttach  model_Attach=null;
-                bll_Attach.DeleteByLessonID(newID);
+                if (strHid.Length == 0)
+                {
+                    bll_Attach.DeleteByLessonID(newID);
+                }
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     if (!string.IsNullOrEmpty(Request.Files[i].FileName) && !Ixtalix.Web.Utility.UtilityUpload.IsServerFile(Request.Files[i].FileName))
