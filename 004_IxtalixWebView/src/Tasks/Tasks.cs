@@ -119,21 +119,27 @@ namespace Ixtalix.Web.View.Tasks
       switch (tabStripId)
       {
         case "TSWeek":
+          e.Total = tasks.GetListWeekByPage(0, int.MaxValue, 999, str).Tables[0].Rows.Count;
           dataSet = tasks.GetListWeekByPage(e.Start, e.Start + e.Limit, 999, str);
           break;
         case "TSMonth":
+          e.Total = tasks.GetListMonthByPage(0, int.MaxValue, 999, str).Tables[0].Rows.Count;
           dataSet = tasks.GetListMonthByPage(e.Start, e.Start + e.Limit, 999, str);
           break;
         case "TSQuarter":
+          e.Total = tasks.GetListQuarterByPage(0, int.MaxValue, 999, str).Tables[0].Rows.Count;
           dataSet = tasks.GetListQuarterByPage(e.Start, e.Start + e.Limit, 999, str);
           break;
         case "TSYear":
+          e.Total = tasks.GetListYearByPage(0, int.MaxValue, 999, str).Tables[0].Rows.Count;
           dataSet = tasks.GetListYearByPage(e.Start, e.Start + e.Limit, 999, str);
           break;
         case "TSAll":
+          e.Total = tasks.GetListAllByPage(0, int.MaxValue, 999, str).Tables[0].Rows.Count;
           dataSet = tasks.GetListAllByPage(e.Start, e.Start + e.Limit, 999, str);
           break;
         default:
+          e.Total = tasks.GetListStatusTaskByPage(0, int.MaxValue, 999, str).Tables[0].Rows.Count;
           dataSet = tasks.GetListStatusTaskByPage(e.Start, e.Start + e.Limit, 999, str);
           break;
       }
@@ -193,12 +199,10 @@ namespace Ixtalix.Web.View.Tasks
         Ixtalix.Model.Tasks taskModel = tasks.GetModel(num);
         taskModel.TK_Status = 6;
         tasks.Update(taskModel);
-        Ixtalix.Model.CalendarPerson calendarModel = calendarPerson.GetModel(num);
-        calendarModel.CP_ColorID = new int?(2);
-        calendarPerson.Update(calendarModel);
-        Ixtalix.Model.TaskAccomplish accomplishModel = taskAccomplish.GetModel(num);
-        accomplishModel.TA_Status = 6;
-        taskAccomplish.Update(accomplishModel);
+        Ixtalix.Model.CalendarPerson calendarModel = calendarPerson.GetModelBySrcMainID(num);
+        if (calendarModel != null) { calendarModel.CP_ColorID = new int?(2); calendarPerson.Update(calendarModel); }
+        Ixtalix.Model.TaskAccomplish accomplishModel = taskAccomplish.GetModelByTask(num);
+        if (accomplishModel != null) { accomplishModel.TA_Status = 6; taskAccomplish.Update(accomplishModel); }
         ExtNet.Msg.Notify("成功", "<font color='green'>已经成功作废选中的任务</font>").Show();
       }
       this.MyTasksGrid.Reload();

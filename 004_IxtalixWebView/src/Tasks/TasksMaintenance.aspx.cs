@@ -68,6 +68,7 @@ namespace Ixtalix.Web.View.Tasks
             {
                 filter = "";
             }
+            e.Total = bll.GetListStatusTaskByPage(0, int.MaxValue, 0, userid).Tables[0].Rows.Count;
             DataSet ds = bll.GetListStatusTaskByPage(e.Start, e.Start +e.Limit,0, userid);
             MainStoreMyTasks.DataSource = ds.Tables[0];
             MainStoreMyTasks.DataBind();
@@ -172,13 +173,19 @@ namespace Ixtalix.Web.View.Tasks
                 tasksModel.TK_Status = 6; //任务已作废
                 tasksBll.Update(tasksModel);
 
-                cpModel = cpBll.GetModel(ids);
-                cpModel.CP_ColorID = 2;
-                cpBll.Update(cpModel);
+                cpModel = cpBll.GetModelBySrcMainID(ids);
+                if (cpModel != null)
+                {
+                    cpModel.CP_ColorID = 2;
+                    cpBll.Update(cpModel);
+                }
 
-                taskAccomplishModel = taskAccomplishBll.GetModel(ids);
-                taskAccomplishModel.TA_Status = 6;//任务已作废
-                taskAccomplishBll.Update(taskAccomplishModel);
+                taskAccomplishModel = taskAccomplishBll.GetModelByTask(ids);
+                if (taskAccomplishModel != null)
+                {
+                    taskAccomplishModel.TA_Status = 6;//任务已作废
+                    taskAccomplishBll.Update(taskAccomplishModel);
+                }
 
                 ExtNet.Msg.Notify("成功", "<font color='green'>已经成功作废选中的任务</font>").Show();
             }
