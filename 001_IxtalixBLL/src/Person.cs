@@ -301,10 +301,10 @@ namespace Ixtalix.BLL
             int rowsCount = ds.Tables[0].Rows.Count;
             if (rowsCount > 0)
             {
-                string miFlag = "";
-                string rmPermission = "";
                 for (int n = 0; n < rowsCount; n++)
                 {
+                    string miFlag = "";
+                    string rmPermission = "";
                     if (ds.Tables[0].Rows[n]["MI_Flag"] != null && ds.Tables[0].Rows[n]["MI_Flag"].ToString() != "")
                     {
                         miFlag = ds.Tables[0].Rows[n]["MI_Flag"].ToString();
