@@ -244,6 +244,10 @@ namespace Ixtalix.Tests {
             Answer move = SaveMonth(e, last, Rows(e, "brmrStore"), new[] { edited }, "挪到上月");
             Assert.True(Refused(move));
             Assert.Equal("本月改", Scalar("select BRM_Problem from TB_BulletinReportMonth where BRM_Code=" + id));
+
+            // Two selected plan rows are removed from the last, so the first one's index still points at it.
+            e.Select("brmpGrid", "1", "2");
+            Assert.Equal(new[] { 1, 0 }, e.DirectEvent("BtnDel").Commands.Where(c => (string)c["type"] == "removeat").Select(c => Convert.ToInt32(c["index"])).ToArray());
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -207,7 +208,7 @@ namespace  Ixtalix.Web.View.Bulletin
         {
             CheckboxSelectionModel sm = this.brmpGrid.SelectionModel.Primary as CheckboxSelectionModel;
 
-            foreach (SelectedRow row in sm.SelectedRows)
+            foreach (SelectedRow row in sm.SelectedRows.OrderByDescending(r => r.RowIndex))
             {
                 this.brmpStore.RemoveRecord(row.RowIndex); 
             }
@@ -265,7 +266,7 @@ namespace  Ixtalix.Web.View.Bulletin
         {
             CheckboxSelectionModel sm = this.brmrGrid.SelectionModel.Primary as CheckboxSelectionModel;
 
-            foreach (SelectedRow row in sm.SelectedRows)
+            foreach (SelectedRow row in sm.SelectedRows.OrderByDescending(r => r.RowIndex))
             {
                 this.brmrStore.RemoveRecord(row.RowIndex);
             }
