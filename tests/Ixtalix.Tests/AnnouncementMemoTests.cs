@@ -93,10 +93,13 @@ namespace Ixtalix.Tests {
             admin.Get("/View/Announcement/AnnouncementReadList.aspx?all=0&id=" + id);
             List<Dictionary<string, object>> read = admin.Refresh("AnnStore").Rows("AnnStore", out total);
             Assert.Equal(new[] { "张三:已读", "李四:未读" }, read.Select(r => r["PName"] + ":" + r["IsRead"]).OrderBy(s => s, StringComparer.Ordinal).ToArray());
+            // The pager counts the notice's readers, as it does its signers below.
+            Assert.Equal(2, total);
             admin.Get("/View/Announcement/AnnouncementSignList.aspx?all=0&id=" + id);
             List<Dictionary<string, object>> signed = admin.Refresh("AnnStore").Rows("AnnStore", out total);
             Assert.Equal("已读", signed.Single(r => (string)r["PName"] == "张三")["IsRead"]);
             Assert.Equal("未读", signed.Single(r => (string)r["PName"] == "李四")["IsRead"]);
+            Assert.Equal(2, total);
         }
 
         [Fact]

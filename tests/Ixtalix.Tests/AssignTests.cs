@@ -130,8 +130,13 @@ namespace Ixtalix.Tests {
         [Fact]
         public void AssignmentPastItsEndIsListedOverdue() {
             int id = Create("交办-逾期", "2025-05-02");
+            Create("交办-逾期2", "2025-05-03");
             Browser b = Open("admin", "admin", "/View/Assign/TaskOverdue.aspx");
             Assert.True(Lists(b, id));
+            // A page of one row still tells the pager how many there are.
+            int total;
+            b.Refresh("MainStoreMyTasks", 0, 1).Rows("MainStoreMyTasks", out total);
+            Assert.Equal(Rows(b).Count, total);
             Assert.True(b.DirectEvent("MyTasksGrid", "RowDblClick", new Dictionary<string, object> { { "RowViewID1", id.ToString() } }).Has("show"));
         }
 

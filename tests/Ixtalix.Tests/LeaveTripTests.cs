@@ -136,6 +136,10 @@ namespace Ixtalix.Tests {
             Answer pending = b.Refresh("StoreVacationApplyAuditing", 0, 1000);
             Assert.Equal("张三", Row(pending, "StoreVacationApplyAuditing", "VAI_Code", yes)["PS_Name"]);
             Assert.NotNull(Row(pending, "StoreVacationApplyAuditing", "VAI_Code", no));
+            // A page of one row still tells the pager how many are pending.
+            int total, all;
+            b.Refresh("StoreVacationApplyAuditing", 0, 1).Rows("StoreVacationApplyAuditing", out total);
+            Assert.Equal(pending.Rows("StoreVacationApplyAuditing", out all).Count, total);
 
             b.Set("Hid", yes.ToString());
             Answer a = b.DirectMethod("VacationApplyAgree");

@@ -104,6 +104,7 @@ namespace Ixtalix.Tests {
                 List<Dictionary<string, object>> rows = b.Refresh(s.Item1, 0, 100).Rows(s.Item1, out total);
                 Dictionary<string, object> row = rows.Single(r => (string)r["MT_Tite"] == s.Item2);
                 Assert.Equal("李四", row["MT_PersonNames"]);
+                Assert.Equal(rows.Count, total);
                 Assert.DoesNotContain(rows, r => ((string)r["MT_Tite"]).StartsWith("会议-") && (string)r["MT_Tite"] != s.Item2 && new[] { "会议-将开", "会议-已开", "会议-在开" }.Contains((string)r["MT_Tite"]));
                 b.Set("ExcelGridData", new JavaScriptSerializer().Serialize(rows));
                 string type;

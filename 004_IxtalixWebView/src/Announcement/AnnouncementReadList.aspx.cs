@@ -38,7 +38,7 @@ namespace Ixtalix.Web.View.Announcement
                 Ixtalix.BLL.Announcement bll = new Ixtalix.BLL.Announcement();
                 string strWhere = "";
                 ////总数要放在这里
-                e.Total = bll.GetRecordCount(strWhere);
+                e.Total = bll.GetReadedListByPage(strWhere, "", 0, int.MaxValue, tid, int.Parse(all)).Tables[0].Rows.Count;
 
                 DataSet ds = bll.GetReadedListByPage(strWhere, "", e.Start, e.Start + e.Limit, tid, int.Parse(all));
                 this.AnnStore.DataSource = ds.Tables[0];

@@ -40,7 +40,7 @@ namespace Ixtalix.Web.View.Announcement
                 {
                     strWhere = "";
                 }
-                e.Total = bll.GetRecordCount(strWhere);
+                e.Total = bll.GetSignerListByPage(strWhere, "", 0, int.MaxValue, id, int.Parse(value)).Tables[0].Rows.Count;
                 DataSet ds = bll.GetSignerListByPage(strWhere, "", e.Start, e.Start + e.Limit, id, int.Parse(value));
 
                 AnnStore.DataSource = ds.Tables[0];

@@ -61,6 +61,7 @@ namespace Ixtalix.Web.View.Assign
             }
             DataSet ds = null;
            
+            e.Total = bll.GetListAllByPage(0, int.MaxValue, 4, userid).Tables[0].Rows.Count;
             ds = bll.GetListAllByPage(e.Start, e.Start + e.Limit, 4, userid);
             this.MainStoreMyTasks.DataSource = ds.Tables[0];
             this.MainStoreMyTasks.DataBind();

@@ -76,6 +76,7 @@ namespace Ixtalix.Web.View.Assign
       if (string.IsNullOrEmpty(mParams)) { mParams = ""; }
 
       //加载界面数据
+      e.Total = mBLL.GetListStatusTaskByPage(0, int.MaxValue, 0, UserName).Tables[0].Rows.Count;
       DataSet mDs = mBLL.GetListStatusTaskByPage(e.Start, e.Start + e.Limit, 0, UserName);
 
       MainStoreMyTasks.DataSource = mDs.Tables[0];

@@ -41,6 +41,7 @@ namespace Ixtalix.Web.View.Assign
             Ixtalix.BLL.Assign tb = new Ixtalix.BLL.Assign();
             DataSet ds = null;
 
+            e.Total = tb.GetListStatusTaskByPage(0, int.MaxValue, 3, myuser).Tables[0].Rows.Count;
             ds = tb.GetListStatusTaskByPage(e.Start, e.Start + e.Limit, 3, myuser);
 
             MainStoreMyTasks.DataSource = ds.Tables[0];

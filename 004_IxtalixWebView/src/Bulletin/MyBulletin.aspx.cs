@@ -51,6 +51,8 @@ namespace Ixtalix.Web.View.Bulletin
                     string mylist = list["我的简报"];
                     if (!string.IsNullOrEmpty(mylist))
                     {
+                        if (mylist[2].Equals('0'))
+                        { this.BtnEdit.Visible = false; }
                         if (mylist[3].Equals('0'))
                         { this.BtnDel.Visible = false; }
                         if (mylist[5].Equals('0'))
@@ -108,7 +110,7 @@ namespace Ixtalix.Web.View.Bulletin
                 strWhere = "";
             }
 
-            e.Total = bll.GetRecordCount(strWhere);
+            e.Total = bll.GetListDetailByPage(strWhere, "", 0, int.MaxValue, Session["currentUserID"].ToString()).Tables[0].Rows.Count;
             DataSet ds = bll.GetListDetailByPage(strWhere, "", e.Start, e.Start + e.Limit, Session["currentUserID"].ToString());
             this.tb_bulletinreport_MainStore.DataSource = ds.Tables[0];
             this.tb_bulletinreport_MainStore.DataBind();

@@ -61,7 +61,7 @@ namespace Ixtalix.Web.View.Meeting
             {
                 pvCondition = "";
             }
-            e.Total = pBLL.GetRecordCount(pvCondition);
+            e.Total = pBLL.GetListOpeningByPage(pvCondition, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet pDataSet = pBLL.GetListOpeningByPage(pvCondition, "", e.Start, e.Start + e.Limit);
             StoreOpeningMeeting.DataSource = pDataSet.Tables[0];
             StoreOpeningMeeting.DataBind();
@@ -79,7 +79,7 @@ namespace Ixtalix.Web.View.Meeting
                 pvCondition = "";
             }
 
-            e.Total = pBLL.GetRecordCount(pvCondition);
+            e.Total = pBLL.GetListOpenedByPage(pvCondition, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet pDataSet = pBLL.GetListOpenedByPage(pvCondition, "", e.Start, e.Start + e.Limit);
             StoreOpenedMeeting.DataSource = pDataSet.Tables[0];
             StoreOpenedMeeting.DataBind();
@@ -98,7 +98,7 @@ namespace Ixtalix.Web.View.Meeting
                 pvCondition = "";
             }
 
-            e.Total = pBLL.GetRecordCount(pvCondition);
+            e.Total = pBLL.GetListOpenByPage(pvCondition, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet pDataSet = pBLL.GetListOpenByPage(pvCondition, "", e.Start, e.Start + e.Limit);
             StoreOpenMeeting.DataSource = pDataSet.Tables[0];
             StoreOpenMeeting.DataBind();

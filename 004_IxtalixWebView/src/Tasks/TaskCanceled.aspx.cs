@@ -59,6 +59,7 @@ namespace Ixtalix.Web.View.Tasks
             }
             DataSet ds = null;
 
+            e.Total = bll.GetAllTaskDetailByPage(0, int.MaxValue, 4, userID).Tables[0].Rows.Count;
             ds = bll.GetAllTaskDetailByPage(e.Start, e.Start + e.Limit, 4, userID);//作废
 
             this.MainStoreMyTasks.DataSource = ds.Tables[0];

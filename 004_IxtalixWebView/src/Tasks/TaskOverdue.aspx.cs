@@ -34,6 +34,7 @@ namespace Ixtalix.Web.View.Tasks
             string strUserId = Session["currentUserID"].ToString();
             Ixtalix.BLL.Tasks bllTasks = new Ixtalix.BLL.Tasks();
             DataSet ds = null;
+            e.Total = bllTasks.GetAllTaskDetailByPage(0, int.MaxValue, 3, strUserId).Tables[0].Rows.Count;
             ds = bllTasks.GetAllTaskDetailByPage(e.Start, e.Start + e.Limit,3, strUserId);
             MainStoreMyTasks.DataSource = ds.Tables[0];
             MainStoreMyTasks.DataBind();

@@ -45,6 +45,7 @@ namespace Ixtalix.Web.View.Office.BusinessTrip
             }
             string userId = Session["currentUserID"].ToString();
             Ixtalix.BLL.BusinessTripApply del = new Ixtalix.BLL.BusinessTripApply();
+            e.Total = del.GetAuditingListByPage(userId, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet ds = del.GetAuditingListByPage(userId, "", e.Start, e.Start + e.Limit);
             StorebusinesstripAuditing.DataSource = ds.Tables[0];
             StorebusinesstripAuditing.DataBind();
@@ -57,6 +58,7 @@ namespace Ixtalix.Web.View.Office.BusinessTrip
             }
             string userId = Session["currentUserID"].ToString();
             Ixtalix.BLL.BusinessTripApply del = new Ixtalix.BLL.BusinessTripApply();
+            e.Total = del.GetAuditedListByPage(userId, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet ds = del.GetAuditedListByPage(userId, "", e.Start, e.Start + e.Limit);
             StorebusinesstripAudited.DataSource = ds.Tables[0];
             StorebusinesstripAudited.DataBind();

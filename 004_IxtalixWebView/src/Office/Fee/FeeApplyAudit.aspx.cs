@@ -81,6 +81,7 @@ namespace Ixtalix.Web.View.Office.Fee
 
             string strUserID = Session["currentUserID"].ToString();
             Ixtalix.BLL.FeeApply bll = new Ixtalix.BLL.FeeApply();
+            e.Total = bll.GetAuditingListByPage(strUserID, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet ds = bll.GetAuditingListByPage(strUserID, "", e.Start, e.Start + e.Limit);
 
             this.StorefeeapplyAuditing.DataSource = ds.Tables[0];
@@ -99,6 +100,7 @@ namespace Ixtalix.Web.View.Office.Fee
 
             string strUserID = Session["currentUserID"].ToString();
             Ixtalix.BLL.FeeApply bll = new Ixtalix.BLL.FeeApply();
+            e.Total = bll.GetAuditedListByPage(strUserID, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet ds = bll.GetAuditedListByPage(strUserID, "", e.Start, e.Start + e.Limit);
 
             this.StorefeeapplyAudited.DataSource = ds.Tables[0];

@@ -109,6 +109,7 @@ namespace Ixtalix.Web.View.Office.Fee
             string EmID = Session["currentUserID"].ToString();
             Ixtalix.BLL.FeeClaim bll = new Ixtalix.BLL.FeeClaim();
 
+            e.Total = bll.GetAuditingListByPage(EmID, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet ds = bll.GetAuditingListByPage(EmID, "", e.Start, e.Start + e.Limit);
             StorefeeclaimAuditing.DataSource = ds.Tables[0];
             StorefeeclaimAuditing.DataBind();
@@ -124,6 +125,7 @@ namespace Ixtalix.Web.View.Office.Fee
             string EmID = Session["currentUserID"].ToString();
             Ixtalix.BLL.FeeClaim bll = new Ixtalix.BLL.FeeClaim();
 
+            e.Total = bll.GetAuditedListByPage(EmID, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet ds = bll.GetAuditedListByPage(EmID, "", e.Start, e.Start + e.Limit);
             StorefeeclaimAudited.DataSource = ds.Tables[0];
             StorefeeclaimAudited.DataBind();

@@ -29,6 +29,7 @@ namespace Ixtalix.Web.View.Office.Vacation
             }
             String currentUserID = Session["currentUserID"].ToString();
             Ixtalix.BLL.VacationApplyInfo bll = new Ixtalix.BLL.VacationApplyInfo();
+            e.Total = bll.GetAuditingListByPage(currentUserID, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet ds = bll.GetAuditingListByPage(currentUserID, "", e.Start, e.Start + e.Limit);
             this.StoreVacationApplyAuditing.DataSource = ds.Tables[0];
             this.StoreVacationApplyAuditing.DataBind();
@@ -41,6 +42,7 @@ namespace Ixtalix.Web.View.Office.Vacation
             }
             String currentUserID = Session["currentUserID"].ToString();
             Ixtalix.BLL.VacationApplyInfo bll = new Ixtalix.BLL.VacationApplyInfo();
+            e.Total = bll.GetAuditedListByPage(currentUserID, "", 0, int.MaxValue).Tables[0].Rows.Count;
             DataSet ds = bll.GetAuditedListByPage(currentUserID,"", e.Start, e.Start + e.Limit);
             this.StoreVacationApplyAudited.DataSource = ds.Tables[0];
             this.StoreVacationApplyAudited.DataBind();
