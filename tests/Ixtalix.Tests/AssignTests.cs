@@ -46,9 +46,15 @@ namespace Ixtalix.Tests {
         void Complete(int id) {
             Browser b = Open("zhangsan", "123456", "/View/Tasks/TaskWaitingRecord.aspx");
             Assert.Contains(Rows(b), r => Convert.ToInt32(r["TK_Code"]) == id && Convert.ToString(r["SrcType"]) == "2");
+            // A completion record of another assignment, numbered as this one, keeps its state when this one is accepted.
+            if (Convert.ToInt32(DbHelperSQL.GetSingle("select count(1) from TB_AssignAccomplish where TA_Code=" + id)) == 0) {
+                DbHelperSQL.ExecuteSql("insert into TB_AssignAccomplish(TA_Code,TA_Task,TA_Status) values (" + id + ",0,3)");
+            }
+            object other = DbHelperSQL.GetSingle("select TA_Status from TB_AssignAccomplish where TA_Code=" + id);
             Answer acc = b.DirectEvent("BtnAccept", "Click", new Dictionary<string, object> { { "id", id.ToString() }, { "command", "Accept" }, { "srcType", "2" } });
             Assert.Contains("成功接受", acc.Messages);
             Assert.Equal(1, Status(id));
+            Assert.Equal(other, DbHelperSQL.GetSingle("select TA_Status from TB_AssignAccomplish where TA_Code=" + id));
             b.Set("HidSrcType", "2");
             b.DirectMethod("FinishTask", id);
             b.Set("dtStartdate", "2025-05-01");

@@ -94,6 +94,12 @@ namespace Ixtalix.Tests {
         }
 
         [Fact]
+        public void RecipientListEndingInASemicolonIsSent() {
+            Browser b = Open("zhangsan", "123456", "/View/Message/Mail/MsgMailNew.aspx");
+            Assert.Contains("邮件已经成功发送", Send(b, "lisi@ixtalix.local; ", "wangwu@ixtalix.local;", "分号结尾", "<p>x</p>", false).Messages);
+        }
+
+        [Fact]
         public void ReceiverGetsTheMailByPop3Once() {
             SendFromZhangsan("接收测试");
             Browser b = Open("lisi", "234567", "/View/Message/Mail/MsgMailInbox.aspx");

@@ -693,7 +693,7 @@ namespace Ixtalix.Web.View.Tasks
             cp_bll.Add(cp_model);
 
             //更新接受状态
-            aa_model = aa_bll.GetModel(nTask);
+            aa_model = aa_bll.GetModelByTask(nTask);
 
             if (null != aa_model)
             {

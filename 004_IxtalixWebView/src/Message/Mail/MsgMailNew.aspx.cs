@@ -147,7 +147,7 @@ namespace Ixtalix.Web.View.Message.Mail
                 string[] ToArray = txtRecv.Text.Split(';');
                 foreach (string str in ToArray)
                 {
-                    msg.To.Add(new MailAddress(str));
+                    if (str.Trim().Length > 0) msg.To.Add(new MailAddress(str.Trim()));
                 }
             }
 
@@ -156,7 +156,7 @@ namespace Ixtalix.Web.View.Message.Mail
                 string[] CCArray = txtCopyer.Text.Split(';');
                 foreach (string str in CCArray)
                 {
-                    msg.CC.Add(new MailAddress(str));
+                    if (str.Trim().Length > 0) msg.CC.Add(new MailAddress(str.Trim()));
                 }
             }
 
